@@ -1,0 +1,4 @@
+namespace DllSearchViewMan
+{
+    public delegate void ProgressClickEventHandler(long goTickValue);
+}

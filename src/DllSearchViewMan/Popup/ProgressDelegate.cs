@@ -1,0 +1,4 @@
+namespace DllSearchViewMan.Popup
+{
+	public delegate void ProgressDelegate();
+}
