@@ -66,7 +66,7 @@ namespace DllSearchViewMan
             this.label1 = new System.Windows.Forms.Label();
             this.dgv_Backup = new CommonCustomControlLib.CustomDataGridView();
             this.Allcheck = new CommonCustomControlLib.CustomCheckBoxEx();
-            this.vsb_Backup = new CommonCustomControlLib.CustomVScrollBar();
+            this.vsb_Backup = new CustomVScrollBar();
             this.chkSecPassword = new CommonCustomControlLib.CustomCheckBoxEx();
             this.lblSecPassword = new System.Windows.Forms.Label();
             this.txtSecPassword = new CommonCustomControlLib.CustomTextBoxEx();
@@ -75,7 +75,7 @@ namespace DllSearchViewMan
             this.chk_OneTimeScheduleBackup = new CommonCustomControlLib.CustomCheckBoxEx();
             this.lbl_OneTimeScheduleBackup = new System.Windows.Forms.Label();
             this.dtp_OneTimeScheduleBackup = new System.Windows.Forms.DateTimePicker();
-            this.cbo_FileFormat = new CommonCustomControlLib.CustomComboBoxEx();
+            this.cbo_FileFormat = new CustomComboBoxEx();
             this.txt_Path = new CommonCustomControlLib.CustomTextBoxEx();
             this.btn_Backup = new CommonCustomControlLib.CustomTextButtonEx();
             this.btn_Stop = new CommonCustomControlLib.CustomTextButtonEx();
@@ -586,7 +586,7 @@ namespace DllSearchViewMan
         private CommonCustomControlLib.CustomDataGridView dgv_Backup;
 
 
-        private CommonCustomControlLib.CustomVScrollBar vsb_Backup;
+        private CustomVScrollBar vsb_Backup;
         private CommonCustomControlLib.CustomCheckBoxEx chkSecPassword;
         private System.Windows.Forms.Label lblSecPassword;
         private CommonCustomControlLib.CustomTextBoxEx txtSecPassword;
@@ -596,7 +596,7 @@ namespace DllSearchViewMan
         private CommonCustomControlLib.CustomCheckBoxEx chk_OneTimeScheduleBackup;
         private System.Windows.Forms.Label lbl_OneTimeScheduleBackup;
         private System.Windows.Forms.DateTimePicker dtp_OneTimeScheduleBackup;
-        private CommonCustomControlLib.CustomComboBoxEx cbo_FileFormat;
+        private CustomComboBoxEx cbo_FileFormat;
         private CommonCustomControlLib.CustomTextBoxEx txt_Path;
         private CommonCustomControlLib.CustomDateTimePicker.CustomDateTimePicker StartTimePicker;
         private CommonCustomControlLib.CustomTextButtonEx btn_Backup;

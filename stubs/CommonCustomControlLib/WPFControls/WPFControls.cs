@@ -1,0 +1,39 @@
+// Stand-in for CommonCustomControlLib.WPFControls (the maker's WPF controls): plain WinForms controls, as Mono has no WPF.
+using System;
+using System.Windows.Forms;
+
+namespace CommonCustomControlLib.WPFControls.ReceiptControls.View
+{
+    // The POS receipt list: raises Notify_ReceiptSelected when a receipt is chosen.
+    public class ReceiptListControl : ListBox
+    {
+        public event EventHandler Notify_ReceiptSelected;
+
+        public void Clear()
+        {
+            Items.Clear();
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            Notify_ReceiptSelected?.Invoke(this, e);
+        }
+    }
+}
+
+namespace CommonCustomControlLib.WPFControls.VideoSummaryResultControl.ViewModel
+{
+    // Only named by an alias.
+    public class VideoSummaryResultListControl : ListBox
+    {
+    }
+}
+
+namespace CommonCustomControlLib.WPFControls.VSMaskBackupControls.ViewModel
+{
+    // Only named by an alias.
+    public class MaskingThumbnail : PictureBox
+    {
+    }
+}
