@@ -1,0 +1,188 @@
+// Stand-in for the client framework's search side menu (CommonMenuControlLib, the maker's menu library): search-mode radio buttons, the device tree (recorders with checkable cameras), the category filter and the folder button.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using CommonModuleLib;
+
+namespace CommonMenuControlLib
+{
+    public enum GROUP_INDEX { SEARCH_MODE, SEARCHED_CHANNEL, RESOURCE, EVENT }
+
+    // Indexes of the 18 category flags (AOV/IV, Section/IVObject share one flag).
+    public enum EnumCategorySearchFilter
+    {
+        Normal, Event, Manual, Schedule, MotionConfirm, VideoAnalytics, VAHDR, VASAAE, MotionDetection, Direction, Tampering, Etc,
+        AOV, IV = AOV, Section, IVObject = Section, AudioDectection, IntelligentAudio, PIR, POS
+    }
+
+    public class SearchCommonMenu : Panel
+    {
+        public DeviceTreeView CustomDeviceTreeview = new DeviceTreeView();
+        public SearchModePanel SearchModePanel = new SearchModePanel();
+        public AdvancedSearchPanel AdvancedSearchPanel = new AdvancedSearchPanel();
+        public GroupPaneBarEx ctrlGroupPaneBarEx = new GroupPaneBarEx();
+        public Button folderBtn = new Button { Text = "Folder", Tag = "", Dock = DockStyle.Top };
+        public bool m_bIsPosSearching;
+        private Label m_lblDate = new Label { Dock = DockStyle.Top };
+
+        // The .sec files of the folder chosen with the folder button.
+        public event Action<List<string>> SecFilesSelected;
+
+        public SearchCommonMenu()
+        {
+            Control[] contents = { SearchModePanel, CustomDeviceTreeview, folderBtn, AdvancedSearchPanel };
+            for (int i = contents.Length - 1; i >= 0; i--)
+            {
+                GroupPane pane = new GroupPane { Dock = i == (int)GROUP_INDEX.SEARCHED_CHANNEL ? DockStyle.Fill : DockStyle.Top, Height = contents[i].Height };
+                contents[i].Dock = DockStyle.Fill;
+                pane.Controls.Add(contents[i]);
+                ctrlGroupPaneBarEx.groupPane.Insert(0, pane);
+                Controls.Add(pane);
+            }
+            Controls.Add(m_lblDate);
+            folderBtn.Click += (s, e) =>
+            {
+                using (FolderBrowserDialog dlg = new FolderBrowserDialog())
+                {
+                    if (dlg.ShowDialog() == DialogResult.OK)
+                        SecFilesSelected?.Invoke(System.IO.Directory.GetFiles(dlg.SelectedPath, "*.sec").ToList());
+                }
+            };
+        }
+
+        public void SetCurCalendarDate(DateTime date)
+        {
+            m_lblDate.Text = date.ToString("yyyy-MM-dd");
+        }
+
+        public void SetEnable(bool bEnable)
+        {
+            Enabled = bEnable;
+        }
+
+        public void SetCategoryAllcheck()
+        {
+            for (int i = 0; i < AdvancedSearchPanel.Items.Count; i++)
+                AdvancedSearchPanel.SetItemChecked(i, true);
+        }
+
+        // The user may search a device or camera when it is in the tree.
+        public Guid GetAuthoritedNode(Guid uuid)
+        {
+            return CustomDeviceTreeview.treeView.Nodes.Find(uuid.ToString(), true).Length > 0 ? uuid : Guid.Empty;
+        }
+
+        // The recorder nodes; their child nodes are the cameras.
+        public List<TreeNode> GetAuthoritedNodes()
+        {
+            return CustomDeviceTreeview.treeView.Nodes.Cast<TreeNode>().ToList();
+        }
+
+        // The tree holds no site nodes.
+        public Guid GetParentSiteNodeUID(TreeNode node)
+        {
+            return Guid.Empty;
+        }
+
+        // Folder (SEC file) mode marks the folder button with the tag "Folder".
+        public void UpdateSearchTreeView(SEARCH_MODE mode)
+        {
+            folderBtn.Tag = mode == SEARCH_MODE.SEC ? "Folder" : "";
+            folderBtn.Visible = mode == SEARCH_MODE.SEC;
+        }
+
+        public void ReleaseAllDevcieAuthority()
+        {
+            CustomDeviceTreeview.treeView.Nodes.Clear();
+        }
+
+        public void Release()
+        {
+            ReleaseAllDevcieAuthority();
+        }
+    }
+
+    public class DeviceTreeView : Panel
+    {
+        public TreeView treeView = new TreeView { Dock = DockStyle.Fill, CheckBoxes = true };
+
+        public DeviceTreeView()
+        {
+            Controls.Add(treeView);
+        }
+    }
+
+    // The search-mode radio buttons; a click raises SearchModeChanged with the radio's name.
+    public class SearchModePanel : FlowLayoutPanel
+    {
+        private bool m_bSetting;
+
+        public event Action<string> SearchModeChanged;
+
+        public SearchModePanel()
+        {
+            Height = 60;
+            foreach (string strName in new[] { "basicRadio", "smartRadio", "posRadio", "folderRadio", "maskingRadio" })
+            {
+                RadioButton radio = new RadioButton { Name = strName, Text = strName.Replace("Radio", ""), AutoSize = true, Checked = strName == "basicRadio" };
+                radio.CheckedChanged += (s, e) => { if (radio.Checked && !m_bSetting) SearchModeChanged?.Invoke(radio.Name); };
+                Controls.Add(radio);
+            }
+        }
+
+        public void SetSearchMode(string strName)
+        {
+            m_bSetting = true;
+            ((RadioButton)Controls[strName]).Checked = true;
+            m_bSetting = false;
+        }
+
+        public void SetBackupPermission(bool bPermission)
+        {
+            Controls["maskingRadio"].Enabled = bPermission;
+        }
+    }
+
+    // The category filter: one check per EnumCategorySearchFilter flag.
+    public class AdvancedSearchPanel : CheckedListBox
+    {
+        public AdvancedSearchPanel()
+        {
+            Height = 120;
+            CheckOnClick = true;
+            for (int i = 0; i < 18; i++)
+                Items.Add((EnumCategorySearchFilter)i, true);
+        }
+
+        public void GetCategoryInfo(bool[] arrFilter)
+        {
+            for (int i = 0; i < arrFilter.Length && i < Items.Count; i++)
+                arrFilter[i] = GetItemChecked(i);
+        }
+
+        // This stand-in shows no colour legend.
+        public void SetEventColor(System.Drawing.Color motion, System.Drawing.Color loss, System.Drawing.Color audio, System.Drawing.Color iv, System.Drawing.Color alarm,
+            System.Drawing.Color esb, System.Drawing.Color cont, System.Drawing.Color manual, System.Drawing.Color ude)
+        {
+        }
+    }
+
+    public class GroupPane : Panel
+    {
+        public void Collapse()
+        {
+            Hide();
+        }
+    }
+
+    public class GroupPaneBarEx
+    {
+        public List<GroupPane> groupPane = new List<GroupPane>();
+
+        public void CollapseAll()
+        {
+            groupPane.ForEach(p => p.Collapse());
+        }
+    }
+}
