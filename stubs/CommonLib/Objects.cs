@@ -1,0 +1,102 @@
+// Stand-in for CommonLib's message objects (the maker's common library): requests/answers, events, media frames and the base of all data objects.
+using System;
+using System.Collections.Generic;
+
+namespace CommonLib
+{
+    public class BaseObj
+    {
+        public Guid Uuid;
+        public Guid ParentUuid;
+    }
+
+    // A device or channel known to the data center.
+    public class BaseUnit : BaseObj
+    {
+        public string Name;
+        public ulong Capability;
+    }
+
+    public class RequestObj
+    {
+        public REQ_TYPE m_nCommand;
+        public SUB_REQ_TYPE m_nSubCommand;
+        public RES_CODE m_nResCode;
+        public MAN_TYPE m_DestMan;
+        public int m_nParam;
+        public uint m_nScreenID;
+        public uint m_nSeqID;
+        public List<BaseObj> m_lstData = new List<BaseObj>();
+        // The men the request passed on its way down, last one on top; the answer goes back to the top one.
+        public Stack<MAN_TYPE> m_stkRequestor = new Stack<MAN_TYPE>();
+
+        public RequestObj() { }
+
+        public RequestObj(REQ_TYPE nCommand)
+        {
+            m_nCommand = nCommand;
+        }
+
+        public void PushRequestor(MAN_TYPE nManType)
+        {
+            m_stkRequestor.Push(nManType);
+        }
+    }
+
+    // Asks the client to show or hide a man's viewer.
+    public class ShowViewer : BaseObj
+    {
+        public MAN_TYPE m_nManType;
+        public bool m_bShow;
+    }
+
+    public class EventObj
+    {
+        public Guid m_Uuid;
+    }
+
+    public class MediaObj
+    {
+        public uint m_nMediaID;
+        public Guid m_Uuid;
+        public MetaInfo m_MetaInfo;
+        public List<BaseFrame> m_lstFrame = new List<BaseFrame>();
+    }
+
+    public class BaseFrame
+    {
+        public MEDIA_TYPE nMediaType;
+        public byte[] m_btFrame;
+        public SYSTEM_TIME m_tRecTime;
+    }
+
+    public class VideoFrame : BaseFrame
+    {
+        public FRAME_TYPE m_nFrameType;
+        public CODEC_TYPE m_nCodecType;
+        public ushort m_nWidth;
+        public ushort m_nHeight;
+        public uint m_nTimeStamp;
+
+        public VideoFrame() { nMediaType = MEDIA_TYPE.VIDEO; }
+    }
+
+    public class AudioFrame : BaseFrame
+    {
+        public int m_nSampling;
+
+        public AudioFrame() { nMediaType = MEDIA_TYPE.AUDIO; }
+    }
+
+    public class MetaFrame : BaseFrame
+    {
+        public MetaFrame() { nMediaType = MEDIA_TYPE.META; }
+    }
+
+    // Text metadata that comes with a frame (overlay XML).
+    public class MetaInfo
+    {
+        public string m_strMetaData;
+        public Type m_XMLType;
+    }
+}
