@@ -4,6 +4,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using CommonLib;
+using CommonLib.Control;
+using CommonModuleLib;
 
 namespace CommonCustomControlLib
 {
@@ -23,6 +26,8 @@ namespace CommonCustomControlLib
         }
 
         public DATALISTVIEW_STYLE DataListViewStyle { get; set; }
+        public DATE_FORMAT_TYPE DateFormatType { get; set; }
+        public TIME_FORMAT_TYPE TimeFormatType { get; set; }
         public bool ScrollLock { get; set; }
         public bool AbleSelectEmptyCell { get; set; }
         public bool IsAbleChoiceSelect { get; set; }
@@ -125,9 +130,31 @@ namespace CommonCustomControlLib
             Rows.RemoveAt(nIndex);
         }
 
+        // Removes the rows of one camera's recordings.
+        public void RemoveRow(Guid camUuid)
+        {
+            for (int i = RowCount - 1; i >= 0; i--)
+            {
+                SearchTime.Record rec = Rows[i].Tag as SearchTime.Record;
+                if (rec != null && rec.m_CamUuid == camUuid)
+                    Rows.RemoveAt(i);
+            }
+        }
+
         public void SetRowForeColor(Color color, int nIndex)
         {
             Rows[nIndex].DefaultCellStyle.ForeColor = color;
+        }
+
+        // Times are shown in the client's date and time formats.
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            base.OnCellFormatting(e);
+            if (e.Value is SYSTEM_TIME)
+            {
+                e.Value = SystemControl.ConvertDateTimeFormat(((SYSTEM_TIME)e.Value).ToDateTime(), DateFormatType, TimeFormatType);
+                e.FormattingApplied = true;
+            }
         }
     }
 }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using CommonLib;
 using CommonModuleLib;
 
 namespace CommonMenuControlLib
@@ -90,6 +91,45 @@ namespace CommonMenuControlLib
         {
             folderBtn.Tag = mode == SEARCH_MODE.SEC ? "Folder" : "";
             folderBtn.Visible = mode == SEARCH_MODE.SEC;
+        }
+
+        public void CallAddObjectTree(SEARCH_MODE mode)
+        {
+            if (mode == SEARCH_MODE.SEC)
+                ReleaseAllDevcieAuthority();
+            else
+                FillDeviceTree();
+        }
+
+        // A new channel list or changed objects rebuild the device tree.
+        public int OnResponse(RequestObj resObj)
+        {
+            if (resObj.m_nCommand == REQ_TYPE.REQ_CHANNEL || resObj.m_nCommand == REQ_TYPE.RES_GET_OBJECT || resObj.m_nCommand == REQ_TYPE.RES_SET_OBJECT)
+                FillDeviceTree();
+            return 0;
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            FillDeviceTree();
+        }
+
+        // Recorders of the data centre, each with its cameras (checked: searched).
+        private void FillDeviceTree()
+        {
+            TreeView tvDevice = CustomDeviceTreeview.treeView;
+            tvDevice.Nodes.Clear();
+            foreach (BaseUnit recorder in DataCenter.GetInstance().GetChannelList(CHANNEL_TYPE.RECORDER))
+            {
+                TreeNode nodeRecorder = tvDevice.Nodes.Add(recorder.Uuid.ToString(), recorder.Name);
+                List<BaseUnit> lstCamera = new List<BaseUnit>();
+                DataCenter.GetInstance().GetSubChannels(recorder.Uuid, ref lstCamera);
+                foreach (BaseUnit camera in lstCamera)
+                    nodeRecorder.Nodes.Add(camera.Uuid.ToString(), camera.Name).Checked = true;
+                nodeRecorder.Checked = true;
+                nodeRecorder.Expand();
+            }
         }
 
         public void ReleaseAllDevcieAuthority()
