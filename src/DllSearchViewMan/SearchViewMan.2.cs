@@ -57,7 +57,7 @@ namespace DllSearchViewMan
                                 if (m_bSkipBackupErrorMSG == false)
                                 {
                                     m_bSkipBackupErrorMSG = true;
-                                    SearchViewMan.ShowOneBtnForm(m_Strings.strWARNING, MSG_IMAGE_TYPE.MESSAGE_WARNING, this, this, m_Strings.strDISK_ERROR_WHILE_BACKUP);
+                                    ShowOneBtnForm(m_Strings.strWARNING, MSG_IMAGE_TYPE.MESSAGE_WARNING, this, this, m_Strings.strDISK_ERROR_WHILE_BACKUP);
 
                                 }
                                 if (m_nCurSearchMode == SEARCH_MODE.MASKING)
@@ -114,7 +114,7 @@ namespace DllSearchViewMan
                                 if (m_bSkipBackupErrorMSG == false)
                                 {
                                     m_bSkipBackupErrorMSG = true;
-                                    SearchViewMan.ShowOneBtnForm(m_Strings.strWARNING, MSG_IMAGE_TYPE.MESSAGE_WARNING, this, this, m_Strings.strDISK_ERROR_WHILE_BACKUP);
+                                    ShowOneBtnForm(m_Strings.strWARNING, MSG_IMAGE_TYPE.MESSAGE_WARNING, this, this, m_Strings.strDISK_ERROR_WHILE_BACKUP);
 
                                 }
                                 if (m_nCurSearchMode == SEARCH_MODE.MASKING)
@@ -141,7 +141,7 @@ namespace DllSearchViewMan
                                 if (m_bSkipBackupErrorMSG == false)
                                 {
                                     m_bSkipBackupErrorMSG = true;
-                                    SearchViewMan.ShowOneBtnForm(m_Strings.strWARNING, MSG_IMAGE_TYPE.MESSAGE_WARNING, this, this, m_Strings.strDISK_ERROR_WHILE_BACKUP);
+                                    ShowOneBtnForm(m_Strings.strWARNING, MSG_IMAGE_TYPE.MESSAGE_WARNING, this, this, m_Strings.strDISK_ERROR_WHILE_BACKUP);
 
                                 }
                                 m_BackupForm.BackupStop(false);
@@ -276,7 +276,7 @@ namespace DllSearchViewMan
                                 if (m_bSkipBackupErrorMSG == false)
                                 {
                                     m_bSkipBackupErrorMSG = true;
-                                    SearchViewMan.ShowOneBtnForm(m_Strings.strWARNING, MSG_IMAGE_TYPE.MESSAGE_WARNING, this, this, m_Strings.strDISK_ERROR_WHILE_BACKUP);
+                                    ShowOneBtnForm(m_Strings.strWARNING, MSG_IMAGE_TYPE.MESSAGE_WARNING, this, this, m_Strings.strDISK_ERROR_WHILE_BACKUP);
 
                                 }
                                 m_BackupForm.BackupStop(false);
@@ -301,7 +301,7 @@ namespace DllSearchViewMan
                                 if (m_bSkipBackupErrorMSG == false)
                                 {
                                     m_bSkipBackupErrorMSG = true;
-                                    SearchViewMan.ShowOneBtnForm(m_Strings.strWARNING, MSG_IMAGE_TYPE.MESSAGE_WARNING, this, this, m_Strings.strDISK_ERROR_WHILE_BACKUP);
+                                    ShowOneBtnForm(m_Strings.strWARNING, MSG_IMAGE_TYPE.MESSAGE_WARNING, this, this, m_Strings.strDISK_ERROR_WHILE_BACKUP);
 
                                 }
                                 m_BackupForm.BackupStop(false);
@@ -640,7 +640,7 @@ namespace DllSearchViewMan
             }
             else
             {
-                if (SearchViewMan.m_nCurSearchMode == SEARCH_MODE.POS)
+                if (m_nCurSearchMode == SEARCH_MODE.POS)
                 {
                     SetListSearchTimePicker(new DateTime(m_curDate.wYear, m_curDate.wMonth, m_curDate.wDay, 0, 0, 0),
                         new DateTime(m_curDate.wYear, m_curDate.wMonth, m_curDate.wDay, 23, 59, 59), m_bSECFileMode, true);

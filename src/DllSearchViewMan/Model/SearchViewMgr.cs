@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 using VODManager;
 using CommonLib;
-using CommonLib.COMMON;
+using static CommonLib.COMMON;
 using CommonLib.SEARCHVIEW;
 using CommonLib.SEARCHVIEW.PLAYBACK_CONTROL_PARAMS;
 using CommonLib.SEARCHVIEW.EXPORT_CLIP_PARAMS;

@@ -17,7 +17,7 @@ using CommonLib.Channels;
 using CommonLib.MenuControl;
 using CommonLib.Comparers;
 using CommonLib.Backup;
-using CommonLib.Backup.SecWriter;
+using static CommonLib.Backup.SecWriter;
 
 using CommonCustomControlLib;
 using CommonCustomControlLib.CustomDateTimePicker;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Collections.Generic;
 
 using CommonLib;
-using CommonLib.Control.SearchTime;
+using static CommonLib.Control.SearchTime;
 using CommonCustomControlLib;
 using CommonMessageForms;
 using XScreen;

@@ -484,7 +484,7 @@ namespace DllSearchViewMan
 				m_calendar.combo_Overlap.Visible = false;
 			}
 
-			if (searchMode == SEARCH_MODE.POS)
+			if (m_nCurSearchMode == SEARCH_MODE.POS)
 			{
 				Recorder recorder = null;
 				List<BaseUnit> lstRecorderList = m_DataCenter.GetChannelList(CHANNEL_TYPE.RECORDER);
@@ -567,7 +567,7 @@ namespace DllSearchViewMan
 				int nSpeed = 0;
 				bool bSlow = false;
 
-				MediaCloseIfTrackTaldeTecDifferentFromCurrentTrackId();
+				MediaCloseIfTrackIdIsDifferentFromCurrentTrackId();
 
 				// 메인 타임라인의 상태를 가져온다.
 				MainTimelineCtrl.GetTimeLineConfigInfo(ref nScaleMode, ref startTime, ref endTime, ref nTotalNum, ref bPlaying, ref nSpeed, ref bSlow);

@@ -22,10 +22,10 @@ using CommonMenuControlLib;
 using CommonCustomControlLib;
 
 using CommonLib.Manager;
-using CommonLib.Language;
+using static CommonLib.Language;
 using CommonLib.Comparer;
 using CommonLib.Control;
-using CommonLib.Control.PosSearchResult;
+using static CommonLib.Control.PosSearchResult;
 using CommonLib.Channels;
 
 using DigitalPtzControlInterface;
