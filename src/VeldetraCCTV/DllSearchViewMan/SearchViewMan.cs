@@ -10,7 +10,6 @@ using System.Xml.XPath;
 using CommonMessageForms;
 using DllSearchViewMan.Properties;
 using Event;
-using Thread = CommonModuleLib.Thread;
 using System.Windows;
 using WinFormsIntegration = System.Windows.Forms.Integration;
 using static CommonLib.Define.FuncDefine.XML_Define;
