@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Windows.Forms.Integration;
 using System.Runtime.InteropServices;
 
 using CommonLib;

@@ -21,8 +21,6 @@ namespace DllSearchViewMan
     using System.Text;
     using System.Timers;
     using System.Windows;
-    using System.Windows.Controls;
-    using System.Windows.Threading;
 
     public partial class SearchViewMan : DockingCustomForm
     {

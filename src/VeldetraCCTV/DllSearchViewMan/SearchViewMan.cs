@@ -11,7 +11,6 @@ using CommonMessageForms;
 using DllSearchViewMan.Properties;
 using Event;
 using System.Windows;
-using WinFormsIntegration = System.Windows.Forms.Integration;
 using static CommonLib.Define.FuncDefine.XML_Define;
 using ImageEditorControl;
 using CommonCustomControlLib;

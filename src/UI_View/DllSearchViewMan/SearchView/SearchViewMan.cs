@@ -9,15 +9,12 @@ using CommonLib;
 using CommonLib.IManager;
 using CommonMenuControlLib;
 using CommonModuleLib;
-using DllSearchViewMan.Search;
 using LogLib;
 using XScreenCtrl;
-using DllSearchViewMan.SearchAdv;
 using DllSearchViewMan.Popup;
 using CommonMessageForms;
 using CommonCustomControlLib.WPFControls.ReceiptControls.ViewModel;
 using CommonCustomControlLib.WPFControls.ReceiptControls.View;
-using System.Windows.Controls;
 using CommonLib.Control;
 
 using VideoSummaryResultListControl = CommonCustomControlLib.WPFControls.VideoSummaryResultControl.ViewModel.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.Integration;
 using System.Drawing;
 using System.Resources;
 using System.IO;

@@ -7,7 +7,6 @@ using CommonModuleLib;
 using XScreenCtrl;
 using CommonLib;
 using CommonCustomControlLib;
-using System.Windows.Controls;
 using System;
 using System.Timers;
 using System.Reflection;
