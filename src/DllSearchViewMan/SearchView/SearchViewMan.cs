@@ -8,7 +8,6 @@ namespace DllSearchViewMan
     using CommonLib.Localizer;
     using CommonMessageForms;
     using CommonModuleLib;
-    using DllSearchViewMan.Interface;
     using DllSearchViewMan.Popup;
     using System;
     using System.Collections.Generic;
