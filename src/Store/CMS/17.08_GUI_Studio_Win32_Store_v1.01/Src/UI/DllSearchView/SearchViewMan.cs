@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.Integration;
 using System.Drawing;
 using System.Resources;
 using System.IO;
@@ -22,10 +21,10 @@ using CommonMenuControlLib;
 using CommonCustomControlLib;
 
 using CommonLib.Manager;
-using CommonLib.Language;
+using static CommonLib.Language;
 using CommonLib.Comparer;
 using CommonLib.Control;
-using CommonLib.Control.PosSearchResult;
+using static CommonLib.Control.PosSearchResult;
 using CommonLib.Channels;
 
 using DigitalPtzControlInterface;
