@@ -23,7 +23,7 @@ namespace CommonMenuControlLib
         public SearchModePanel SearchModePanel = new SearchModePanel();
         public AdvancedSearchPanel AdvancedSearchPanel = new AdvancedSearchPanel();
         public GroupPaneBarEx ctrlGroupPaneBarEx = new GroupPaneBarEx();
-        public Button folderBtn = new Button { Text = "Folder", Tag = "", Dock = DockStyle.Top };
+        public Button folderBtn = new Button { Text = "Folder", Tag = "", Visible = false };
         public bool m_bIsPosSearching;
         private Label m_lblDate = new Label { Dock = DockStyle.Top };
 
@@ -32,15 +32,17 @@ namespace CommonMenuControlLib
 
         public SearchCommonMenu()
         {
-            Control[] contents = { SearchModePanel, CustomDeviceTreeview, folderBtn, AdvancedSearchPanel };
-            for (int i = contents.Length - 1; i >= 0; i--)
+            // Top to bottom: date, search modes, device tree, folder button, categories.
+            Control[] contents = { CustomDeviceTreeview, folderBtn, AdvancedSearchPanel, SearchModePanel };
+            DockStyle[] docks = { DockStyle.Fill, DockStyle.Bottom, DockStyle.Bottom, DockStyle.Top };
+            for (int i = 0; i < contents.Length; i++)
             {
-                GroupPane pane = new GroupPane { Dock = i == (int)GROUP_INDEX.SEARCHED_CHANNEL ? DockStyle.Fill : DockStyle.Top, Height = contents[i].Height };
+                GroupPane pane = new GroupPane { Dock = docks[i], Height = contents[i].Height };
                 contents[i].Dock = DockStyle.Fill;
                 pane.Controls.Add(contents[i]);
-                ctrlGroupPaneBarEx.groupPane.Insert(0, pane);
                 Controls.Add(pane);
             }
+            ctrlGroupPaneBarEx.groupPane.AddRange(new[] { 3, 0, 1, 2 }.Select(i => (GroupPane)Controls[i]));
             Controls.Add(m_lblDate);
             folderBtn.Click += (s, e) =>
             {
