@@ -181,6 +181,21 @@ namespace CommonCustomControlLib
         public void ChildeControl_MouseLeave(object sender, EventArgs e) { }
         #endregion
 
+        // A message box over the screen of the given control.
+        public void ShowOneBtnForm(string titleText, CommonMessageForms.MSG_IMAGE_TYPE type, System.Windows.Forms.Control screen, Form parent, string message)
+        {
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)(() => ShowOneBtnForm(titleText, type, screen, parent, message)));
+                return;
+            }
+            using (CommonMessageForms.OneBtnForm form = new CommonMessageForms.OneBtnForm(titleText, type, Screen.FromControl(screen), parent))
+            {
+                form.MessageText = message;
+                form.ShowDialog();
+            }
+        }
+
         // Drops the mouse clicks that queued up while the form was busy.
         public void FlushMouseMessage()
         {

@@ -7,11 +7,6 @@ using CommonLib.Control;
 
 namespace CommonLib
 {
-    public enum CHANNEL_TYPE
-    {
-        RECORDER = 0, DEVICE_NODE, VIDEO_ANALY
-    }
-
     public class UserGroup : BaseObj
     {
         public USER_CAP m_nPermission;
@@ -83,14 +78,14 @@ namespace CommonLib
             return unit == null ? Guid.Empty : unit.ParentUuid;
         }
 
-        public BaseUnit GetParentChannel(Guid uuid)
+        public Channel GetParentChannel(Guid uuid)
         {
-            return GetChannel(GetParentUuid(uuid));
+            return GetChannel(GetParentUuid(uuid)) as Channel;
         }
 
         public List<BaseUnit> GetChannelList(CHANNEL_TYPE nType)
         {
-            lock (m_dicObject) return m_dicObject.Values.OfType<Recorder>().Cast<BaseUnit>().ToList();
+            lock (m_dicObject) return m_dicObject.Values.OfType<BaseUnit>().Where(u => u.ChannelType == nType).ToList();
         }
 
         public void GetSubChannels(Guid uuid, ref List<BaseUnit> lstUnit)

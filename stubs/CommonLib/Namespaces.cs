@@ -1,36 +1,38 @@
-// Stand-in for the CommonLib namespaces the view imports but takes no type from (the maker's common library): one internal marker each, so that the imports resolve.
-namespace CommonLib.Class { internal static class NamespaceMarker { } }
-namespace CommonLib.CHANNEL_MAP { internal static class NamespaceMarker { } }
-namespace CommonLib.Comparer { internal static class NamespaceMarker { } }
-namespace CommonLib.Comparers { internal static class NamespaceMarker { } }
-namespace CommonLib.ConfigExchangeType { internal static class NamespaceMarker { } }
-namespace CommonLib.Define { internal static class NamespaceMarker { } }
-namespace CommonLib.Define.TimeColor { internal static class NamespaceMarker { } }
-namespace CommonLib.Enum { internal static class NamespaceMarker { } }
-namespace CommonLib.ExceptionHandlers.ExceptionResults { internal static class NamespaceMarker { } }
-namespace CommonLib.Export { internal static class NamespaceMarker { } }
-namespace CommonLib.Factories { internal static class NamespaceMarker { } }
-namespace CommonLib.Hardware { internal static class NamespaceMarker { } }
-namespace CommonLib.Interface { internal static class NamespaceMarker { } }
-namespace CommonLib.Localizer { internal static class NamespaceMarker { } }
-namespace CommonLib.Log { internal static class NamespaceMarker { } }
-namespace CommonLib.Logging { internal static class NamespaceMarker { } }
-namespace CommonLib.Login { internal static class NamespaceMarker { } }
-namespace CommonLib.Manager { internal static class NamespaceMarker { } }
-namespace CommonLib.Media { internal static class NamespaceMarker { } }
-namespace CommonLib.MenuControl { internal static class NamespaceMarker { } }
-namespace CommonLib.NamePipe { internal static class NamespaceMarker { } }
-namespace CommonLib.PENBRUSHFILE { internal static class NamespaceMarker { } }
-namespace CommonLib.PLAYCONTROL { internal static class NamespaceMarker { } }
-namespace CommonLib.Popup.Calendar { internal static class NamespaceMarker { } }
-namespace CommonLib.ResourceManager { internal static class NamespaceMarker { } }
-namespace CommonLib.Result { internal static class NamespaceMarker { } }
-namespace CommonLib.SEARCHVIEW.EXPORT_CLIP_PARAMS { internal static class NamespaceMarker { } }
-namespace CommonLib.SEARCHVIEW.HITMAPS { internal static class NamespaceMarker { } }
-namespace CommonLib.SEARCHVIEW.PLAYBACK_CONTROL_PARAMS { internal static class NamespaceMarker { } }
-namespace CommonLib.SECTranscode { internal static class NamespaceMarker { } }
-namespace CommonLib.Security { internal static class NamespaceMarker { } }
-namespace CommonLib.StreamProvider { internal static class NamespaceMarker { } }
-namespace CommonLib.Video { internal static class NamespaceMarker { } }
-namespace CommonLib.VIDEOSUMMARY { internal static class NamespaceMarker { } }
-namespace CommonLib.XML { internal static class NamespaceMarker { } }
+// Stand-in for the CommonLib namespaces the view imports but takes no type from (the maker's common library): one internal marker each, so that the imports resolve (XML_Define is imported with `using static`).
+namespace CommonLib.Class { internal class Marker { } }
+namespace CommonLib.CHANNEL_MAP { internal class Marker { } }
+namespace CommonLib.Comparer { internal class Marker { } }
+namespace CommonLib.Comparers { internal class Marker { } }
+namespace CommonLib.ConfigExchangeType { internal class Marker { } }
+namespace CommonLib.Define.TimeColor { internal class Marker { } }
+namespace CommonLib.Enum { internal class Marker { } }
+namespace CommonLib.ExceptionHandlers.ExceptionResults { internal class Marker { } }
+namespace CommonLib.Export { internal class Marker { } }
+namespace CommonLib.Factories { internal class Marker { } }
+namespace CommonLib.Hardware { internal class Marker { } }
+namespace CommonLib.Interface { internal class Marker { } }
+namespace CommonLib.Localizer { internal class Marker { } }
+namespace CommonLib.Log { internal class Marker { } }
+namespace CommonLib.Logging { internal class Marker { } }
+namespace CommonLib.Login { internal class Marker { } }
+namespace CommonLib.Manager { internal class Marker { } }
+namespace CommonLib.Media { internal class Marker { } }
+namespace CommonLib.MenuControl { internal class Marker { } }
+namespace CommonLib.NamePipe { internal class Marker { } }
+namespace CommonLib.PENBRUSHFILE { internal class Marker { } }
+namespace CommonLib.PLAYCONTROL { internal class Marker { } }
+namespace CommonLib.Popup.Calendar { internal class Marker { } }
+namespace CommonLib.ResourceManager { internal class Marker { } }
+namespace CommonLib.Result { internal class Marker { } }
+namespace CommonLib.SEARCHVIEW.EXPORT_CLIP_PARAMS { internal class Marker { } }
+namespace CommonLib.SEARCHVIEW.HITMAPS { internal class Marker { } }
+namespace CommonLib.SEARCHVIEW.PLAYBACK_CONTROL_PARAMS { internal class Marker { } }
+namespace CommonLib.SECTranscode { internal class Marker { } }
+namespace CommonLib.Security { internal class Marker { } }
+namespace CommonLib.StreamProvider { internal class Marker { } }
+namespace CommonLib.Video { internal class Marker { } }
+namespace CommonLib.VIDEOSUMMARY { internal class Marker { } }
+namespace CommonLib.XML { internal class Marker { } }
+namespace CommonLib.Command.Client { internal class Marker { } }
+namespace CommonLib.Command.Recorder { internal class Marker { } }
+namespace CommonLib.Define.FuncDefine { public static class XML_Define { } }

@@ -1,6 +1,9 @@
 // Stand-in for CommonLib's message objects (the maker's common library): requests/answers, events, media frames and the base of all data objects.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using System.Xml.Linq;
 
 namespace CommonLib
 {
@@ -14,7 +17,23 @@ namespace CommonLib
     public class BaseUnit : BaseObj
     {
         public string Name;
-        public ulong Capability;
+        public string Name2;
+        public string PeerAddress;
+        public CHANNEL_TYPE ChannelType;
+        public UnitCapability Capability;
+    }
+
+    // A unit's capability bits; callers test them as plain bits or as ENTITY_CAPABILITY flags.
+    public struct UnitCapability
+    {
+        private ulong m_nBits;
+
+        public static implicit operator UnitCapability(ulong nBits) { return new UnitCapability { m_nBits = nBits }; }
+        public static implicit operator UnitCapability(ENTITY_CAPABILITY nCap) { return (ulong)nCap; }
+        public static implicit operator ENTITY_CAPABILITY(UnitCapability cap) { return (ENTITY_CAPABILITY)cap.m_nBits; }
+        public static explicit operator long(UnitCapability cap) { return (long)cap.m_nBits; }
+        public static ulong operator &(UnitCapability cap, ulong nBits) { return cap.m_nBits & nBits; }
+        public static ENTITY_CAPABILITY operator &(UnitCapability cap, ENTITY_CAPABILITY nCap) { return (ENTITY_CAPABILITY)cap.m_nBits & nCap; }
     }
 
     public class RequestObj
@@ -93,10 +112,24 @@ namespace CommonLib
         public MetaFrame() { nMediaType = MEDIA_TYPE.META; }
     }
 
-    // Text metadata that comes with a frame (overlay XML).
+    // Text metadata that comes with a frame (overlay XML) and its texts, to be drawn over the picture.
     public class MetaInfo
     {
         public string m_strMetaData;
         public Type m_XMLType;
+        public List<string> m_lstMetaText = new List<string>();
+
+        public void ParseMetaDataList()
+        {
+            m_lstMetaText.Clear();
+            try
+            {
+                m_lstMetaText.AddRange(XElement.Parse(m_strMetaData).DescendantNodes().OfType<XText>().Select(t => t.Value.Trim()));
+            }
+            catch (XmlException)
+            {
+                m_lstMetaText.Add(m_strMetaData);
+            }
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace CommonLib.Control
             public SYSTEM_TIME m_tStart;
             public SYSTEM_TIME m_tEnd;
             public RECORD_TYPE m_nRecType;
-            public int m_nIVEvtType;
+            public IV_EVENT_TYPE m_nIVEvtType;
             public int m_nTrackID;
         }
 
@@ -22,8 +22,10 @@ namespace CommonLib.Control
         public List<Record> m_lstRecData = new List<Record>();
         public SYSTEM_TIME m_tStart;
         public SYSTEM_TIME m_tEnd;
-        public int m_nRecType;
-        public int m_nIVEvtType;
+        public RECORD_TYPE m_nRecType;
+        public IV_EVENT_TYPE m_nIVEvtType;
+        // Calendar answer: 1 for each day of the month (index 0 = day 1) that has recordings.
+        public byte[] m_aCalendar = new byte[31];
         public int m_nTrackID;
         public STREAM_TYPE m_nStreamType;
     }
@@ -39,6 +41,7 @@ namespace CommonLib.Control
 
         public uint m_nMediaID;
         public uint m_nScreenID;
+        public uint m_nTileID;
         public int m_nTrackID;
         public STREAM_TYPE m_nStreamType;
         public METADATA_TYPE m_nMetadataType;
@@ -85,6 +88,7 @@ namespace CommonLib.Control
         public PLAYBACK_SPEED_CAP m_nPlaySpeedCapV2;
         public PLAYBACK_SPEED_CAP m_nPlaySpeedSlowCapV2;
         public MEDIA_CONTROL m_nPbCtrl;
+        public int m_nPbSpeed;
     }
 
     // The colour the client shows for each kind of event.
