@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using CommonLib;
 using CommonLib.Control;
-using CommonModuleLib;
 
 namespace CommonCustomControlLib
 {

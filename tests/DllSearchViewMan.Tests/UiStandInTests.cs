@@ -54,7 +54,7 @@ namespace DllSearchViewMan.Tests
                 SYSTEM_TIME time = new SYSTEM_TIME(2024, 5, 6, 7, 8, 9, 0);
                 list.Insert(new object[] { 1, "A", time }, new SearchTime.Record { m_CamUuid = camA }, false);
                 list.Insert(new object[] { 2, "B", time }, new SearchTime.Record { m_CamUuid = camB }, true);
-                Assert.Equal("06-05-2024 07:08:09", list.GetRowByIndex(0).Cells[2].FormattedValue);
+                Assert.Equal("06/05/2024 07:08:09", list.GetRowByIndex(0).Cells[2].FormattedValue);
                 list.CurrentCell = list.GetRowByIndex(1).Cells[0];
                 Assert.Equal(camB, ((SearchTime.Record)list.SelectedTag).m_CamUuid);
                 list.RemoveRow(camA);
