@@ -16,6 +16,8 @@ namespace CommonCustomControlLib
         // The inputs of the other men this man sends to, found by their man type (GetInput).
         public List<IManInput> m_lstInput = new List<IManInput>();
         public DataCenter m_DataCenter = DataCenter.GetInstance();
+        // The client's side menu of the view (device tree, search modes, categories).
+        public CommonMenuControlLib.SearchCommonMenu m_CommonMenu = new CommonMenuControlLib.SearchCommonMenu();
 
         public Panel FormHeader = new Panel { Dock = DockStyle.Top, Height = 29 };
         public Panel FormBody = new Panel();

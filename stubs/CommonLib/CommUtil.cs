@@ -1,5 +1,6 @@
 // Stand-in for CommonLib.CommUtil (the maker's common library): shared helpers of the client (fonts, form placement, a recorder's daylight-saving times, time conversions, memory and password checks, install path).
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -12,6 +13,7 @@ namespace CommonLib
     public static class CommUtil
     {
         private static readonly DateTime m_Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        private static readonly Dictionary<string, SYSTEM_TIME> m_dicTransition = new Dictionary<string, SYSTEM_TIME>();
 
         public static string GetDefaultFont()
         {
@@ -56,23 +58,31 @@ namespace CommonLib
             return GetTransition(uuid, nYear, false);
         }
 
+        // Found by stepping through the year hour by hour (on the zone's standard clock) and keeping the first change of the flag.
         private static SYSTEM_TIME GetTransition(Guid uuid, int nYear, bool bStart)
         {
             TimeZoneInfo tz = GetTimeZone(uuid);
-            TimeZoneInfo.AdjustmentRule rule = tz == null ? null : tz.GetAdjustmentRules().FirstOrDefault(r => r.DateStart.Year <= nYear && nYear <= r.DateEnd.Year);
-            if (rule == null || rule.DaylightDelta == TimeSpan.Zero)
-                return new SYSTEM_TIME(1970, 1, 1, 0, 0, 0, 0);
-            TimeZoneInfo.TransitionTime t = bStart ? rule.DaylightTransitionStart : rule.DaylightTransitionEnd;
-            DateTime day;
-            if (t.IsFixedDateRule)
-                day = new DateTime(nYear, t.Month, t.Day);
-            else
+            SYSTEM_TIME st = new SYSTEM_TIME(1970, 1, 1, 0, 0, 0, 0);
+            if (tz == null || !tz.SupportsDaylightSavingTime) return st;
+            string strKey = tz.Id + nYear + bStart;
+            lock (m_dicTransition)
             {
-                day = new DateTime(nYear, t.Month, 1);
-                day = day.AddDays(((int)t.DayOfWeek - (int)day.DayOfWeek + 7) % 7 + (t.Week - 1) * 7);
-                while (day.Month != t.Month) day = day.AddDays(-7);
+                if (m_dicTransition.TryGetValue(strKey, out st)) return st;
+                st = new SYSTEM_TIME(1970, 1, 1, 0, 0, 0, 0);
+                DateTime utc = new DateTime(nYear, 1, 1, 0, 0, 0, DateTimeKind.Utc) - tz.BaseUtcOffset;
+                for (bool bPrev = tz.IsDaylightSavingTime(utc); (utc + tz.BaseUtcOffset).Year == nYear; utc = utc.AddHours(1))
+                {
+                    bool bDST = tz.IsDaylightSavingTime(utc);
+                    if (bDST != bPrev && bDST == bStart)
+                    {
+                        st = new SYSTEM_TIME(utc + tz.GetUtcOffset(utc.AddSeconds(-1)), bStart ? 0 : 1);
+                        break;
+                    }
+                    bPrev = bDST;
+                }
+                m_dicTransition[strKey] = st;
             }
-            return new SYSTEM_TIME(day + t.TimeOfDay.TimeOfDay, bStart ? 0 : 1);
+            return st;
         }
 
         // A recorder's wall-clock time to UTC, given the recorder's standard offset from UTC in seconds.

@@ -80,11 +80,15 @@ namespace CommonLib.Control
     public class TileStatus
     {
         public bool m_bMediaOpen;
+        public bool m_bPTZautho;
         public Guid m_CamUuid;
         public Guid m_DeviceUuid;
         public int m_nImgWidth;
         public int m_nImgHeight;
         public uint m_nPlayCapV2;
+        public ENTITY_CAPABILITY m_nUnitCapV2;
+        public long m_nChannelSubType;
+        public float m_fDzRatio;
         public PLAYBACK_SPEED_CAP m_nPlaySpeedCapV2;
         public PLAYBACK_SPEED_CAP m_nPlaySpeedSlowCapV2;
         public MEDIA_CONTROL m_nPbCtrl;
