@@ -82,7 +82,7 @@ namespace CommonLib
 
     public enum FRAME_TYPE
     {
-        I_FRAME = 0, P_FRAME
+        I_FRAME = 0
     }
 
     public enum CODEC_TYPE
@@ -320,7 +320,6 @@ namespace CommonLib
 
     public enum FISHEYE_LENS_TYPE : uint
     {
-        NONE = 0
     }
 
     public enum FISHEYE_VIEWMODE_TYPE_SEC
