@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using CommonLib;
+using CommonLib.Backup;
 using CommonLib.Control;
 using XTile;
 
@@ -212,7 +213,7 @@ namespace XScreenCtrl
             tile.Control(req.m_bPause ? MEDIA_CONTROL.PAUSE : MEDIA_CONTROL.PLAY, req.m_bPause ? 0 : 1, req.m_lstTime.Count > 0 ? req.m_lstTime[0].m_tStart : SYSTEM_TIME.Now);
             Arrange();
             if (req.m_nStreamType == STREAM_TYPE.PLAY_NOTRTP)
-                return (int)(File.Exists(req.m_strFileName) ? RES_CODE.OK : RES_CODE.FAIL);
+                return (int)(File.Exists(req.m_strFileName) && new SecReader(req.m_strFileName).ReadFrames(req.m_strPassword) != null ? RES_CODE.OK : RES_CODE.FAIL);
             return Send(REQ_TYPE.MEDIA_OPEN, req);
         }
 
@@ -334,7 +335,8 @@ namespace XScreenCtrl
                         OnNotifyDecodedVideoFrame(this, Render(tile, time));
                 }
             }
-            Invalidate();
+            if (m_lstTile.Exists(t => t.Status.m_bMediaOpen))
+                Invalidate();
         }
 
         // The tile as it is shown, as a decoder hands out a frame.
@@ -426,7 +428,7 @@ namespace XScreenCtrl
         // Zooms the selected tile in or out by two; off sets it back to 1.
         public void SetDigitalZoom_SelectedTile(bool bEnable, bool bZoomIn, ref float fRatio)
         {
-            fRatio = Selected.Status.m_fDzRatio = bEnable ? Math.Max(1f, Selected.Status.m_fDzRatio * (bZoomIn ? 2f : 0.5f)) : 1f;
+            fRatio = Selected.Status.m_fDzRatio = bEnable ? Math.Max(1f, Math.Max(1f, Selected.Status.m_fDzRatio) * (bZoomIn ? 2f : 0.5f)) : 1f;
             Invalidate();
         }
 
