@@ -208,6 +208,7 @@ namespace XScreenCtrl
                 req.m_nStreamType = STREAM_TYPE.PLAY_NOTRTP;
             BaseUnit camera = DataCenter.GetInstance().GetChannel(req.Uuid);
             tile.m_Req = req;
+            m_nSelected = m_lstTile.IndexOf(tile);
             tile.m_strName = camera != null ? camera.Name : Path.GetFileNameWithoutExtension(req.m_strFileName ?? "");
             tile.Status = new TileStatus { m_CamUuid = req.Uuid, m_DeviceUuid = camera != null ? camera.ParentUuid : req.ParentUuid };
             tile.Control(req.m_bPause ? MEDIA_CONTROL.PAUSE : MEDIA_CONTROL.PLAY, req.m_bPause ? 0 : 1, req.m_lstTime.Count > 0 ? req.m_lstTime[0].m_tStart : SYSTEM_TIME.Now);
@@ -491,7 +492,7 @@ namespace XScreenCtrl
         }
         #endregion
 
-        #region Mouse, drag and drop, painting
+        #region Mouse and painting
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
@@ -606,26 +607,6 @@ namespace XScreenCtrl
                 m_nPaint = 1 - tile.m_btGrid[r, c];
             tile.m_btGrid[r, c] = (byte)m_nPaint;
             Invalidate();
-        }
-
-        // A camera dropped from a timeline or list opens in the tile under the pointer.
-        protected override void OnDragOver(DragEventArgs e)
-        {
-            if (e.Data.GetDataPresent(typeof(RequestObj)))
-                e.Effect = DragDropEffects.Copy;
-            base.OnDragOver(e);
-        }
-
-        protected override void OnDragDrop(DragEventArgs e)
-        {
-            RequestObj reqObj = e.Data.GetData(typeof(RequestObj)) as RequestObj;
-            if (reqObj != null)
-            {
-                Point pt = PointToClient(new Point(e.X, e.Y));
-                m_nSelected = Math.Max(0, m_lstTile.FindIndex(t => t.m_rcArea.Contains(pt)));
-                OpenAll(Selected, reqObj.m_lstData.OfType<MediaReq>().ToList());
-            }
-            base.OnDragDrop(e);
         }
 
         protected override void Dispose(bool disposing)
