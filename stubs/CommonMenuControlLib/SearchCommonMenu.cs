@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CommonLib;
+using CommonLib.Control;
 using CommonModuleLib;
+using XScreenCtrl;
 
 namespace CommonMenuControlLib
 {
@@ -23,6 +25,7 @@ namespace CommonMenuControlLib
         public SearchModePanel SearchModePanel = new SearchModePanel();
         public AdvancedSearchPanel AdvancedSearchPanel = new AdvancedSearchPanel();
         public GroupPaneBarEx ctrlGroupPaneBarEx = new GroupPaneBarEx();
+        public PtzControlPanel Ptzctrlpanel = new PtzControlPanel();
         public Button folderBtn = new Button { Text = "Folder", Tag = "", Visible = false };
         public bool m_bIsPosSearching;
         private Label m_lblDate = new Label { Dock = DockStyle.Top };
@@ -207,6 +210,20 @@ namespace CommonMenuControlLib
         public void SetEventColor(System.Drawing.Color motion, System.Drawing.Color loss, System.Drawing.Color audio, System.Drawing.Color iv, System.Drawing.Color alarm,
             System.Drawing.Color esb, System.Drawing.Color cont, System.Drawing.Color manual, System.Drawing.Color ude)
         {
+        }
+    }
+
+    // PTZ control of the selected tile: usable while its media is open.
+    public class PtzControlPanel : Panel
+    {
+        public void ActivatePTZcontrol(XScreen screen, TileStatus status)
+        {
+            Enabled = status != null && status.m_bMediaOpen;
+        }
+
+        public void DeactivatePTZcontrol()
+        {
+            Enabled = false;
         }
     }
 
