@@ -1,4 +1,4 @@
-// Stand-in for CommonCustomControlLib.WPFControls (the maker's WPF controls): plain WinForms controls, as Mono has no WPF.
+// Stand-in for CommonCustomControlLib.WPFControls' receipt list (the maker's WPF controls): a plain WinForms list, as Mono has no WPF.
 using System;
 using System.Windows.Forms;
 
@@ -19,21 +19,5 @@ namespace CommonCustomControlLib.WPFControls.ReceiptControls.View
             base.OnSelectedIndexChanged(e);
             Notify_ReceiptSelected?.Invoke(this, e);
         }
-    }
-}
-
-namespace CommonCustomControlLib.WPFControls.VideoSummaryResultControl.ViewModel
-{
-    // Only named by an alias.
-    public class VideoSummaryResultListControl : ListBox
-    {
-    }
-}
-
-namespace CommonCustomControlLib.WPFControls.VSMaskBackupControls.ViewModel
-{
-    // Only named by an alias.
-    public class MaskingThumbnail : PictureBox
-    {
     }
 }
