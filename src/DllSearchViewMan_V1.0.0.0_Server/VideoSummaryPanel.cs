@@ -2377,7 +2377,7 @@ namespace DllSearchViewMan
             if (args.Button == MouseButtons.Left)
             {
                 LogLib.LogManager.OutputDebugString(LOG_TYPE.VS_LIB, this, string.Format("VideoSummary Library Called: {0}", "GetEventInfo"), SUB_LOG_TYPE.CALL);
-                EventInfo eventInfo = m_vsProvider.GetEventInfo(new System.Windows.Point((float)args.X / (float)d2dSwapRender.Width, (float)args.Y / (float)d2dSwapRender.Height), (int)(vsTimeLine.Value));
+                var eventInfo = m_vsProvider.GetEventInfo(new System.Windows.Point((float)args.X / (float)d2dSwapRender.Width, (float)args.Y / (float)d2dSwapRender.Height), (int)(vsTimeLine.Value));
                 if (eventInfo != null)
                 {
                     SYSTEM_TIME backTime = m_parentDev.m_TimeZone.ConvertTimeTToSystemTime((UInt32)CommUtil.ConvertDateTimeToLocalTimeT(eventInfo.CurrentTime));
@@ -2736,7 +2736,7 @@ namespace DllSearchViewMan
             this.cnbDensity.SearchEnabled = true;
             this.cnbDensity.SelectedIndex = -1;
             this.cnbDensity.Size = new System.Drawing.Size(70, 22);
-            this.cnbDensity.Style = CustomComboBoxEx.CustombBoxStyle.LARGE;
+            this.cnbDensity.Style = 15;
             this.cnbDensity.TabIndex = 204;
             this.cnbDensity.TabStop = false;
             this.cnbDensity.ThumbBottomImage = ((System.Drawing.Image)(resources.GetObject("cnbDensity.ThumbBottomImage")));

@@ -380,7 +380,7 @@ namespace DllSearchViewMan
             this.cbo_FileFormat.BackgroundImageSet = new System.Drawing.Image[] {
         ((System.Drawing.Image)(resources.GetObject("cbo_FileFormat.BackgroundImageSet")))
         , ((System.Drawing.Image)(resources.GetObject("cbo_FileFormat.BackgroundImageSet1")))};
-            this.cbo_FileFormat.Direction = CommonCustomControlLib.CustomComboBox.DIRECTION.DOWN;
+            this.cbo_FileFormat.Direction = 0;
             this.cbo_FileFormat.DropDownAreaImageSet = new System.Drawing.Image[] {
         null,
         ((System.Drawing.Image)(resources.GetObject("cbo_FileFormat.DropDownAreaImageSet")))};
@@ -389,7 +389,6 @@ namespace DllSearchViewMan
         System.Drawing.Color.FromArgb(177, 177, 177),
         System.Drawing.Color.FromArgb(220, 220, 220),
         System.Drawing.Color.FromArgb(31, 141, 226)};
-            this.cbo_FileFormat.EditAbleIndex = 0;
             this.cbo_FileFormat.Font = new System.Drawing.Font(CommonLib.CommUtil.GetDefaultFont(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cbo_FileFormat.ForeColorSet = new System.Drawing.Color[] {
         System.Drawing.Color.FromArgb(0, 0, 0),
@@ -399,12 +398,11 @@ namespace DllSearchViewMan
             this.cbo_FileFormat.HorizontalMargin = 10;
             this.cbo_FileFormat.Location = new System.Drawing.Point(112, 348);
             this.cbo_FileFormat.Name = "cbo_FileFormat";
-            this.cbo_FileFormat.nMaxDefaultViewer = 0;
             this.cbo_FileFormat.ScrollAreaImage = ((System.Drawing.Image)(resources.GetObject("cbo_FileFormat.ScrollAreaImage")));
             this.cbo_FileFormat.SearchEnabled = true;
             this.cbo_FileFormat.SelectedIndex = 0;
             this.cbo_FileFormat.Size = new System.Drawing.Size(152, 23);
-            this.cbo_FileFormat.Style = CommonCustomControlLib.CustomComboBox.STYLE.MISDEFINED;
+            this.cbo_FileFormat.Style = -1;
             this.cbo_FileFormat.TabIndex = 237;
             this.cbo_FileFormat.TabStop = false;
             this.cbo_FileFormat.ThumbBottomImage = ((System.Drawing.Image)(resources.GetObject("cbo_FileFormat.ThumbBottomImage")));

@@ -374,7 +374,7 @@ namespace DllSearchViewMan
             //Backup File의 저장 권장 공간(2GB이상)에 대한 Confirm Message 추가
             ulong FreeBytesAvailable, TotalNumberOfBytes, TotalNumberOfFreeBytes;
             SearchViewMan.GetDiskFreeSpaceEx(m_strPath, out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes);
-            LogManager.OutputDebugString(CommonLib.LOG_TYPE.INFORM, this, "Free space : " + TotalNumberOfFreeBytes + " Bytes \n " +
+            LogManager.OutputDebugString(LogLib.LOG_TYPE.INFORM, this, "Free space : " + TotalNumberOfFreeBytes + " Bytes \n " +
             "Available Free space : " + FreeBytesAvailable + " Bytes"
             , SUB_LOG_TYPE.BACKUP);
 

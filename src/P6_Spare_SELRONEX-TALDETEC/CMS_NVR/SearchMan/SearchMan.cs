@@ -8,6 +8,7 @@ using System.Drawing.Drawing2D;
 using Microsoft.Win32;
 
 using CommonLib;
+using CommonLib.Channels;
 using TALDETEC_Package;
 using CommonCustomControlLib;
 using CommonModuleLib;
