@@ -6,21 +6,13 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using CommonLib;
 using CommonLib.Channels;
-using CommonLib.Command.Recorder;
-using CommonLib.Command.Client;
 using CommonLib.Control;
 using CommonLib.IManager;
-using CommonLib.Login;
-using CommonLib.Logging;
-using CommonLib.Security;
-using CommonLib.XML;
 using CommonCustomControlLib;
 using CommonMessageForms;
 using CommonModuleLib;
-using CommonModuleLib.SystemComponents;
 using XScreenCtrl;
 using XTile;
-using ComCode;
 using CommonMenuControlLib;
 
 namespace DllSearchViewMan

@@ -13,7 +13,6 @@ using CommonCustomControlLib;
 using CommonMessageForms;
 
 using LogLib;
-using CommonLib.Video;
 
 namespace DllSearchViewMan
 {

@@ -11,21 +11,14 @@ using CommonLib;
 using CommonLib.Control;
 using CommonLib.Channels;
 using CommonLib.Channels.Entities;
-using CommonLib.Popup.Calendar;
 using CommonCustomControlLib;
-using CommonLib.Media;
 using CommonModuleLib;
 using LogLib;
 using Direct2DScreen;
 using CommonMenuControlLib;
 using CommonMenuControlLib.Popup;
-using VideoSummaryManager;
 using DllSearchViewMan.Popup;
 using System.Xml.Linq;
-using CommonLib.Popup;
-using TimeSynchronizer;
-using CommonLib.Export;
-using CommonCustomControlLib.Control.ListViewCtrl.Entities;
 using System.Runtime.InteropServices;
 
 namespace DllSearchViewMan

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 
 using CommonLib;
 using CommonLib.Control;
-using CommonLib.Interface;
 using CommonLib.Backup;
 using LogLib;
 using XScreenCtrl;

@@ -7,7 +7,6 @@ using XScreenCtrl;
 using CommonLib;
 using CommonLib.Backup;
 using CommonLib.Control;
-using CommonLib.Interface;
 
 namespace DllSearchViewMan
 {

@@ -5,7 +5,6 @@ namespace DllSearchViewMan
     using CommonLib.Backup;
     using CommonLib.Channels;
     using CommonLib.Control;
-    using CommonLib.Localizer;
     using CommonMessageForms;
     using CommonModuleLib;
     using DllSearchViewMan.Popup;

@@ -7,17 +7,13 @@ using System.Runtime.InteropServices;
 using CommonLib;
 using CommonLib.Control;
 using CommonLib.Channels;
-using CommonLib.SECTranscode;
 using CommonLib.Channels.Entities;
-using CommonLib.Factories;
 
 using CommonMessageForms;
 using CommonCustomControlLib;
 using CommonModuleLib;
 
 using XScreenCtrl;
-using VideoSummaryManager;
-using VSLWrapper;
 
 using CommonMenuControlLib;
 

@@ -5,16 +5,10 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using CommonLib;
 using CommonLib.Control;
-using CommonLib.Class;
 using CommonModuleLib;
 using CommonMenuControlLib;
-using TimeSynchronizer;
-using UTGLib;
 using LogLib;
-using vui.screen;
 
-using LorraVex.VSLWrapper.Gsoap;
-using LorraVex.VSLWrapper.Class;
 
 namespace DllSearchViewMan
 {

@@ -14,15 +14,11 @@ using CommonMessageForms;
 using CommonLib.Control;
 using LogLib;
 using CommonLib.Channels;
-using CommonLib.MenuControl;
-using CommonLib.Comparers;
 using CommonLib.Backup;
 using static CommonLib.Backup.SecWriter;
 
 using CommonCustomControlLib;
 using CommonCustomControlLib.CustomDateTimePicker;
-using CommonCustomControlLib.CustomBackgrounds;
-using CommonCustomControlLib.CustomTab;
 
 namespace DllSearchViewMan
 {

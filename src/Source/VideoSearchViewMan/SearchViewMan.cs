@@ -9,12 +9,10 @@ namespace DllSearchViewMan
     using CommonCustomControlLib;
     using Direct2DScreen;
     using LogLib;
-    using XmlLib;
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
     using System.Drawing.Imaging;
-    using VideoSummaryManager;
     using XScreenCtrl;
     using XTile;
     using Encoding = System.Text.Encoding;

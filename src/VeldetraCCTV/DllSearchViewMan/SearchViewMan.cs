@@ -9,32 +9,14 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 using CommonMessageForms;
 using DllSearchViewMan.Properties;
-using Event;
 using System.Windows;
-using static CommonLib.Define.FuncDefine.XML_Define;
-using ImageEditorControl;
 using CommonCustomControlLib;
-using CommonCustomWindowLib;
 using CommonLib;
 using CommonLib.Channels;
 using CommonLib.Channels.Entities;
 using CommonLib.Control;
-using CommonLib.Define;
-using CommonLib.Define.FuncDefine;
-using CommonLib.Define.TimeColor;
-using CommonLib.Enum;
-using CommonLib.ResourceManager;
-using CommonLib.Result;
 using CommonMenuControlLib;
 using CommonModuleLib;
-using CommonMonthCalendarForChart;
-using CommonSearchLib;
-using DllSVManInterface;
-using Timelines;
-using BelreroSVLib.XScreenCtrl;
-using BelreroSVLib.XTile;
-using DllTimeLineControlInterface;
-using CommonScreenLib;
 
 namespace DllSearchViewMan
 {

@@ -8,7 +8,6 @@ using CommonLib;
 using static CommonLib.Control.SearchTime;
 using CommonCustomControlLib;
 using CommonMessageForms;
-using XScreen;
 using CommonLib.Channels;
 using CommonLib.Control;
 using System.Xml.Linq;

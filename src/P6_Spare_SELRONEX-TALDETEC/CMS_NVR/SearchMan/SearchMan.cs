@@ -9,16 +9,12 @@ using Microsoft.Win32;
 
 using CommonLib;
 using CommonLib.Channels;
-using TALDETEC_Package;
 using CommonCustomControlLib;
 using CommonModuleLib;
 
 using XScreenCtrl;
-using VideoSummaryManager;
 using LogLib;
-using TimeSynchronizer;
 using CommonMenuControlLib;
-using CommonLib.Hardware;
 
 namespace DllSearchViewMan
 {

@@ -9,10 +9,8 @@ using CommonModuleLib;
 using CommonMenuControlLib;
 using CommonMessageForms;
 using CommonCustomControlLib;
-using XmlLib;
 using XScreenCtrl;
 
-using TimeSynchronizer;
 #endregion
 
 namespace DllSearchViewMan

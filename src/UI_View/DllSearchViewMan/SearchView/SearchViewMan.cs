@@ -13,7 +13,6 @@ using LogLib;
 using XScreenCtrl;
 using DllSearchViewMan.Popup;
 using CommonMessageForms;
-using CommonCustomControlLib.WPFControls.ReceiptControls.ViewModel;
 using CommonCustomControlLib.WPFControls.ReceiptControls.View;
 using CommonLib.Control;
 

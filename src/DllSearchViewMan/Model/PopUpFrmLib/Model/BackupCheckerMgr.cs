@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using CommonMessageForms;
 using XTile;
-using Constants;
 
 namespace DllSearchViewMan
 {

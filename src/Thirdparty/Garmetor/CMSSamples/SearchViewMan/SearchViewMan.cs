@@ -14,34 +14,13 @@ using Timer = System.Timers.Timer;
 using CommonLib;
 using CommonLib.Control;
 using CommonLib.Channels;
-using CommonLib.NamePipe;
 
-using CommonCustomControlLib.CustomCalendar;
-using CommonCustomControlLib.CustomTimeControl;
-using CommonCustomControlLib.CommonMenu;
 using CommonCustomControlLib;
 using CommonMessageForms;
 using LogLib;
 using System.Collections.Concurrent;
-using VideoSummaryManager.Report.Model;
-using VideoSummaryManager;
-using CommonCustomControlLib.CustomImageList;
-using WindowsFormsApplication1;
-using VsDataExchanger;
-using VideoSearchManager;
-using CommonCustomControlLib.CustomCalendarUnit;
-using CommonCustomControlLib.CustomDevTree;
-using CustomExcelExport;
-using CommonCustomControlLib.CustomTabControl;
-using Notification_Control_Manager.NCM_ViewModel;
 using System.Windows.Input;
-using NCM;
 using CommonCustomControlLib.WPFControls.ReceiptControls.View;
-using POSReader;
-using ChartDirector;
-using CommonLib.ExceptionHandlers;
-using CommonLib.ExceptionHandlers.ExceptionResults;
-using CommonMessageForms.MessageResult;
 
 namespace DllSearchViewMan
 {

@@ -20,23 +20,15 @@ using CommonMessageForms;
 using CommonMenuControlLib;
 using CommonCustomControlLib;
 
-using CommonLib.Manager;
 using static CommonLib.Language;
-using CommonLib.Comparer;
 using CommonLib.Control;
 using static CommonLib.Control.PosSearchResult;
 using CommonLib.Channels;
 
-using DigitalPtzControlInterface;
 
-using VideoSummary.Common;
 
-using VideoSummaryManager;
-using VSLWrapper.Presenter;
 
-using WindowsFormsIntegrationControlLib;
 
-using Utility.Direct2D;
 
 namespace DllSearchViewMan
 {
