@@ -8,16 +8,13 @@ using System.Drawing.Drawing2D;
 using Microsoft.Win32;
 
 using CommonLib;
-using TALDETEC_Package;
+using CommonLib.Channels;
 using CommonCustomControlLib;
 using CommonModuleLib;
 
 using XScreenCtrl;
-using VideoSummaryManager;
 using LogLib;
-using TimeSynchronizer;
 using CommonMenuControlLib;
-using CommonLib.Hardware;
 
 namespace DllSearchViewMan
 {
