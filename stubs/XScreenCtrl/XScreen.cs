@@ -75,9 +75,17 @@ namespace XScreenCtrl
         }
 
         #region Tiles and media
+        // The tile showing the camera becomes the selected one (a timeline row chosen brings its tile up).
         public Tile FindTile(Guid camUuid)
         {
-            return GetTileFromCamUID(camUuid);
+            Tile tile = GetTileFromCamUID(camUuid);
+            if (tile != null && tile != Selected)
+            {
+                m_nSelected = m_lstTile.IndexOf(tile);
+                NotifySelected();
+                Invalidate();
+            }
+            return tile;
         }
 
         public Tile GetTileFromCamUID(Guid camUuid)
