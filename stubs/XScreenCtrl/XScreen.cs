@@ -18,7 +18,7 @@ namespace XScreenCtrl
     public class XScreen : Panel
     {
         private const int MAX_TILE = 36;
-        private static uint s_nScreenCount, s_nMediaID = 0x10000;
+        private static uint s_nMediaID = 0x10000;
 
         private readonly List<Tile> m_lstTile = new List<Tile> { new Tile() };
         private readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -36,7 +36,8 @@ namespace XScreenCtrl
         private List<SearchTime> m_lstSyncTimeline = new List<SearchTime>();
         private volatile bool m_bVerifyCancel;
 
-        public readonly uint nScreenID = ++s_nScreenCount;
+        // The view's number for the screen: its requests and the answers to them carry it (the view's own file-mode answers say 1).
+        public uint nScreenID = 1;
         public bool bSelectedScreen;
         public bool bShowSearchModeMenu;
         public bool bParentFormClosing;
