@@ -28,7 +28,9 @@ namespace XScreenCtrl
         private string m_strTimeFormat = "yyyy-MM-dd HH:mm:ss";
         private FIGURE_MODE m_nFigureMode;
         private FIGURE_SCREEN_TYPE m_nFigureScreenType;
+        // The figure being drawn; rectangles and lines start at the anchor (rectangles keep their corners top-left, top-right, bottom-right, bottom-left).
         private Figure m_Drawing;
+        private Point m_ptAnchor;
         private int m_nPaint = -1;
         // Time-synchronised play: one clock (a tile without media) that all tiles follow, and the recordings of their cameras.
         private readonly Tile m_SyncClock = new Tile();
@@ -543,7 +545,7 @@ namespace XScreenCtrl
                         m_Drawing.m_lstPoints.Add(pt);
                 }
                 else
-                    m_Drawing.m_lstPoints = Enumerable.Repeat(pt, m_nFigureMode == FIGURE_MODE.LINE ? 2 : 4).ToList();
+                    m_Drawing.m_lstPoints = Enumerable.Repeat(m_ptAnchor = pt, m_nFigureMode == FIGURE_MODE.LINE ? 2 : 4).ToList();
             }
             else if (m_nFigureMode == FIGURE_MODE.NONE && Selected.m_bShowGrid && Selected.m_btGrid != null)
                 PaintCell(pt, true);
@@ -555,9 +557,9 @@ namespace XScreenCtrl
             Point pt = InTile(e.Location);
             if (m_Drawing != null && m_nFigureMode != FIGURE_MODE.POLYGON && e.Button == MouseButtons.Left)
             {
-                Point p0 = m_Drawing.m_lstPoints[0];
-                m_Drawing.m_lstPoints = m_nFigureMode == FIGURE_MODE.LINE ? new List<Point> { p0, pt }
-                    : new List<Point> { p0, new Point(pt.X, p0.Y), pt, new Point(p0.X, pt.Y) };
+                Rectangle rc = Rectangle.FromLTRB(Math.Min(m_ptAnchor.X, pt.X), Math.Min(m_ptAnchor.Y, pt.Y), Math.Max(m_ptAnchor.X, pt.X), Math.Max(m_ptAnchor.Y, pt.Y));
+                m_Drawing.m_lstPoints = m_nFigureMode == FIGURE_MODE.LINE ? new List<Point> { m_ptAnchor, pt }
+                    : new List<Point> { rc.Location, new Point(rc.Right, rc.Top), new Point(rc.Right, rc.Bottom), new Point(rc.Left, rc.Bottom) };
                 Invalidate();
             }
             else if (m_nPaint >= 0)
