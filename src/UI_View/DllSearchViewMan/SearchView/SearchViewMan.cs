@@ -16,11 +16,6 @@ using CommonMessageForms;
 using CommonCustomControlLib.WPFControls.ReceiptControls.View;
 using CommonLib.Control;
 
-using VideoSummaryResultListControl = CommonCustomControlLib.WPFControls.VideoSummaryResultControl.ViewModel.
-                                        VideoSummaryResultListControl;
-using MaskingThumbnail = CommonCustomControlLib.WPFControls.VSMaskBackupControls.ViewModel.MaskingThumbnail;
-using CommonCustomControlLib.WPFControls.VSMaskBackupControls.ViewModel;
-
 namespace DllSearchViewMan
 {
     public partial class SearchViewMan : DockingCustomForm
