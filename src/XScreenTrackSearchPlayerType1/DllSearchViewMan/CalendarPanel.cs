@@ -40,8 +40,8 @@ namespace DllSearchViewMan
 		public Color SearchDayBackColor = Color.FromArgb(115,115,115);
 		SearchViewMan m_parentMan = null;
 		public System.Timers.Timer m_LoadRecDayTimer = null;
-        List<uint> m_OldCheckCamList = new List<uint>();
-        List<uint> m_curCheckCamList = new List<uint>();
+        List<Guid> m_OldCheckCamList = new List<Guid>();
+        List<Guid> m_curCheckCamList = new List<Guid>();
 
 		/// for callback
 		private CommonLib.IManager.DeleRequest Del_Request = null;
@@ -222,7 +222,6 @@ namespace DllSearchViewMan
 			{
 				case 0:
 					m_day.Size = new System.Drawing.Size(32, 25);
-					m_day.AutoSize = true;
 					m_day.Location = new System.Drawing.Point(label_SUN.Bounds.X, label_SUN.Bounds.Bottom + m_day.Height*(i/7));
 					m_day.Name = "label_" + i;
 					m_day.Text = "";
@@ -230,7 +229,6 @@ namespace DllSearchViewMan
 					break;
 				case 1:
 					m_day.Size = new System.Drawing.Size(32, 25);
-					m_day.AutoSize = true;
 					m_day.Location = new System.Drawing.Point(label_MON.Bounds.X, label_MON.Bounds.Bottom + m_day.Height*(i/7));
 					m_day.Name = "label_" + i;
 					m_day.Text = "";
@@ -238,7 +236,6 @@ namespace DllSearchViewMan
 					break;
 				case 2:
 					m_day.Size = new System.Drawing.Size(32, 25);
-					m_day.AutoSize = true;
 					m_day.Location = new System.Drawing.Point(label_TUE.Bounds.X, label_TUE.Bounds.Bottom + m_day.Height*(i/7));
 					m_day.Name = "label_" + i;
 					m_day.Text = "";
@@ -246,7 +243,6 @@ namespace DllSearchViewMan
 					break;
 				case 3:
 					m_day.Size = new System.Drawing.Size(32, 25);
-					m_day.AutoSize = true;
 					m_day.Location = new System.Drawing.Point(label_WED.Bounds.X, label_WED.Bounds.Bottom + m_day.Height*(i/7));
 					m_day.Name = "label_" + i;
 					m_day.Text = "";
@@ -262,7 +258,6 @@ namespace DllSearchViewMan
 					break;
 				case 5:
 					m_day.Size = new System.Drawing.Size(32, 25);
-					m_day.AutoSize = true;
 					m_day.Location = new System.Drawing.Point(label_FRI.Bounds.X, label_FRI.Bounds.Bottom + m_day.Height*(i/7));
 					m_day.Name = "label_" + i;
 					m_day.Text = "";
@@ -270,7 +265,6 @@ namespace DllSearchViewMan
 					break;
 				case 6:
 					m_day.Size = new System.Drawing.Size(32, 25);
-					m_day.AutoSize = true;
 					m_day.Location = new System.Drawing.Point(label_SAT.Bounds.X, label_SAT.Bounds.Bottom + m_day.Height*(i/7));
 					m_day.Name = "label_" + i;
 					m_day.Text = "";
@@ -423,7 +417,7 @@ namespace DllSearchViewMan
                             {
                                 if (tvnd_Recorder[0].Nodes[j].Checked == true)
                                 {
-                                    m_curCheckCamList.Add(uint.Parse(tvnd_Recorder[0].Nodes[j].Name));
+                                    m_curCheckCamList.Add(Guid.Parse(tvnd_Recorder[0].Nodes[j].Name));
                                 }
                             }
                         }

@@ -48,7 +48,6 @@ namespace DllSearchViewMan {
         public CustomTrackBar() {
             InitializeComponent();
 
-            this.Capture = true;
 
             imgSliderBgLeft = DllSearchViewMan.Properties.Resources.video_slider_bg_left;
             imgSliderBgCenter = DllSearchViewMan.Properties.Resources.video_slider_bg_center;

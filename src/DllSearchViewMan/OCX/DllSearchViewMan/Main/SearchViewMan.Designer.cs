@@ -215,7 +215,7 @@ namespace DllSearchViewMan
             this.spTreeScreen.Location = new System.Drawing.Point(0, 0);
             this.spTreeScreen.Margin = new System.Windows.Forms.Padding(0);
             this.spTreeScreen.Name = "spTreeScreen";
-            this.spTreeScreen.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.spTreeScreen.Orientation = System.Windows.Forms.Orientation.Vertical;
             this.spTreeScreen.Panel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(56)))), ((int)(((byte)(56)))), ((int)(((byte)(56)))));
             this.spTreeScreen.Panel1.Padding = new System.Windows.Forms.Padding(0, 13, 0, 0);
             this.spTreeScreen.Panel2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(56)))), ((int)(((byte)(56)))), ((int)(((byte)(56)))));
@@ -1367,7 +1367,7 @@ namespace DllSearchViewMan
             // 
             // BottomFrameBgPanel
             // 
-            this.BottomFrameBgPanel.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.BottomFrameBgPanel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
             this.BottomFrameBgPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(39)))), ((int)(((byte)(39)))), ((int)(((byte)(39)))));
             this.BottomFrameBgPanel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(39)))), ((int)(((byte)(39)))), ((int)(((byte)(39)))));
             this.BottomFrameBgPanel.Location = new System.Drawing.Point(1, 495);

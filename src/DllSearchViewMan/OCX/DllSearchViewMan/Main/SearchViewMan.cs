@@ -238,7 +238,7 @@ namespace DllSearchViewMan
             m_dicRefreshTime = new Dictionary<Guid, SYSTEM_TIME>();
         private bool[] m_bCategorySearchFilter = Enumerable.Repeat(true, 18).ToArray();
         public TileStatus m_curTileStatus;
-        public SYSTEM_TIME m_curDate;
+        public SYSTEM_TIME m_curDate = new SYSTEM_TIME(DateTime.Today, 0);
         public USER_CAP m_curUserCap;
         private DATE_FORMAT_TYPE m_nDateFormat;
         private TIME_FORMAT_TYPE m_nTimeFormat;
@@ -280,6 +280,104 @@ namespace DllSearchViewMan
         private FileManageCtrl.FileItem m_digitalSignitureFile;
         private List<SearchAuthority> lstReqSearchAuthority = new List<SearchAuthority>();
         private List<DevAuthority> lstDevAuthority = new List<DevAuthority>();
+        #endregion
+
+        #region constructor
+        // The designer's controls, the parts nothing else creates joined to the view, and the handlers the pieces define.
+        public SearchViewMan()
+        {
+            InitializeComponent();
+            Init_Language();
+            FormBody.SetBounds(0, FormUpper.Bottom, ClientSize.Width, ClientSize.Height - FormUpper.Bottom);
+            FormBody.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+
+            m_xScreen.Init(Request);
+            m_lstScreen.Add(m_xScreen);
+            m_SmartXScreen = new XScreen { Dock = DockStyle.Fill, nScreenID = 2 };
+            m_SmartXScreen.Init(Request);
+            panXScreen = new Panel { Visible = false };
+            panXScreen.Controls.Add(m_SmartXScreen);
+
+            m_ObjCenter = new ObjectCenter(this);
+            m_calendar = new CalendarPanel(new CalendarCtrl()) { Bounds = new Rectangle(0, 10, 253, 219) };
+            m_calendar.m_calendarCtrl.SetCalendarPanelInstance(m_calendar);
+            m_calendar.SetParent(this);
+            m_calendar.Delegate_Request(Request);
+            spScreenTimeLine.Panel2.Controls.Add(m_calendar);
+            m_ltTimeSearch = new TimeLineList { Dock = DockStyle.Fill };
+            m_ltTimeSearch.SetParentPanel(this);
+            m_ltTimeSearch.Init(0, TabBackground.Width, TabBackground.Height);
+            m_ltTimeSearch.Init_Language();
+            TabBackground.Controls.Add(m_ltTimeSearch);
+            m_ltTimeSearch.BringToFront();
+            MainTimelineCtrl.SetParentPanel(this);
+            m_CommonMenu.Dock = DockStyle.Fill;
+            spTreeScreen.Panel1.Controls.Add(m_CommonMenu);
+
+            m_MotionSearchPanel = new MotionSearchPanel { Dock = DockStyle.Fill };
+            m_SmartSearchPanel = new SmartSearchPanel { Dock = DockStyle.Fill };
+            m_VideoSummaryPanel = new VideoSummaryPanel { Dock = DockStyle.Fill };
+            m_HeatmapPanel = new HeatmapPanel { Dock = DockStyle.Fill };
+            m_AdvSmartSearchPanel = new AdvSmartSearchPanel { Dock = DockStyle.Fill, Visible = false };
+            m_AdvSmartSearchPanel.panThumbnailSearch.Controls.Add(m_MotionSearchPanel);
+            m_AdvSmartSearchPanel.panSmartSearch.Controls.Add(m_SmartSearchPanel);
+            m_AdvSmartSearchPanel.panVideoSummary.Controls.Add(m_VideoSummaryPanel);
+            m_AdvSmartSearchPanel.panHitmapSearch.Controls.Add(m_HeatmapPanel);
+            m_AdvSmartSearchPanel.SetParent(this);
+            m_AdvSmartSearchPanel.SetReqeust(Request);
+            m_AdvSmartSearchPanel.SetSmartXScreen(m_SmartXScreen);
+            m_MaskingBackupPanel = new MaskingBackupPanel { Dock = DockStyle.Fill, Visible = false };
+            m_MaskingBackupPanel.SetParent(this);
+            m_MaskingBackupPanel.SetReqeust(Request);
+            m_MaskingBackupPanel.SetSmartXScreen(m_SmartXScreen);
+            // The basic screen fills the right below the tool bar; the smart one's panel lies over the advanced-search and masking panels.
+            spTreeScreen.Panel2.Controls.AddRange(new Control[] { panXScreen, m_AdvSmartSearchPanel, m_MaskingBackupPanel, m_xScreen });
+            m_xScreen.Dock = DockStyle.Fill;
+            m_xScreen.BringToFront();
+
+            SetEvent();
+            foreach (XScreen screen in new[] { m_xScreen, m_SmartXScreen })
+            {
+                screen.OnNotifySelectedTileStatus += OnSelectedTile;
+                screen.OnNotifyPlaybackTime += OnNotifyPlaybackTime;
+            }
+            m_xScreen.OnNotifyVerifyProgress += NotifyProgress;
+            m_SmartXScreen.OnSetAreaEventType += m_AdvSmartSearchPanel.SetXScreenAreaEventType;
+            SearchMenu.ControlEvent += SearchMenu_ControlEvent;
+            SearchMenu.DigitalSignitureBt.Click += SearchMenu_StartDigitalSignatureVerify;
+            SearchUpperMenu.ControlEvent += SearchUpperMenu_ControlEvent;
+            SearchUpperMenu.UiLockEvent += MenuLock_Event;
+            foreach (HideButtonCotrol arrow in new[] { m_FrameLeft, m_Framedown, SearchUpperMenu.HideTopHeaderArrow })
+                arrow.HideEvent += HideWindow_HideEvent;
+            m_CommonMenu.SearchModePanel.SearchModeChanged += SetSearchMode;
+            m_CommonMenu.SecFilesSelected += UpdateTimeSearchLocalList;
+            m_CommonMenu.CustomDeviceTreeview.treeView.AfterCheck += (s, e) => BeginInvoke((Action)ReloadRecDays);
+            m_TimelineRequestTimer.Elapsed += ElapseTimeLimitForTimelineRequest;
+            Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
+            m_searchViewerKeyEventHandler = new SearchViewerKeyEventHandler(this);
+            Application.AddMessageFilter(m_searchViewerKeyEventHandler);
+            SetFormPosition();
+        }
+
+        // Another choice of cameras in the device tree marks their recorded days of the shown month.
+        private void ReloadRecDays()
+        {
+            if (!m_calendar.CheckSameSelectCamList())
+                m_calendar.m_calendarCtrl.Request_SearchCalendar(int.Parse(m_calendar.combo_Year.GetSelectedItemText()), int.Parse(m_calendar.combo_Month.GetSelectedItemText()));
+        }
+
+        // The client's events name a device or camera that went (removed or disconnected): its tiles and timelines go.
+        public override int OnEvent(EventObj EvtObj)
+        {
+            List<BaseUnit> lstUnit = new List<BaseUnit>();
+            m_DataCenter.GetSubChannels(EvtObj.m_Uuid, ref lstUnit);
+            lstUnit.Add(m_DataCenter.GetChannel(EvtObj.m_Uuid));
+            lstUnit.RemoveAll(u => u == null);
+            foreach (BaseUnit unit in lstUnit)
+                RemoveChInfo(new EventObj { m_Uuid = unit.Uuid });
+            ReactForDeviceDisconnect(lstUnit.Cast<BaseObj>().ToList());
+            return 0;
+        }
         #endregion
 
         // The designer calls this first: the POS split container, screen above and EPOS receipt list below, shown in POS mode.
