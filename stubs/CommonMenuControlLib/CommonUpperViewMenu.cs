@@ -1,6 +1,5 @@
 // Stand-in for CommonMenuControlLib.CommonUpperViewMenu (the maker's menu library): the upper bar with the login name, the login/logout and lock buttons and the arrow that hides it.
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using CommonLib;
 using CommonLib.Channels;
@@ -27,12 +26,12 @@ namespace CommonMenuControlLib
             Controls.AddRange(new Control[] { HideTopHeaderArrow, Login_ID, LogOut, lblLock });
         }
 
-        // A login answer names the logged-in user.
+        // The host's answers name the user logged in to the data center.
         public int OnResponse(RequestObj resObj)
         {
-            if (resObj.m_nCommand == REQ_TYPE.RES_LOG_IN)
-                foreach (User user in resObj.m_lstData.OfType<User>())
-                    Login_ID.Text = user.Name;
+            User user = DataCenter.GetInstance().GetConfig(DataCenter.GetInstance().UserUuid) as User;
+            if (user != null)
+                Login_ID.Text = user.Name;
             return 0;
         }
     }
