@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using CommonLib;
+using CommonLib.Channels;
+using CommonLib.IManager;
+using DllSearchViewMan;
+using NvrDevice;
+
+namespace SearchViewHost
+{
+    // The client's part: the recorders of the data file and the logged-in user in its data center, the view joined to the recorders, the service started when the window shows.
+    public static class Program
+    {
+        [STAThread]
+        public static void Main()
+        {
+            Application.Run(CreateView(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SearchData.xml")).Item1);
+        }
+
+        public static Tuple<SearchViewMan, RecorderDevice> CreateView(string strDataFile)
+        {
+            RecorderDevice recorder = new RecorderDevice(strDataFile);
+            DataCenter dataCenter = DataCenter.GetInstance();
+            foreach (BaseUnit unit in recorder.m_lstChannel)
+                dataCenter.Add(unit);
+            dataCenter.UserUuid = Guid.NewGuid();
+            dataCenter.Add(new User { Uuid = dataCenter.UserUuid, Name = "operator", m_nPermission = USER_CAP.USER_CAP_SEARCH | USER_CAP.USER_CAP_BACKUP | USER_CAP.USER_CAP_CONTROL });
+            SearchViewMan view = new SearchViewMan();
+            recorder.AcceptInput(new ISearchInput(view, MAN_TYPE.DOWN));
+            view.m_lstInput.Add(new IManInput { m_nManType = MAN_TYPE.DOWN, m_BaseMan = recorder });
+            view.Shown += (s, e) => view.StartService();
+            return Tuple.Create(view, recorder);
+        }
+    }
+}
