@@ -309,7 +309,6 @@ namespace DllSearchViewMan
             m_ltTimeSearch.Init(0, TabBackground.Width, TabBackground.Height);
             m_ltTimeSearch.Init_Language();
             TabBackground.Controls.Add(m_ltTimeSearch);
-            m_ltTimeSearch.BringToFront();
             MainTimelineCtrl.SetParentPanel(this);
             m_CommonMenu.Dock = DockStyle.Fill;
             spTreeScreen.Panel1.Controls.Add(m_CommonMenu);
@@ -334,6 +333,8 @@ namespace DllSearchViewMan
             spTreeScreen.Panel2.Controls.AddRange(new Control[] { panXScreen, m_AdvSmartSearchPanel, m_MaskingBackupPanel, m_xScreen });
             m_xScreen.Dock = DockStyle.Fill;
             m_xScreen.BringToFront();
+            UnsetPOSSearchUI();
+            SearchMainTabSelectedIndexChanged();
 
             SetEvent();
             foreach (XScreen screen in new[] { m_xScreen, m_SmartXScreen })
