@@ -30,6 +30,7 @@ namespace CommonCustomControlLib
         private readonly Queue<object> m_queMessage = new Queue<object>();
         private bool m_bMsgThreadRun;
         private Point m_ptMouseDown;
+        private bool m_bMoving;
 
         public DockingCustomForm()
         {
@@ -160,21 +161,23 @@ namespace CommonCustomControlLib
         }
         #endregion
 
-        #region moving the borderless form by its title parts
+        #region moving the borderless form by its title parts (the header; a drag on the other parts that share the handlers is theirs)
         public void ChildeControl_MouseDown(object sender, MouseEventArgs e)
         {
             m_ptMouseDown = e.Location;
+            m_bMoving = sender == FormHeader;
         }
 
         public void ChildeControl_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && WindowState == FormWindowState.Normal)
+            if (m_bMoving && e.Button == MouseButtons.Left && WindowState == FormWindowState.Normal)
                 Location = new Point(Location.X + e.X - m_ptMouseDown.X, Location.Y + e.Y - m_ptMouseDown.Y);
         }
 
         public void ChildeControl_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            WindowState = WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
+            if (sender == FormHeader)
+                WindowState = WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
         }
 
         public void ChildeControl_MouseUp(object sender, MouseEventArgs e) { }

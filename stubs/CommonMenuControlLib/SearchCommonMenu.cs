@@ -35,7 +35,9 @@ namespace CommonMenuControlLib
 
         public SearchCommonMenu()
         {
-            // Top to bottom: date, search modes, device tree, folder button, categories.
+            // Light texts on the view's dark colours; top to bottom: date, search modes, device tree, folder button, categories.
+            ForeColor = System.Drawing.Color.Gainsboro;
+            CustomDeviceTreeview.treeView.BackColor = AdvancedSearchPanel.BackColor = System.Drawing.Color.FromArgb(68, 68, 68);
             Control[] contents = { CustomDeviceTreeview, folderBtn, AdvancedSearchPanel, SearchModePanel };
             DockStyle[] docks = { DockStyle.Fill, DockStyle.Bottom, DockStyle.Bottom, DockStyle.Top };
             for (int i = 0; i < contents.Length; i++)
