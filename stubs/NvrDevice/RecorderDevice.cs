@@ -29,11 +29,11 @@ namespace NvrDevice
             foreach (XElement xRec in XElement.Load(strDataFile).Elements("Recorder"))
             {
                 TimeSpan offset = TimeSpan.Parse(((string)xRec.Attribute("utcOffset")).TrimStart('+'));
-                Recorder rec = new Recorder { Uuid = Guid.NewGuid(), Name = (string)xRec.Attribute("name"), Capability = Hex(xRec),
+                Recorder rec = new Recorder { Uuid = Id((string)xRec.Attribute("name")), Name = (string)xRec.Attribute("name"), Capability = Hex(xRec),
                     m_TimeZone = new TimeZoneInfo2(new TimeZoneInfo2.TIME_ZONE_INFORMATION { Bias = -(int)offset.TotalMinutes }) };
                 Add(rec, xRec);
                 foreach (XElement xCam in xRec.Elements("Camera"))
-                    Add(new Camera { Uuid = Guid.NewGuid(), ParentUuid = rec.Uuid, Name = (string)xCam.Attribute("name"), Capability = Hex(xCam), m_nLiveProfile = 1 }, xCam);
+                    Add(new Camera { Uuid = Id(xRec.Attribute("name") + "/" + xCam.Attribute("name")), ParentUuid = rec.Uuid, Name = (string)xCam.Attribute("name"), Capability = Hex(xCam), m_nLiveProfile = 1 }, xCam);
             }
             new Thread(() => { foreach (Action work in m_queWork.GetConsumingEnumerable()) work(); }) { IsBackground = true, Name = "recorder" }.Start();
         }
@@ -42,6 +42,13 @@ namespace NvrDevice
         {
             m_lstChannel.Add(unit);
             m_dicUnit[unit.Uuid] = x;
+        }
+
+        // A unit keeps its id from run to run, as a real device's does.
+        private static Guid Id(string strName)
+        {
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+                return new Guid(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(strName)));
         }
 
         private static ulong Hex(XElement x)

@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -14,19 +12,8 @@ using Xunit;
 
 namespace DllSearchViewMan.Tests
 {
-    // The view built and shown as the example does, its recorder stand-in answering from the example's data file.
     public class ViewTests
     {
-        private static readonly string s_strDataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SearchData.xml");
-
-        // Pumps the window's messages until the condition holds or 20 s pass.
-        private static bool Pump(Func<bool> condition)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed.TotalSeconds < 20)
-                Application.DoEvents();
-            return condition();
-        }
 
         private static string[] MarkedDays(SearchViewMan view)
         {
@@ -36,10 +23,9 @@ namespace DllSearchViewMan.Tests
         [Fact]
         public void J1_WindowOpensLaidOutWithThisMonthsRecordedDaysAndAnEmptyTimelineList()
         {
-            using (SearchViewMan view = SearchViewHost.Program.CreateView(s_strDataFile).Item1)
+            using (SearchViewMan view = ViewHost.Start().Item1)
             {
-                view.Show();
-                Assert.True(Pump(() => MarkedDays(view).Length == 3 && SearchViewMan.m_AlarmColor == Color.Red));
+                Assert.True(ViewHost.Pump(() => MarkedDays(view).Length == 3 && SearchViewMan.m_AlarmColor == Color.Red));
                 Assert.Equal(new[] { "1", "2", "3" }, MarkedDays(view));
                 Assert.Equal(DateTime.Today.Month.ToString(), view.m_calendar.combo_Month.GetSelectedItemText());
                 Assert.Equal("Timeline", view.m_Strings.strTIMELINE);
@@ -53,11 +39,10 @@ namespace DllSearchViewMan.Tests
         [Fact]
         public void J2_ViewTakesTheClientsAnswersAndEventsThroughISearchInput()
         {
-            Tuple<SearchViewMan, RecorderDevice> built = SearchViewHost.Program.CreateView(s_strDataFile);
+            Tuple<SearchViewMan, RecorderDevice> built = ViewHost.Start();
             using (SearchViewMan view = built.Item1)
             {
-                view.Show();
-                Assert.True(Pump(() => MarkedDays(view).Contains("1")));
+                Assert.True(ViewHost.Pump(() => MarkedDays(view).Contains("1")));
                 ISearchInput input = new ISearchInput(view, MAN_TYPE.DOWN);
                 DataCenter dataCenter = DataCenter.GetInstance();
                 Action<REQ_TYPE, BaseObj> hand = (nCommand, obj) => Task.Run(() => input.OnResponse(new RequestObj(nCommand) { m_lstData = { obj } })).Wait();
@@ -65,20 +50,20 @@ namespace DllSearchViewMan.Tests
                 dataCenter.SysInfo.m_nDateFormat = DATE_FORMAT_TYPE.MDYHMS;
                 dataCenter.EvtTable.GetList().Find(e => e.m_nLogType == SMART_EVENT_TYPE.SMART_EVENT_MD_ON).m_Color = Color.Orange;
                 hand(REQ_TYPE.RES_GET_OBJECT, built.Item2.m_lstChannel[0]);
-                Assert.True(Pump(() => view.ListSearchCtrl.DateFormatType == DATE_FORMAT_TYPE.MDYHMS && SearchViewMan.m_MotionColor == Color.Orange));
+                Assert.True(ViewHost.Pump(() => view.ListSearchCtrl.DateFormatType == DATE_FORMAT_TYPE.MDYHMS && SearchViewMan.m_MotionColor == Color.Orange));
 
                 view.m_calendar.m_dtSelDate = DateTime.Today.AddDays(1 - DateTime.Today.Day);
                 view.m_calendar.m_calendarCtrl.RequestTimeLineByCalendar(1);
-                Assert.True(Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 4));
+                Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 4));
                 Guid storeUuid = built.Item2.m_lstChannel.Find(u => u.Name == "DVR Store").Uuid;
                 Task.Run(() => input.OnEvent(new EventObj { m_Uuid = storeUuid })).Wait();
-                Assert.True(Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 2));
+                Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 2));
 
                 string strUser = ((User)dataCenter.GetConfig(dataCenter.UserUuid)).Name;
                 hand(REQ_TYPE.RES_APPLICATION_PERMISION, new User { Name = strUser, m_nPermission = USER_CAP.USER_CAP_NONE });
-                Assert.True(Pump(() => !view.m_calendar.Enabled && !view.m_ltTimeSearch.Enabled));
+                Assert.True(ViewHost.Pump(() => !view.m_calendar.Enabled && !view.m_ltTimeSearch.Enabled));
                 hand(REQ_TYPE.RES_APPLICATION_PERMISION, new User { Name = strUser, m_nPermission = USER_CAP.USER_CAP_SEARCH });
-                Assert.True(Pump(() => view.m_calendar.Enabled && view.m_ltTimeSearch.Enabled));
+                Assert.True(ViewHost.Pump(() => view.m_calendar.Enabled && view.m_ltTimeSearch.Enabled));
             }
         }
     }

@@ -1,0 +1,30 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using NvrDevice;
+
+namespace DllSearchViewMan.Tests
+{
+    // The view built and shown as the example does, its recorder stand-in answering from the example's data file.
+    public static class ViewHost
+    {
+        public static readonly string DataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SearchData.xml");
+
+        public static Tuple<SearchViewMan, RecorderDevice> Start()
+        {
+            Tuple<SearchViewMan, RecorderDevice> built = SearchViewHost.Program.CreateView(DataFile);
+            built.Item1.Show();
+            return built;
+        }
+
+        // Pumps the window's messages until the condition holds or 20 s pass.
+        public static bool Pump(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.Elapsed.TotalSeconds < 20)
+                Application.DoEvents();
+            return condition();
+        }
+    }
+}
