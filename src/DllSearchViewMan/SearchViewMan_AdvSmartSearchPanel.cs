@@ -793,6 +793,7 @@ namespace DllSearchViewMan
 
         public void SetCurDate(SYSTEM_TIME selectDate)
         {
+            m_curDate = selectDate;
             if (AdvSubSearchMode == SUB_SEARCH_MODE.MOTION_SEARCH)
             {
                 motionSearchPanel.SetCurDate(selectDate);
@@ -887,6 +888,7 @@ namespace DllSearchViewMan
             timePopup.WindowTitle = m_parent.m_Strings.strTimeOfDay;
             timePopup.BtnOKText = m_parent.m_Strings.strOK;
             timePopup.BtnCancelText = m_parent.m_Strings.strCANCEL;
+            timePopup.AlertText = m_parent.m_Strings.strINVALID_TIME_RANGE;
 
             DialogResult res = timePopup.ShowDialog();
             if (res == DialogResult.OK)

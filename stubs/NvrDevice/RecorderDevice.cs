@@ -33,7 +33,8 @@ namespace NvrDevice
                     m_TimeZone = new TimeZoneInfo2(new TimeZoneInfo2.TIME_ZONE_INFORMATION { Bias = -(int)offset.TotalMinutes }) };
                 Add(rec, xRec);
                 foreach (XElement xCam in xRec.Elements("Camera"))
-                    Add(new Camera { Uuid = Id(xRec.Attribute("name") + "/" + xCam.Attribute("name")), ParentUuid = rec.Uuid, Name = (string)xCam.Attribute("name"), Capability = Hex(xCam), m_nLiveProfile = 1 }, xCam);
+                    Add(new Camera { Uuid = Id(xRec.Attribute("name") + "/" + xCam.Attribute("name")), ParentUuid = rec.Uuid, Name = (string)xCam.Attribute("name"), Capability = Hex(xCam), m_nLiveProfile = 1,
+                        ChannelType = (CHANNEL_TYPE)Enum.Parse(typeof(CHANNEL_TYPE), (string)xCam.Attribute("channel") ?? "CAMERA") }, xCam);
             }
             new Thread(() => { foreach (Action work in m_queWork.GetConsumingEnumerable()) work(); }) { IsBackground = true, Name = "recorder" }.Start();
         }

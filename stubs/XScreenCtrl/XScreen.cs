@@ -48,6 +48,7 @@ namespace XScreenCtrl
         public event NotifyPlaybackTime OnNotifyPlaybackTime;
         public event NotifyDecodedVideoFrame OnNotifyDecodedVideoFrame;
         public event SetAreaEventType OnSetAreaEventType;
+        public event SetMaskTime OnSetMaskTime;
         public event Action<double> OnNotifyVerifyProgress;
 
         public XScreen()
@@ -156,7 +157,8 @@ namespace XScreenCtrl
             else
                 tile.Clear();
             m_nSelected = m_lstTile.IndexOf(tile);
-            NotifySelected();
+            // Told once the view has taken the answer (it registers the channel after handing it here), as from the screen's own thread.
+            BeginInvoke((Action)NotifySelected);
             Invalidate();
             return 0;
         }
@@ -213,15 +215,14 @@ namespace XScreenCtrl
             req.m_nScreenID = nScreenID;
             req.m_nTileID = (uint)m_lstTile.IndexOf(tile);
             req.m_nMediaID = ++s_nMediaID;
-            if (req.m_nStreamType == STREAM_TYPE.RECV_STREAM)
-                req.m_nStreamType = STREAM_TYPE.PLAY;
-            else if (req.m_nStreamType == STREAM_TYPE.RECORDED)
-                req.m_nStreamType = STREAM_TYPE.PLAY_NOTRTP;
+            // Whatever stream the view names (SD/HD, RECV_STREAM, Playback, ...), a tile plays a recording (PLAY) or a local file (PLAY_NOTRTP).
+            req.m_nStreamType = string.IsNullOrEmpty(req.m_strFileName) ? STREAM_TYPE.PLAY : STREAM_TYPE.PLAY_NOTRTP;
             BaseUnit camera = DataCenter.GetInstance().GetChannel(req.Uuid);
             tile.m_Req = req;
             m_nSelected = m_lstTile.IndexOf(tile);
             tile.m_strName = camera != null ? camera.Name : Path.GetFileNameWithoutExtension(req.m_strFileName ?? "");
-            tile.Status = new TileStatus { m_CamUuid = req.Uuid, m_DeviceUuid = camera != null ? camera.ParentUuid : req.ParentUuid };
+            tile.Status = new TileStatus { m_CamUuid = req.Uuid, m_DeviceUuid = camera != null ? camera.ParentUuid : req.ParentUuid,
+                m_nUnitCapV2 = camera != null ? (ENTITY_CAPABILITY)camera.Capability : ENTITY_CAPABILITY.NONE };
             tile.Control(req.m_bPause ? MEDIA_CONTROL.PAUSE : MEDIA_CONTROL.PLAY, req.m_bPause ? 0 : 1, req.m_lstTime.Count > 0 ? req.m_lstTime[0].m_tStart : SYSTEM_TIME.Now);
             Arrange();
             if (req.m_nStreamType == STREAM_TYPE.PLAY_NOTRTP)
@@ -332,13 +333,15 @@ namespace XScreenCtrl
                 if (!tile.Status.m_bMediaOpen)
                     continue;
                 long nSecond = tile.m_dtTime.Ticks / TimeSpan.TicksPerSecond;
-                tile.m_dtTime = tile.m_dtTime.AddSeconds(tile.m_dRate * dSeconds);
+                bool bNewFrame = tile.m_bNewFrame;
+                tile.m_bNewFrame = false;
+                // The first frame after a jump is the frame at the jump's time.
+                if (!bNewFrame)
+                    tile.m_dtTime = tile.m_dtTime.AddSeconds(tile.m_dRate * dSeconds);
                 SYSTEM_TIME time = tile.Time;
                 SearchTime timeline = m_lstSyncTimeline.Find(s => s.m_lstCamUuid.Contains(tile.m_Req.Uuid));
                 if (timeline != null)
                     tile.bNoData = !timeline.m_lstRecData.Exists(r => r.m_tStart <= time && time <= r.m_tEnd);
-                bool bNewFrame = tile.m_bNewFrame;
-                tile.m_bNewFrame = false;
                 if (bNewFrame || tile.m_dtTime.Ticks / TimeSpan.TicksPerSecond != nSecond)
                 {
                     if (OnNotifyPlaybackTime != null)
@@ -601,6 +604,9 @@ namespace XScreenCtrl
             figure.m_nEventType = m_nFigureMode == FIGURE_MODE.LINE ? Figure.EVENT_TYPE.LINE_LEFT | Figure.EVENT_TYPE.LINE_RIGHT
                 : Figure.EVENT_TYPE.APPEAR | Figure.EVENT_TYPE.DISAPPEAR | Figure.EVENT_TYPE.STOP;
             figure.m_tStart = figure.m_tEnd = Selected.Time;
+            if (figure.m_nFigureType == Figure.FIGURE_TYPE.PRIVACY_MASKING_FULL_LENGTH && OnSetMaskTime != null
+                && OnSetMaskTime(figure.m_tStart, figure.m_tEnd, out figure.m_tStart, out figure.m_tEnd))
+                figure.m_nFigureType = Figure.FIGURE_TYPE.PRIVACY_MASKING_OVERLAP;
             Figure.EVENT_TYPE nEventType;
             if (OnSetAreaEventType != null && OnSetAreaEventType(figure.m_nFigureType, figure.m_nEventType, out nEventType))
                 figure.m_nEventType = nEventType;

@@ -53,6 +53,7 @@ namespace DllSearchViewMan.Popup
         {
             btnOK.Text = BtnOKText;
             btnCancel.Text = BtnCancelText;
+            lblAlert.Text = AlertText;
           
         }
 

@@ -1299,7 +1299,7 @@ namespace DllSearchViewMan
                 }
                 else
                 {
-                    MotionXScreen.MediaControl_SelectedTile(MEDIA_CONTROL.FBSTART, 1, dtTime, nTrackID);
+                    MotionXScreen.MediaControl_SelectedTile(MEDIA_CONTROL.PLAYSTART, 1, dtTime, nTrackID);
                     m_parent.SetMainTimeLineCtrl(1, false);
                 }
 
