@@ -412,8 +412,8 @@ namespace DllSearchViewMan
             int TotalPage = heatmapListPaging.TotalPage;
             int NowPage = heatmapListPaging.NowPage;
 
-            if (NowPage < TotalPage)
-                SetHeatmapList(NowPage + 1);
+            if (NowPage <= TotalPage)
+                SetHeatmapList(NowPage);
         }
 
         private void heatmapListPaging_PreviewPageClicked(object sender, EventArgs e)
@@ -422,8 +422,8 @@ namespace DllSearchViewMan
 
             int NowPage = heatmapListPaging.NowPage;
 
-            if (NowPage > 1)
-                SetHeatmapList(NowPage - 1);
+            if (NowPage >= 1)
+                SetHeatmapList(NowPage);
         }
 
         private void ListHeatmapSearch_DoubleClick(object sender, EventArgs args)

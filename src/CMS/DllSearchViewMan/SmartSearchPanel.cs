@@ -562,7 +562,7 @@ namespace DllSearchViewMan
             {
                 if (m_searchResults.Count > 0)
                 {
-                    if (page >= 1 || page <= this.fsResultPaging.TotalPage)
+                    if (page >= 1 && page <= this.fsResultPaging.TotalPage)
                     {
                         if (this.ListSmartSearch.RowCount > 0)
                         {
