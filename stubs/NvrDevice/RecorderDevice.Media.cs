@@ -71,7 +71,8 @@ namespace NvrDevice
                     break;
                 default:
                     m_dicStream.Remove(media.m_nMediaID);
-                    if (req.m_nCommand == REQ_TYPE.MEDIA_CLOSE)
+                    // A download (metadata, backup stream) has ended on the recorder's side: its close is not answered.
+                    if (req.m_nCommand == REQ_TYPE.MEDIA_CLOSE && media.m_nStreamType != STREAM_TYPE.STREAM_TCPMETA && media.m_nStreamType != STREAM_TYPE.STREAM_TCPBACKUP)
                         Reply(req, REQ_TYPE.RES_MEDIA_CLOSE, true, media);
                     break;
             }
@@ -83,11 +84,11 @@ namespace NvrDevice
             if (media.m_nStreamType == STREAM_TYPE.STREAM_TCPMETA)
                 Send(media, Items(media.Uuid, "Forensic").Where(t => media.m_lstTime.Exists(ti => Within(At(t.Item2, "time"), ti.m_tStart, ti.m_tEnd)))
                     .Select((t, i) => Frame(MEDIA_TYPE.METADATA, At(t.Item2, "time"), Encoding.UTF8.GetBytes(string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                        "<Object Time=\"{0:yyyy-MM-dd HH:mm:ss}\" Id=\"{1}\" X=\"{2:0.00}\" Y=\"{3:0.00}\"/>", At(t.Item2, "time"), i, ((float)t.Item2.Attribute("x") + 1) / 2, (1 - (float)t.Item2.Attribute("y")) / 2))))
-                    .Concat(new[] { Frame(MEDIA_TYPE.METADATA_EVENT, start, null) }));
+                        "<Object Time=\"{0:yyyy-MM-dd HH:mm:ss}\" Id=\"{1}\" X=\"{2:0.00}\" Y=\"{3:0.00}\"/>\n", At(t.Item2, "time"), i, ((float)t.Item2.Attribute("x") + 1) / 2, (1 - (float)t.Item2.Attribute("y")) / 2)), new MetaFrame()))
+                    .Concat(new[] { Frame(MEDIA_TYPE.METADATA_EVENT, start, null, new MetaFrame()) }));
             else if (media.m_nStreamType == STREAM_TYPE.STREAM_TCPBACKUP)
-                Send(media, media.m_lstTime.SelectMany(ti => VideoFrames(media.Uuid, ti.m_tStart.ToDateTime(), ti.m_tEnd.ToDateTime()).Concat(new[] { Frame(MEDIA_TYPE.BACKUP_CHUNK_FINISH, ti.m_tEnd.ToDateTime(), null) }))
-                    .Concat(new[] { Frame(MEDIA_TYPE.BACKUP_CHUNK_SLICE_END, start, null), Frame(MEDIA_TYPE.MEDIA_EOF, start, null) }));
+                Send(media, media.m_lstTime.SelectMany(ti => VideoFrames(media.Uuid, ti.m_tStart.ToDateTime(), ti.m_tEnd.ToDateTime()).Concat(new[] { Frame(MEDIA_TYPE.BACKUP_CHUNK_FINISH, ti.m_tEnd.ToDateTime(), null, new VideoFrame()) }))
+                    .Concat(new[] { Frame(MEDIA_TYPE.BACKUP_CHUNK_SLICE_END, start, null, new VideoFrame()), Frame(MEDIA_TYPE.MEDIA_EOF, start, null, new VideoFrame()) }));
             else
             {
                 m_dicStream[media.m_nMediaID] = new Stream { Req = media, Time = start, Speed = media.m_bPause ? 0 : 1 };
@@ -129,9 +130,14 @@ namespace NvrDevice
                 m_Input.OnMedia(obj);
         }
 
-        private BaseFrame Frame(MEDIA_TYPE nType, DateTime time, byte[] btFrame)
+        // A frame of the kind the stream's reader takes (metadata frames, or the marks of a backup stream among its video frames).
+        private BaseFrame Frame(MEDIA_TYPE nType, DateTime time, byte[] btFrame, BaseFrame frame = null)
         {
-            return new BaseFrame { nMediaType = nType, m_tRecTime = new SYSTEM_TIME(time, 0), m_btFrame = btFrame };
+            frame = frame ?? new BaseFrame();
+            frame.nMediaType = nType;
+            frame.m_tRecTime = new SYSTEM_TIME(time, 0);
+            frame.m_btFrame = btFrame;
+            return frame;
         }
 
         // One frame a second of the recorded time in the range: a small JPEG picture with the camera's name and the time.

@@ -147,6 +147,8 @@ namespace VSM
             try
             {
                 Directory.CreateDirectory(strDir);
+                // The caller's download folder, named as the caller writes it (a subfolder on Windows).
+                Directory.CreateDirectory(m_strWorkingDir + "\\VideoSummaryFiles");
             }
             catch (IOException)
             {
