@@ -213,10 +213,8 @@ namespace XScreenCtrl
             req.m_nScreenID = nScreenID;
             req.m_nTileID = (uint)m_lstTile.IndexOf(tile);
             req.m_nMediaID = ++s_nMediaID;
-            if (req.m_nStreamType == STREAM_TYPE.RECV_STREAM)
-                req.m_nStreamType = STREAM_TYPE.PLAY;
-            else if (req.m_nStreamType == STREAM_TYPE.RECORDED)
-                req.m_nStreamType = STREAM_TYPE.PLAY_NOTRTP;
+            // Whatever stream the view names (SD/HD, RECV_STREAM, Playback, ...), a tile plays a recording (PLAY) or a local file (PLAY_NOTRTP).
+            req.m_nStreamType = string.IsNullOrEmpty(req.m_strFileName) ? STREAM_TYPE.PLAY : STREAM_TYPE.PLAY_NOTRTP;
             BaseUnit camera = DataCenter.GetInstance().GetChannel(req.Uuid);
             tile.m_Req = req;
             m_nSelected = m_lstTile.IndexOf(tile);

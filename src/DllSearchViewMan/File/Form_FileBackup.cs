@@ -539,9 +539,6 @@ namespace DllSearchViewMan
                 if (chkSecPassword.Checked)
                     strSecPassword = txtSecPassword.Text;
 
-                SYSTEM_TIME otsbStartTime = new SYSTEM_TIME(m_CurDate.wYear, m_CurDate.wMonth, m_CurDate.wDay, StartTimePicker.m_nHour, StartTimePicker.m_nMinute, StartTimePicker.m_nSecond, 0);
-                SYSTEM_TIME otsbEndTime = new SYSTEM_TIME(m_CurDate.wYear, m_CurDate.wMonth, m_CurDate.wDay, EndTimePicker.m_nHour, EndTimePicker.m_nMinute, EndTimePicker.m_nSecond, 0);
-
                 List<OTSBChannel> Otsbchannel = new List<OTSBChannel>();
 
                 for (int index = 0; index < dgv_Backup.Rows.Count; index++)
@@ -549,6 +546,8 @@ namespace DllSearchViewMan
                     if (((CustomDataGridViewCheckBoxCell)dgv_Backup.Rows[index].Cells[0]).CHECKED == true)
                     {
                         BACKUP_ITEM item = (BACKUP_ITEM)dgv_Backup.Rows[index].Tag;
+                        SYSTEM_TIME otsbStartTime = new SYSTEM_TIME(m_CurDate.wYear, m_CurDate.wMonth, m_CurDate.wDay, StartTimePicker.m_nHour, StartTimePicker.m_nMinute, StartTimePicker.m_nSecond, 0);
+                        SYSTEM_TIME otsbEndTime = new SYSTEM_TIME(m_CurDate.wYear, m_CurDate.wMonth, m_CurDate.wDay, EndTimePicker.m_nHour, EndTimePicker.m_nMinute, EndTimePicker.m_nSecond, 0);
 
                         OTSBChannel channel = new OTSBChannel();
                         channel.CHANNEL_UID = Guid.Parse(item.Uuid.ToString());
@@ -1354,7 +1353,7 @@ namespace DllSearchViewMan
                     == System.Windows.Forms.DialogResult.OK)
                 {
                     Process exProcess = new Process();
-                    ProcessStartInfo startInfo = new ProcessStartInfo("explorer.exe");
+                    ProcessStartInfo startInfo = new ProcessStartInfo(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe");
 
                     String strCmdLine = txt_Path.Text;
                     startInfo.Arguments = "\"" + strCmdLine + "\"";

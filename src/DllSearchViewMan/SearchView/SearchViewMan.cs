@@ -386,7 +386,7 @@ namespace DllSearchViewMan
                         // device unit for multisensor
                         var isDeviceUnit = CheckDeviceUnitCap(ENTITY_CAPABILITY.CAP_DEVICE_UNIT, nUidTemp);
 
-                        m_BackupForm.SetData(strCamNameTemp, strModelNameTemp, tmpStart2, strRecTime, tmpEnd2, nUidTemp, isDeviceUnit);
+                        m_BackupForm.SetData(strCamNameTemp, strModelNameTemp, tmpStart2, strRecTime, tmpEnd2, nUidTemp, !isDeviceUnit);
 
                         // retrieval of privacy mask info
                         RequestMaskInfo(nUidTemp);

@@ -355,7 +355,7 @@ namespace DllSearchViewMan
             if (result == DialogResult.OK)
             {
                 Process proc = new Process();
-                ProcessStartInfo info = new ProcessStartInfo("explorer.exe");
+                ProcessStartInfo info = new ProcessStartInfo(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe");
 
                 String param = txt_BackupPath.Text;
 

@@ -392,10 +392,11 @@ namespace DllSearchViewMan
             spTreeScreen.Panel2.Controls.Add(spXScreenAndPOS);
         }
 
-        // Windows' GetDiskFreeSpaceEx, from the drive that holds the path.
+        // Windows' GetDiskFreeSpaceEx, from the drive that holds the path; fails (all 0) when the directory is not there, as Windows' does.
         public static bool GetDiskFreeSpaceEx(string lpDirectoryName, out ulong lpFreeBytesAvailable, out ulong lpTotalNumberOfBytes, out ulong lpTotalNumberOfFreeBytes)
         {
             lpFreeBytesAvailable = lpTotalNumberOfBytes = lpTotalNumberOfFreeBytes = 0;
+            if (!Directory.Exists(lpDirectoryName)) return false;
             try
             {
                 string path = Path.GetFullPath(lpDirectoryName);
