@@ -98,8 +98,9 @@ namespace DllSearchViewMan.Tests
             return Directory.CreateDirectory(strDir).FullName;
         }
 
-        // The view as the example builds it, its requests kept, showing this month's 1st (the user clicked it in the calendar).
-        internal static Tuple<SearchViewMan, Client> StartOnFirstDay()
+        // The view as the example builds it, its requests kept, in the search mode chosen on the side menu (basicRadio, maskingRadio, ...),
+        // showing this month's 1st (the user clicked it in the calendar).
+        internal static Tuple<SearchViewMan, Client> StartOnFirstDay(string strMode = "basicRadio")
         {
             Tuple<SearchViewMan, RecorderDevice> built = ViewHost.Start();
             SearchViewMan view = built.Item1;
@@ -107,6 +108,7 @@ namespace DllSearchViewMan.Tests
             view.m_lstInput[0] = new IManInput { m_nManType = MAN_TYPE.DOWN, m_BaseMan = client };
             Func<Label> day = () => view.m_calendar.DatelabelList.Cast<Label>().FirstOrDefault(l => l.Text == "1" && l.Visible && l.BackColor == view.m_calendar.SearchDayBackColor);
             Assert.True(ViewHost.Pump(() => day() != null));
+            ((RadioButton)view.m_CommonMenu.SearchModePanel.Controls[strMode]).Checked = true;
             Raise(day(), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 4));
             return Tuple.Create(view, client);
@@ -236,6 +238,101 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(DialogResult.OK, popup.DialogResult);
                 Assert.Equal(new[] { "approver/wrong", "approver/secret1" },
                     started.Item2.Of(REQ_TYPE.REQUEST_VALIDATION_CHECK).Select(r => ((LogInInfo)r.m_lstData[0]).m_strID + "/" + ((LogInInfo)r.m_lstData[0]).m_strPassword));
+            }
+        }
+
+        [Fact]
+        public void FileBackup_ChecksTheRangeBeforeStartingAndWritesAvisWithTheThreeMegapixelNotice()
+        {
+            string strFolder = NewFolder("Avi");
+            Tuple<SearchViewMan, Client> started = StartOnFirstDay();
+            using (SearchViewMan view = started.Item1)
+            using (Boxes boxes = new Boxes())
+            using (FileBackupForm form = OpenBackupForm(view, strFolder))
+            {
+                Tick(form, 0);
+                Tick(form, 3);
+                SetRange(form, 11, 59, 11, 59);
+                Find<Button>(form, "btn_Backup").PerformClick();
+                Assert.True(ViewHost.Pump(() => boxes.Shown("The time range is not valid.")));
+
+                Find<CustomComboBoxEx>(form, "cbo_FileFormat").SelectedIndex = 1;
+                Assert.False(Find<CheckBox>(form, "chkSecPassword").Enabled);
+                SetRange(form, 11, 59, 12, 1);
+                Find<Button>(form, "btn_Backup").PerformClick();
+                Assert.True(ViewHost.Pump(() => boxes.Shown("The backup is complete.")));
+                Assert.Equal(new[] { "NVR Lobby_Entrance().avi", "DVR Store_Aisle().avi" }.OrderBy(f => f), Directory.GetFiles(strFolder).Select(Path.GetFileName).OrderBy(f => f));
+                byte[] btAvi = File.ReadAllBytes(Path.Combine(strFolder, "DVR Store_Aisle().avi"));
+                Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(btAvi, 0, 4));
+                Assert.Equal("AVI ", System.Text.Encoding.ASCII.GetString(btAvi, 8, 4));
+                Assert.Equal(61, BitConverter.ToInt32(btAvi, 48));   // frames of 11:59:00-12:00:00, where Aisle's recording ends
+                Assert.Contains(boxes.Seen, m => m.StartsWith("Cameras over 3 megapixels") && m.Contains("Aisle()") && !m.Contains("Entrance()"));
+
+                // nothing recorded in the range: the row fails and nothing is asked of the recorder
+                Tick(form, 3);
+                SetRange(form, 17, 0, 17, 2);
+                Find<Button>(form, "btn_Backup").PerformClick();
+                Assert.Equal("Failed.", Status(form, 3));
+                Assert.Equal(2, started.Item2.Of(REQ_TYPE.BACKUP_START).Count);
+            }
+        }
+
+        [Fact]
+        public void FileBackup_StopAndAFolderThatIsGoneStopTheBackupAndResetTheRows()
+        {
+            string strFolder = NewFolder("Stop");
+            Tuple<SearchViewMan, Client> started = StartOnFirstDay();
+            using (SearchViewMan view = started.Item1)
+            using (Boxes boxes = new Boxes())
+            using (FileBackupForm form = OpenBackupForm(view, strFolder))
+            {
+                Func<bool> progressing = () => System.Text.RegularExpressions.Regex.IsMatch(Status(form, 0), @"^[1-9]\d?\.\d\d%$");
+                Tick(form, 0);
+                SetRange(form, 7, 0, 10, 0);
+                Find<Button>(form, "btn_Backup").PerformClick();
+                Assert.True(ViewHost.Pump(progressing));
+                Find<Button>(form, "btn_Stop").PerformClick();
+                Assert.True(boxes.Shown("Do you want to stop the backup?"));
+                Assert.Equal(started.Item2.Of(REQ_TYPE.BACKUP_START)[0].m_lstData.Cast<CommonLib.Control.MediaReq>().Single().m_nMediaID,
+                    started.Item2.Of(REQ_TYPE.BACKUP_STOP).Single().m_lstData.Cast<CommonLib.Control.MediaReq>().Single().m_nMediaID);
+                Assert.Equal("Waiting", Status(form, 0));
+                Assert.True(Find<Button>(form, "btn_Backup").Enabled && !Find<Button>(form, "btn_Stop").Enabled);
+                SearchTime spans = new SecReader(Path.Combine(strFolder, "NVR Lobby_Entrance().sec")).GetTimeIndexInfo();
+                Assert.True(spans.m_tStart.ToDateTime() == FirstDay(7, 0) && spans.m_tEnd.ToDateTime() < FirstDay(10, 0));
+
+                Find<Button>(form, "btn_Backup").PerformClick();
+                Assert.True(ViewHost.Pump(progressing));
+                Directory.Delete(strFolder, true);
+                Assert.True(ViewHost.Pump(() => boxes.Shown("A disk error occurred during the backup.")));
+                Assert.True(ViewHost.Pump(() => Status(form, 0) == "Waiting"));
+                Assert.Equal(2, started.Item2.Of(REQ_TYPE.BACKUP_STOP).Count);
+            }
+        }
+
+        [Fact]
+        public void FileBackup_DeviceGoneDuringABackupRemovesItsRowsAndTheNextCameraGoesOn()
+        {
+            string strFolder = NewFolder("Gone");
+            Tuple<SearchViewMan, Client> started = StartOnFirstDay();
+            using (SearchViewMan view = started.Item1)
+            using (Boxes boxes = new Boxes())
+            using (FileBackupForm form = OpenBackupForm(view, strFolder))
+            {
+                Tick(form, 0);
+                Tick(form, 1);
+                Tick(form, 2);
+                SetRange(form, 9, 0, 10, 0);
+                Find<Button>(form, "btn_Backup").PerformClick();
+                Assert.True(ViewHost.Pump(() => Status(form, 0).EndsWith("%")));
+                Guid lobbyUuid = DataCenter.GetInstance().GetParentUuid(((FileBackupForm.BACKUP_ITEM)Find<DataGridView>(form, "dgv_Backup").Rows[0].Tag).Uuid);
+                ISearchInput input = new ISearchInput(view, MAN_TYPE.DOWN);
+                Task.Run(() => input.OnEvent(new EventObj { m_Uuid = lobbyUuid })).Wait();
+
+                Assert.True(ViewHost.Pump(() => boxes.Shown("The backup is complete.")));
+                Assert.True(boxes.Shown("The device was disconnected during the backup.") && boxes.Shown("Entrance()\r\nThe backup was stopped."));
+                Assert.Equal(new[] { "Till()", "Aisle()" }, Find<DataGridView>(form, "dgv_Backup").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+                Assert.Equal("100%", Status(form, 0));
+                Assert.True(File.Exists(Path.Combine(strFolder, "DVR Store_Till().sec")) && !File.Exists(Path.Combine(strFolder, "NVR Lobby_Lobby().sec")));
             }
         }
     }
