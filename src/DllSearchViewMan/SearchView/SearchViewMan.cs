@@ -607,7 +607,7 @@ namespace DllSearchViewMan
                 RunBackupCheckerThread(BACKUP_CHECKER_OPERATION.START);
             }
 
-            m_curBackupMediaID = ((MediaReq)reqObj.m_lstData[0]).m_nMediaID;
+            m_nCurBakcupMediaID = m_curBackupMediaID = ((MediaReq)reqObj.m_lstData[0]).m_nMediaID;
         }
 
         public void StopBackup(Guid nUuid)
