@@ -294,13 +294,14 @@ namespace CommonLib
         SEARCH_MODE_CONTEXT_THERMAL, SEARCH_MODE_CONTEXT_POS, SEARCH_MODE_CONTEXT_MASKING
     }
 
-    // The styles of the loading image; the view's styles are the two LoadingForm draws (until hidden, or for a count).
+    // The styles of the loading image; the view's styles are the two LoadingForm draws (until hidden, or for a count), but for the POS
+    // styles, which the view's ShowLoadingImage does not draw (nothing would hide the preview's).
     public enum LOADING_STYLE
     {
         ALARM_LIST_DOWNLOAD_START = 0, MULTI_IMG = ALARM_LIST_DOWNLOAD_START, SEC_PROCESS = MULTI_IMG, SEARCH_RECORD_LOADING = MULTI_IMG,
-        POS = MULTI_IMG, ROUND_STYLE = MULTI_IMG, HEXAGON_STYLE = MULTI_IMG, STYLE_1 = MULTI_IMG, STYLE_FORM = MULTI_IMG,
+        STYLE_1 = MULTI_IMG, STYLE_FORM = MULTI_IMG,
         LOAD_PLAYER_START, FIRST_CONNECT = LOAD_PLAYER_START,
-        INTESYS_SERVER_RECONNECT
+        INTESYS_SERVER_RECONNECT, POS, ROUND_STYLE, HEXAGON_STYLE
     }
 
     public enum LAYOUT_PATTERN

@@ -333,6 +333,8 @@ namespace DllSearchViewMan
             spTreeScreen.Panel2.Controls.AddRange(new Control[] { panXScreen, m_AdvSmartSearchPanel, m_MaskingBackupPanel, m_xScreen });
             m_xScreen.Dock = DockStyle.Fill;
             m_xScreen.BringToFront();
+            // Put back by the POS layout or after full screen, the docked screen comes in front again: below the tool bar, not under it.
+            m_xScreen.ParentChanged += (s, e) => m_xScreen.BringToFront();
             UnsetPOSSearchUI();
             SearchMainTabSelectedIndexChanged();
 
@@ -360,9 +362,10 @@ namespace DllSearchViewMan
             SetFormPosition();
         }
 
-        // Another choice of cameras in the device tree marks their recorded days of the shown month.
+        // Another choice of cameras in the device tree marks their recorded days of the shown month; the devices checked set the overlap-track choice and the POS screen.
         private void ReloadRecDays()
         {
+            SetOverlapTrackUI(m_CommonMenu.GetAuthoritedNodes().Count(n => n.Checked || n.Nodes.Cast<TreeNode>().Any(c => c.Checked)));
             if (!m_calendar.CheckSameSelectCamList())
                 m_calendar.m_calendarCtrl.Request_SearchCalendar(int.Parse(m_calendar.combo_Year.GetSelectedItemText()), int.Parse(m_calendar.combo_Month.GetSelectedItemText()));
         }
