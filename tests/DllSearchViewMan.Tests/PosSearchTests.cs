@@ -17,13 +17,13 @@ namespace DllSearchViewMan.Tests
     // J10: POS search in POS mode, from the example's start, on the receipts of the DVR Store's till.
     public class PosSearchTests
     {
-        private static T Field<T>(SearchViewMan view, string strName)
+        internal static T Field<T>(SearchViewMan view, string strName)
         {
             return (T)typeof(SearchViewMan).GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(view);
         }
 
         // What a mouse or key does to a control: its protected On... raiser.
-        private static void Raise(Control control, string strMethod, EventArgs e)
+        internal static void Raise(Control control, string strMethod, EventArgs e)
         {
             control.GetType().GetMethod(strMethod, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
         }

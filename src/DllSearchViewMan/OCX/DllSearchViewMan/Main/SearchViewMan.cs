@@ -359,7 +359,8 @@ namespace DllSearchViewMan
             Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
             m_searchViewerKeyEventHandler = new SearchViewerKeyEventHandler(this);
             Application.AddMessageFilter(m_searchViewerKeyEventHandler);
-            SetFormPosition();
+            // The window's place and size from the registry once it is laid out (sized before, the bottom list's resize left it 1x1).
+            Load += (s, e) => SetFormPosition();
         }
 
         // Another choice of cameras in the device tree marks their recorded days of the shown month; the devices checked set the overlap-track choice and the POS screen.
