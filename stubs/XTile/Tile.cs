@@ -62,7 +62,7 @@ namespace XTile
             else
                 return;
             Status.m_nPbCtrl = nCtrl;
-            Status.m_nPbSpeed = nSpeed;
+            Status.m_nPbSpeed = nCtrl == MEDIA_CONTROL.TIMELINE_SYNC ? 0 : nSpeed;   // a timeline sync shows the time's frame, paused
         }
 
         internal void Draw(Graphics g, Font font, bool bSelected, string strTimeFormat)
