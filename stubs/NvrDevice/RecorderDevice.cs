@@ -13,7 +13,7 @@ using CommonLib.IManager;
 namespace NvrDevice
 {
     // One man for all recorders of the data file. Dates there are relative (month="-1" day="20": last month's 20th, clamped to the
-    // month's length), times of day are the recorder's wall clock. Every answer is computed from the data and the request.
+    // month's length) unless a year is given, times of day are the recorder's wall clock. Every answer is computed from the data and the request.
     public partial class RecorderDevice : IBaseMan
     {
         // The recorders and their cameras, as the client's data center keeps them.
@@ -30,7 +30,8 @@ namespace NvrDevice
             {
                 TimeSpan offset = TimeSpan.Parse(((string)xRec.Attribute("utcOffset")).TrimStart('+'));
                 Recorder rec = new Recorder { Uuid = Id((string)xRec.Attribute("name")), Name = (string)xRec.Attribute("name"), Capability = Hex(xRec),
-                    m_TimeZone = new TimeZoneInfo2(new TimeZoneInfo2.TIME_ZONE_INFORMATION { Bias = -(int)offset.TotalMinutes }) };
+                    m_TimeZone = xRec.Attribute("dst") == null ? new TimeZoneInfo2(new TimeZoneInfo2.TIME_ZONE_INFORMATION { Bias = -(int)offset.TotalMinutes })
+                        : new TimeZoneInfo2(DstZone(offset, (string)xRec.Attribute("dst"))) };
                 Add(rec, xRec);
                 foreach (XElement xCam in xRec.Elements("Camera"))
                     Add(new Camera { Uuid = Id(xRec.Attribute("name") + "/" + xCam.Attribute("name")), ParentUuid = rec.Uuid, Name = (string)xCam.Attribute("name"), Capability = Hex(xCam), m_nLiveProfile = 1 }, xCam);
@@ -49,6 +50,19 @@ namespace NvrDevice
         {
             using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
                 return new Guid(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(strName)));
+        }
+
+        // A zone one hour ahead in summer, between two yearly changes written "month.week.weekday hh:mm" (week 5: the last; weekday 0: Sunday).
+        private static TimeZoneInfo DstZone(TimeSpan offset, string strDst)
+        {
+            string[] a = strDst.Split(' ');
+            Func<int, TimeZoneInfo.TransitionTime> change = i =>
+            {
+                int[] n = a[i].Split('.').Select(int.Parse).ToArray();
+                return TimeZoneInfo.TransitionTime.CreateFloatingDateRule(DateTime.MinValue + TimeSpan.Parse(a[i + 1]), n[0], n[1], (DayOfWeek)n[2]);
+            };
+            return TimeZoneInfo.CreateCustomTimeZone(offset + " " + strDst, offset, strDst, strDst, strDst,
+                new[] { TimeZoneInfo.AdjustmentRule.CreateAdjustmentRule(DateTime.MinValue.Date, DateTime.MaxValue.Date, TimeSpan.FromHours(1), change(0), change(2)) });
         }
 
         private static ulong Hex(XElement x)
@@ -110,6 +124,8 @@ namespace NvrDevice
         // The day an element names and a time of day on it.
         private static DateTime Day(XElement x)
         {
+            if (x.Attribute("year") != null)
+                return new DateTime((int)x.Attribute("year"), (int)x.Attribute("month"), (int)x.Attribute("day"));
             DateTime month = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths((int)x.Attribute("month"));
             return month.AddDays(Math.Min((int)x.Attribute("day"), DateTime.DaysInMonth(month.Year, month.Month)) - 1);
         }

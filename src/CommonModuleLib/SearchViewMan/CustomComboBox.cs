@@ -480,7 +480,7 @@ namespace DllSearchViewMan
                         _HorizontalMargin - 3 + _BackgroundImageSet[1].Width / 4, 
                         (this.Height - this.Font.Height) / 2, 
                         this.Width - _HorizontalMargin * 2 - w - _BackgroundImageSet[1].Width / 4,
-                        this.Font.Height);
+                        this.Font.Height + 3);  // Mono's label draws no text in a box only the font's height tall
                 
                 UpdateBackgroundImage();
             }

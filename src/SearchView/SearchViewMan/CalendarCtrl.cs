@@ -689,9 +689,10 @@ namespace DllSearchViewMan
                                 break;
                             case 1:
                                 recType |= RECORD_TYPE.EVENT;
+                                recType |= RECORD_TYPE.ALARM;
                                 break;
                             case 2:
-                                recType |= RECORD_TYPE.ALARM;
+                                recType |= RECORD_TYPE.MANUAL;
                                 break;
                             case 3:
                                 recType |= RECORD_TYPE.POS_EVENT;

@@ -971,6 +971,8 @@ namespace DllSearchViewMan
 	
 		protected override void Dispose(bool disposing)
 		{
+			if (Disposing || IsDisposed)	// the view's Disposed handler disposes the picker again: once is enough (Mono's Control does not stop the second)
+				return;
 			if( disposing && components != null )
 				components.Dispose();
 

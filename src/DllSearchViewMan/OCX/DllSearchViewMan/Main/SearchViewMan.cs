@@ -353,6 +353,7 @@ namespace DllSearchViewMan
             m_CommonMenu.SearchModePanel.SearchModeChanged += SetSearchMode;
             m_CommonMenu.SecFilesSelected += UpdateTimeSearchLocalList;
             m_CommonMenu.CustomDeviceTreeview.treeView.AfterCheck += (s, e) => BeginInvoke((Action)ReloadRecDays);
+            m_CommonMenu.AdvancedSearchPanel.ItemCheck += (s, e) => BeginInvoke((Action)ApplyCategoryFilter);
             m_TimelineRequestTimer.Elapsed += ElapseTimeLimitForTimelineRequest;
             Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
             m_searchViewerKeyEventHandler = new SearchViewerKeyEventHandler(this);
@@ -360,11 +361,24 @@ namespace DllSearchViewMan
             SetFormPosition();
         }
 
-        // Another choice of cameras in the device tree marks their recorded days of the shown month.
+        // Another choice of cameras in the device tree marks their recorded days of the shown month, drops the rows of the cameras left out
+        // and offers the overlapped tracks only while one recorder is searched.
         private void ReloadRecDays()
         {
+            List<TreeNode> lstRecorder = m_CommonMenu.GetAuthoritedNodes().Where(n => n.Nodes.Cast<TreeNode>().Any(c => c.Checked)).ToList();
+            SetOverlapTrackUI(lstRecorder.Count);
+            UpdateTimeIineAfterCheck(lstRecorder.SelectMany(n => n.Nodes.Cast<TreeNode>()).Where(c => c.Checked).Select(c => m_DataCenter.GetChannel(Guid.Parse(c.Name))).ToList());
             if (!m_calendar.CheckSameSelectCamList())
                 m_calendar.m_calendarCtrl.Request_SearchCalendar(int.Parse(m_calendar.combo_Year.GetSelectedItemText()), int.Parse(m_calendar.combo_Month.GetSelectedItemText()));
+        }
+
+        // The category menu: the timelines show only the record types it keeps.
+        private void ApplyCategoryFilter()
+        {
+            m_bCategorySearchFilter = GetCategoryFilter();
+            SetCategorySearchInfoList();
+            m_ltTimeSearch.ReDrawList();
+            MainTimelineCtrl.ReDrawControl();
         }
 
         // The client's events name a device or camera that went (removed or disconnected): its tiles and timelines go.
