@@ -30,6 +30,7 @@ namespace NvrDevice
             {
                 TimeSpan offset = TimeSpan.Parse(((string)xRec.Attribute("utcOffset")).TrimStart('+'));
                 Recorder rec = new Recorder { Uuid = Id((string)xRec.Attribute("name")), Name = (string)xRec.Attribute("name"), Capability = Hex(xRec),
+                    RecorderType = (RECORDER_TYPE)Enum.Parse(typeof(RECORDER_TYPE), (string)xRec.Attribute("type") ?? "NVR"),
                     m_TimeZone = xRec.Attribute("dst") == null ? new TimeZoneInfo2(new TimeZoneInfo2.TIME_ZONE_INFORMATION { Bias = -(int)offset.TotalMinutes })
                         : new TimeZoneInfo2(DstZone(offset, (string)xRec.Attribute("dst"))) };
                 Add(rec, xRec);
