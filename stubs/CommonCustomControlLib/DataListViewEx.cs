@@ -149,9 +149,9 @@ namespace CommonCustomControlLib
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             base.OnCellFormatting(e);
-            if (e.Value is SYSTEM_TIME)
+            if (e.Value is SYSTEM_TIME || e.Value is DateTime)
             {
-                e.Value = SystemControl.ConvertDateTimeFormat(((SYSTEM_TIME)e.Value).ToDateTime(), DateFormatType, TimeFormatType);
+                e.Value = SystemControl.ConvertDateTimeFormat(e.Value is DateTime ? (DateTime)e.Value : ((SYSTEM_TIME)e.Value).ToDateTime(), DateFormatType, TimeFormatType);
                 e.FormattingApplied = true;
             }
         }
