@@ -142,7 +142,7 @@ namespace DllSearchViewMan.Tests
                 Assert.Empty(Answering(btnExport.PerformClick, strPath));
                 string[] lines = File.ReadAllLines(strPath, Encoding.Unicode);
                 File.Delete(strPath);
-                Assert.Equal(new[] { "No.\tDevice\tTime\tText", "0\tTill\t" + view.ListSearchCtrl.Rows[0].Cells[2].FormattedValue + "\tCOFFEE 2.50", "TOTAL 2.50 CASH" }, lines);
+                Assert.Equal(new[] { "No.\tDevice\tTime\tText", "0\tTill\t" + view.ListSearchCtrl.Rows[0].Cells[2].Value + "\tCOFFEE 2.50", "TOTAL 2.50 CASH" }, lines);
             }
         }
 

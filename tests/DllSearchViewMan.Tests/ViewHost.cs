@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
+using CommonLib;
+using CommonLib.Channels;
+using CommonLib.Control;
 using NvrDevice;
 
 namespace DllSearchViewMan.Tests
@@ -11,8 +14,11 @@ namespace DllSearchViewMan.Tests
     {
         public static readonly string DataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SearchData.xml");
 
+        // Each test starts as a fresh client would: the client's settings as they are at its start.
         public static Tuple<SearchViewMan, RecorderDevice> Start()
         {
+            DataCenter.GetInstance().SysInfo = new SystemInfo();
+            DataCenter.GetInstance().EvtTable = new EventTable();
             Tuple<SearchViewMan, RecorderDevice> built = SearchViewHost.Program.CreateView(DataFile);
             built.Item1.Show();
             return built;
