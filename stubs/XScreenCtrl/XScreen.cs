@@ -262,7 +262,13 @@ namespace XScreenCtrl
 
         public void MediaControl_SelectedTile(MEDIA_CONTROL nCtrl, int nSpeed, SYSTEM_TIME time, int nTrackID = 0)
         {
-            Control(Selected, nCtrl, nSpeed, time);
+            if (InvokeRequired)
+            {
+                if (IsHandleCreated && !IsDisposed)
+                    Invoke(new Action(() => MediaControl_SelectedTile(nCtrl, nSpeed, time, nTrackID)));
+            }
+            else
+                Control(Selected, nCtrl, nSpeed, time);
         }
 
         private void Control(Tile tile, MEDIA_CONTROL nCtrl, int nSpeed, SYSTEM_TIME time)
@@ -347,7 +353,11 @@ namespace XScreenCtrl
                     if (OnNotifyPlaybackTime != null)
                         OnNotifyPlaybackTime(this, new PlaybackEventArgs { m_nMediaID = tile.m_Req.m_nMediaID, m_nTileID = (uint)i, m_tRecTime = time });
                     if (bNewFrame && i == m_nSelected && OnNotifyDecodedVideoFrame != null && tile.m_rcArea.Width > 0 && tile.m_rcArea.Height > 0)
-                        OnNotifyDecodedVideoFrame(this, Render(tile, time));
+                    {
+                        // The decoder hands its frames over from its own thread.
+                        DecodedFrameEventArgs frame = Render(tile, time);
+                        ThreadPool.QueueUserWorkItem(o => { NotifyDecodedVideoFrame notify = OnNotifyDecodedVideoFrame; if (notify != null) notify(this, frame); });
+                    }
                 }
             }
             if (m_lstTile.Exists(t => t.Status.m_bMediaOpen))

@@ -107,10 +107,12 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(firstPage, Thumbnails(panel));
 
                 // Cancel on the progress popup stops a search of fifty thumbnails after the first ones.
-                SmartSearchSteps.Answer<ProgressPopUp>(popup => SmartSearchSteps.Click(popup, "btnStop"),
-                    () => Search(panel, new TimeSpan(9, 0, 0), new TimeSpan(9, 50, 0)));
-                Assert.InRange(Thumbnails(panel).Length, 1, 11);
-                Assert.True(enabled("SearchBtn"));
+                SmartSearchSteps.SetTimes(panel, "StartTimePicker", new TimeSpan(9, 0, 0), "EndTimePicker", new TimeSpan(9, 50, 0));
+                SmartSearchSteps.Click(panel, "SearchBtn");
+                Assert.True(ViewHost.Pump(() => Thumbnails(panel).Length == 2));
+                SmartSearchSteps.Click(Application.OpenForms.OfType<ProgressPopUp>().Single(), "btnStop");
+                Assert.True(ViewHost.Pump(() => !panel.m_bMotionSearching && !Application.OpenForms.OfType<ProgressPopUp>().Any() && enabled("SearchBtn")));
+                Assert.InRange(Thumbnails(panel).Length, 2, 3);
             }
         }
     }
