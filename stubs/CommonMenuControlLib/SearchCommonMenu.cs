@@ -160,11 +160,9 @@ namespace CommonMenuControlLib
         }
     }
 
-    // The search-mode radio buttons; a click raises SearchModeChanged with the radio's name.
+    // The search-mode radio buttons; a click (or SetSearchMode) raises SearchModeChanged with the radio's name.
     public class SearchModePanel : FlowLayoutPanel
     {
-        private bool m_bSetting;
-
         public event Action<string> SearchModeChanged;
 
         public SearchModePanel()
@@ -173,16 +171,15 @@ namespace CommonMenuControlLib
             foreach (string strName in new[] { "basicRadio", "smartRadio", "posRadio", "folderRadio", "maskingRadio" })
             {
                 RadioButton radio = new RadioButton { Name = strName, Text = strName.Replace("Radio", ""), AutoSize = true, Checked = strName == "basicRadio" };
-                radio.CheckedChanged += (s, e) => { if (radio.Checked && !m_bSetting) SearchModeChanged?.Invoke(radio.Name); };
+                radio.CheckedChanged += (s, e) => { if (radio.Checked) SearchModeChanged?.Invoke(radio.Name); };
                 Controls.Add(radio);
             }
         }
 
+        // As the user's click: the view switches to the mode.
         public void SetSearchMode(string strName)
         {
-            m_bSetting = true;
             ((RadioButton)Controls[strName]).Checked = true;
-            m_bSetting = false;
         }
 
         public void SetBackupPermission(bool bPermission)

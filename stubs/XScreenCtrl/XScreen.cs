@@ -50,6 +50,8 @@ namespace XScreenCtrl
         public event SetAreaEventType OnSetAreaEventType;
         public event SetMaskTime OnSetMaskTime;
         public event Action<double> OnNotifyVerifyProgress;
+        // The tile's menu (bShowSearchModeMenu): search the camera in another mode (the view's XScreenOnChangeSearchMode).
+        public event Action<SEARCH_MODE_CONTEXT> OnChangeSearchMode;
 
         public XScreen()
         {
@@ -57,6 +59,12 @@ namespace XScreenCtrl
             BackColor = Color.Black;
             m_Timer.Tick += OnTick;
             m_Timer.Start();
+            ContextMenuStrip = new ContextMenuStrip();
+            string[] names = { "Recorder search", "Forensic search", "Video summary", "Motion search", "Heatmap search", "POS search", "Masking" };
+            foreach (SEARCH_MODE_CONTEXT mode in Enum.GetValues(typeof(SEARCH_MODE_CONTEXT)))
+                ContextMenuStrip.Items.Add(names[(int)mode], null, (s, e) => OnChangeSearchMode(mode)).Visible = mode != SEARCH_MODE_CONTEXT.SEARCH_MODE_CONTEXT_VIDEO_SUMMARY
+                    || LicenseHandler.GetLicenseFeatureID() != LICENSE_FEATURE_ID.NONE;
+            ContextMenuStrip.Opening += (s, e) => e.Cancel = !bShowSearchModeMenu || Selected.m_Req == null || OnChangeSearchMode == null;
         }
 
         private Tile Selected

@@ -40,8 +40,10 @@ namespace DllSearchViewMan.Tests
 
         public static void Open(SearchViewMan view, Guid camUuid)
         {
-            int nRow = Enumerable.Range(0, view.m_ltTimeSearch.GetContentTotalCnt()).First(i => view.m_ltTimeSearch.getTimeLineControl(i).GetUuid() == camUuid);
-            view.m_ltTimeSearch.SelectListItemAndMediaOpen(nRow);
+            Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+            Label row = all(view.m_ltTimeSearch).OfType<Label>().First(l => l.Parent is TimeLineLabel && l.Tag != null && l.Tag.ToString() == camUuid.ToString());
+            Mouse(row, "OnMouseDoubleClick", 5, 5);
         }
 
         public static void Mouse(Control control, string strEvent, int x, int y)
@@ -120,20 +122,24 @@ namespace DllSearchViewMan.Tests
                 AdvSmartSearchPanel adv = SmartSearchSteps.Get<AdvSmartSearchPanel>(view, "m_AdvSmartSearchPanel");
                 Func<string> shownPanel = () => new[] { "panSmartSearch", "panThumbnailSearch", "panHitmapSearch", "panVideoSummary" }.Single(p => SmartSearchSteps.Get<Control>(adv, p).Visible);
                 SmartSearchSteps.PickDay(view, 1, 4);
-                SmartSearchSteps.Mode(view, "smartRadio");
-                Assert.False(SmartSearchSteps.Get<Control>(adv, "btnVideoSummary").Visible);
-                Assert.Equal("panSmartSearch", shownPanel());
                 SmartSearchSteps.Open(view, built.Item2.m_lstChannel.Find(u => u.Name == "Entrance").Uuid);
-                Assert.True(ViewHost.Pump(() => view.m_SmartSearchPanel.Enabled && view.m_ltSmartChannelInfo.Count == 1));
+                Assert.True(ViewHost.Pump(() => view.m_curTileStatus != null && view.m_curTileStatus.m_bMediaOpen));
 
-                // The opened channel goes on in each sub-mode: the motion grid, then the heatmap panel unlocked.
-                SmartSearchSteps.Click(adv, "btnThumbnailSearch");
-                Assert.Equal("panThumbnailSearch", shownPanel());
+                // The basic tile's menu searches its camera in the motion sub-mode; Video Summary is not offered, as its button is hidden.
+                ToolStripItem[] tileMenu = view.m_xScreen.ContextMenuStrip.Items.Cast<ToolStripItem>().ToArray();
+                Assert.False(tileMenu.Single(i => i.Text == "Video summary").Available || SmartSearchSteps.Get<Control>(adv, "btnVideoSummary").Visible);
+                tileMenu.Single(i => i.Text == "Motion search").PerformClick();
+                Assert.True(view.m_nCurSearchMode == SearchViewMan.SEARCH_MODE.SMART && shownPanel() == "panThumbnailSearch");
                 Assert.True(ViewHost.Pump(() => view.m_MotionSearchPanel.Enabled && SmartSearchSteps.Get<int>(view.m_MotionSearchPanel, "m_nGridCol") == 16));
+
+                // The opened channel goes on in each sub-mode.
+                SmartSearchSteps.Click(adv, "btnSmartSearch");
+                Assert.True(ViewHost.Pump(() => shownPanel() == "panSmartSearch" && view.m_SmartSearchPanel.Enabled));
                 SmartSearchSteps.Click(adv, "btnHeatmapSearch");
                 Assert.True(shownPanel() == "panHitmapSearch" && view.m_HeatmapPanel.Enabled);
                 SmartSearchSteps.Click(adv, "btnSmartSearch");
                 Assert.True(shownPanel() == "panSmartSearch" && SmartSearchSteps.Get<CommonCustomControlLib.CustomTextButtonEx>(adv, "btnSmartSearch").ButtonToggled);
+                Assert.Single(view.m_ltSmartChannelInfo);
 
                 // A forensic polygon: the event-type chooser offers the area's events; the user keeps Motion only.
                 string[] options = null;

@@ -347,6 +347,7 @@ namespace DllSearchViewMan
             m_xScreen.OnNotifyVerifyProgress += NotifyProgress;
             m_SmartXScreen.OnSetAreaEventType += m_AdvSmartSearchPanel.SetXScreenAreaEventType;
             m_SmartXScreen.OnSetMaskTime += m_AdvSmartSearchPanel.ShowMaskTimePopup;
+            m_xScreen.OnChangeSearchMode += XScreenOnChangeSearchMode;
             SearchMenu.ControlEvent += SearchMenu_ControlEvent;
             SearchMenu.DigitalSignitureBt.Click += SearchMenu_StartDigitalSignatureVerify;
             SearchUpperMenu.ControlEvent += SearchUpperMenu_ControlEvent;
