@@ -357,6 +357,7 @@ namespace DllSearchViewMan
             m_CommonMenu.SearchModePanel.SearchModeChanged += SetSearchMode;
             m_CommonMenu.SecFilesSelected += UpdateTimeSearchLocalList;
             m_CommonMenu.CustomDeviceTreeview.treeView.AfterCheck += (s, e) => BeginInvoke((Action)ReloadRecDays);
+            m_CommonMenu.AdvancedSearchPanel.ItemCheck += (s, e) => BeginInvoke((Action)ApplyCategoryFilter);
             m_TimelineRequestTimer.Elapsed += ElapseTimeLimitForTimelineRequest;
             Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
             m_searchViewerKeyEventHandler = new SearchViewerKeyEventHandler(this);
@@ -365,12 +366,23 @@ namespace DllSearchViewMan
             Load += (s, e) => SetFormPosition();
         }
 
-        // Another choice of cameras in the device tree marks their recorded days of the shown month; the devices checked set the overlap-track choice and the POS screen.
+        // Another choice of cameras in the device tree marks their recorded days of the shown month and drops the rows of the cameras left out;
+        // the devices checked set the overlap-track choice and the POS screen.
         private void ReloadRecDays()
         {
             SetOverlapTrackUI(m_CommonMenu.GetAuthoritedNodes().Count(n => n.Checked || n.Nodes.Cast<TreeNode>().Any(c => c.Checked)));
+            UpdateTimeIineAfterCheck(m_CommonMenu.GetAuthoritedNodes().SelectMany(n => n.Nodes.Cast<TreeNode>()).Where(c => c.Checked).Select(c => m_DataCenter.GetChannel(Guid.Parse(c.Name))).ToList());
             if (!m_calendar.CheckSameSelectCamList())
                 m_calendar.m_calendarCtrl.Request_SearchCalendar(int.Parse(m_calendar.combo_Year.GetSelectedItemText()), int.Parse(m_calendar.combo_Month.GetSelectedItemText()));
+        }
+
+        // The category menu: the timelines show only the record types it keeps.
+        private void ApplyCategoryFilter()
+        {
+            m_bCategorySearchFilter = GetCategoryFilter();
+            SetCategorySearchInfoList();
+            m_ltTimeSearch.ReDrawList();
+            MainTimelineCtrl.ReDrawControl();
         }
 
         // The client's events name a device or camera that went (removed or disconnected): its tiles and timelines go.
@@ -398,10 +410,11 @@ namespace DllSearchViewMan
             spTreeScreen.Panel2.Controls.Add(spXScreenAndPOS);
         }
 
-        // Windows' GetDiskFreeSpaceEx, from the drive that holds the path.
+        // Windows' GetDiskFreeSpaceEx, from the drive that holds the path; fails (all 0) when the directory is not there, as Windows' does.
         public static bool GetDiskFreeSpaceEx(string lpDirectoryName, out ulong lpFreeBytesAvailable, out ulong lpTotalNumberOfBytes, out ulong lpTotalNumberOfFreeBytes)
         {
             lpFreeBytesAvailable = lpTotalNumberOfBytes = lpTotalNumberOfFreeBytes = 0;
+            if (!Directory.Exists(lpDirectoryName)) return false;
             try
             {
                 string path = Path.GetFullPath(lpDirectoryName);
