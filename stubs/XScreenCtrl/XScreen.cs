@@ -50,6 +50,8 @@ namespace XScreenCtrl
         public event SetAreaEventType OnSetAreaEventType;
         public event SetMaskTime OnSetMaskTime;
         public event Action<double> OnNotifyVerifyProgress;
+        // The tile's menu (bShowSearchModeMenu): search the camera in another mode (the view's XScreenOnChangeSearchMode).
+        public event Action<SEARCH_MODE_CONTEXT> OnChangeSearchMode;
 
         public XScreen()
         {
@@ -57,6 +59,12 @@ namespace XScreenCtrl
             BackColor = Color.Black;
             m_Timer.Tick += OnTick;
             m_Timer.Start();
+            ContextMenuStrip = new ContextMenuStrip();
+            string[] names = { "Recorder search", "Forensic search", "Video summary", "Motion search", "Heatmap search", "POS search", "Masking" };
+            foreach (SEARCH_MODE_CONTEXT mode in Enum.GetValues(typeof(SEARCH_MODE_CONTEXT)))
+                ContextMenuStrip.Items.Add(names[(int)mode], null, (s, e) => OnChangeSearchMode(mode)).Visible = mode != SEARCH_MODE_CONTEXT.SEARCH_MODE_CONTEXT_VIDEO_SUMMARY
+                    || LicenseHandler.GetLicenseFeatureID() != LICENSE_FEATURE_ID.NONE;
+            ContextMenuStrip.Opening += (s, e) => e.Cancel = !bShowSearchModeMenu || Selected.m_Req == null || OnChangeSearchMode == null;
         }
 
         private Tile Selected
@@ -262,7 +270,13 @@ namespace XScreenCtrl
 
         public void MediaControl_SelectedTile(MEDIA_CONTROL nCtrl, int nSpeed, SYSTEM_TIME time, int nTrackID = 0)
         {
-            Control(Selected, nCtrl, nSpeed, time);
+            if (InvokeRequired)
+            {
+                if (IsHandleCreated && !IsDisposed)
+                    Invoke(new Action(() => MediaControl_SelectedTile(nCtrl, nSpeed, time, nTrackID)));
+            }
+            else
+                Control(Selected, nCtrl, nSpeed, time);
         }
 
         private void Control(Tile tile, MEDIA_CONTROL nCtrl, int nSpeed, SYSTEM_TIME time)
@@ -347,7 +361,11 @@ namespace XScreenCtrl
                     if (OnNotifyPlaybackTime != null)
                         OnNotifyPlaybackTime(this, new PlaybackEventArgs { m_nMediaID = tile.m_Req.m_nMediaID, m_nTileID = (uint)i, m_tRecTime = time });
                     if (bNewFrame && i == m_nSelected && OnNotifyDecodedVideoFrame != null && tile.m_rcArea.Width > 0 && tile.m_rcArea.Height > 0)
-                        OnNotifyDecodedVideoFrame(this, Render(tile, time));
+                    {
+                        // The decoder hands its frames over from its own thread.
+                        DecodedFrameEventArgs frame = Render(tile, time);
+                        ThreadPool.QueueUserWorkItem(o => { NotifyDecodedVideoFrame notify = OnNotifyDecodedVideoFrame; if (notify != null) notify(this, frame); });
+                    }
                 }
             }
             if (m_lstTile.Exists(t => t.Status.m_bMediaOpen))
