@@ -26,8 +26,8 @@ namespace DllSearchViewMan.Tests
             Mouse(screen, xy.Length == 4 ? "OnMouseUp" : "OnMouseDoubleClick", at(xy.Length - 2).X, at(xy.Length - 2).Y);
         }
 
-        // Answers the next file or folder dialog with the path while the step runs.
-        public static void Choose(string strPath, Action<Form> choose, Action step)
+        // Answers the next file or folder dialog (Save or OK after the choice) while the step runs.
+        public static void Choose(Action<Form> choose, Action step)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -46,7 +46,7 @@ namespace DllSearchViewMan.Tests
 
         public static void SaveAs(string strPath, Action step)
         {
-            Choose(strPath, d => d.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.Text != "CSV" && c.Text != "SEC").Text = strPath, step);
+            Choose(d => d.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.Text != "CSV" && c.Text != "SEC").Text = strPath, step);
         }
     }
 

@@ -49,7 +49,7 @@ namespace DllSearchViewMan.Tests
             using (Form host = new Form { Width = 900, Height = 600 })
             {
                 VideoSummaryPanel panel = MakePanel(built, host);
-                SmartScreenHands.Choose(strDir, d => Get<FolderBrowserDialog>(panel, "dlg").SelectedPath = strDir, () => Click(panel, "btn_SummaryPath"));
+                SmartScreenHands.Choose(d => Get<FolderBrowserDialog>(panel, "dlg").SelectedPath = strDir, () => Click(panel, "btn_SummaryPath"));
                 Assert.Equal(strDir, Get<Control>(panel, "txt_SummaryPath").Text);
                 Click(panel, "btnAreaPolygon");
                 SmartScreenHands.Draw(view.m_SmartXScreen, 0.5f, 0.5f, 0.9f, 0.5f, 0.9f, 0.9f, 0.5f, 0.9f);
@@ -90,7 +90,7 @@ namespace DllSearchViewMan.Tests
                 Assert.True(ViewHost.Pump(() => phase() == "STARTED" && view.Enabled && File.Exists(strSec)));
                 Assert.Equal(26, new SecReader(strSec).ReadFrames("").Count);
 
-                view.m_SmartXScreen.ResetFigureList_SelectedTile();
+                view.m_SmartXScreen.ResetFigureList_SelectedTile();   // as a sub-mode switch clears them: the reopened session brings its area back
                 history.CurrentCell = history.Rows[0].Cells[0];
                 Mouse(history, "OnDoubleClick", 5, 5);
                 Assert.True(ViewHost.Pump(() => phase() == "STARTED" && bar.Duration == 5000 && bar.Speed == 1));
@@ -121,7 +121,7 @@ namespace DllSearchViewMan.Tests
                     return strMessage;
                 };
                 Assert.Equal(view.m_Strings.strNO_FILE_PATH, warning());
-                SmartScreenHands.Choose(strDir, d => Get<FolderBrowserDialog>(panel, "dlg").SelectedPath = strDir, () => Click(panel, "btn_SummaryPath"));
+                SmartScreenHands.Choose(d => Get<FolderBrowserDialog>(panel, "dlg").SelectedPath = strDir, () => Click(panel, "btn_SummaryPath"));
                 SetTimes(panel, "StartTimePicker", new TimeSpan(9, 0, 0), "EndTimePicker", new TimeSpan(8, 0, 0));
                 Assert.Equal(view.m_Strings.strINVALID_TIME_RANGE, warning());
                 SetTimes(panel, "StartTimePicker", new TimeSpan(18, 0, 0), "EndTimePicker", new TimeSpan(19, 0, 0));
