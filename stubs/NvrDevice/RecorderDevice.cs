@@ -30,7 +30,7 @@ namespace NvrDevice
             {
                 TimeSpan offset = TimeSpan.Parse(((string)xRec.Attribute("utcOffset")).TrimStart('+'));
                 Recorder rec = new Recorder { Uuid = Id((string)xRec.Attribute("name")), Name = (string)xRec.Attribute("name"), Capability = Hex(xRec),
-                    m_TimeZone = new TimeZoneInfo2(new TimeZoneInfo2.TIME_ZONE_INFORMATION { Bias = -(int)offset.TotalMinutes }) };
+                    RecorderType = (RECORDER_TYPE)Enum.Parse(typeof(RECORDER_TYPE), (string)xRec.Attribute("type") ?? "NVR"), m_TimeZone = new TimeZoneInfo2(new TimeZoneInfo2.TIME_ZONE_INFORMATION { Bias = -(int)offset.TotalMinutes }) };
                 Add(rec, xRec);
                 foreach (XElement xCam in xRec.Elements("Camera"))
                     Add(new Camera { Uuid = Id(xRec.Attribute("name") + "/" + xCam.Attribute("name")), ParentUuid = rec.Uuid, Name = (string)xCam.Attribute("name"), Capability = Hex(xCam), m_nLiveProfile = 1 }, xCam);
