@@ -460,7 +460,7 @@ namespace DllSearchViewMan
 
             SYSTEM_TIME curTime = MainTimelineCtrl.GetCurTime();
 
-            if (FastForwardBtn.Tag.ToString() == "FAST")
+            if (FastBackwardBtn.Tag.ToString() == "FAST")
             {
                 if (m_nCurSearchMode == SEARCH_MODE.TIME || m_nCurSearchMode == SEARCH_MODE.POS)
                 {

@@ -156,7 +156,8 @@ namespace XScreenCtrl
             else
                 tile.Clear();
             m_nSelected = m_lstTile.IndexOf(tile);
-            NotifySelected();
+            // Told once the view has taken the answer (it registers the channel after handing it here), as from the screen's own thread.
+            BeginInvoke((Action)NotifySelected);
             Invalidate();
             return 0;
         }
@@ -213,10 +214,8 @@ namespace XScreenCtrl
             req.m_nScreenID = nScreenID;
             req.m_nTileID = (uint)m_lstTile.IndexOf(tile);
             req.m_nMediaID = ++s_nMediaID;
-            if (req.m_nStreamType == STREAM_TYPE.RECV_STREAM)
-                req.m_nStreamType = STREAM_TYPE.PLAY;
-            else if (req.m_nStreamType == STREAM_TYPE.RECORDED)
-                req.m_nStreamType = STREAM_TYPE.PLAY_NOTRTP;
+            // Whatever stream the view names (SD/HD, RECV_STREAM, Playback, ...), a tile plays a recording (PLAY) or a local file (PLAY_NOTRTP).
+            req.m_nStreamType = string.IsNullOrEmpty(req.m_strFileName) ? STREAM_TYPE.PLAY : STREAM_TYPE.PLAY_NOTRTP;
             BaseUnit camera = DataCenter.GetInstance().GetChannel(req.Uuid);
             tile.m_Req = req;
             m_nSelected = m_lstTile.IndexOf(tile);
@@ -522,9 +521,10 @@ namespace XScreenCtrl
             return new Point(pt.X - Selected.m_rcArea.X, pt.Y - Selected.m_rcArea.Y);
         }
 
-        // A click selects the tile; in a figure mode it draws on it; with the motion grid shown it paints grid cells.
+        // A click focuses the screen and selects the tile; in a figure mode it draws on it; with the motion grid shown it paints grid cells.
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            Focus();
             int nTile = m_lstTile.FindIndex(t => t.m_rcArea.Contains(e.Location));
             if (nTile >= 0 && nTile != m_nSelected && m_Drawing == null)
             {

@@ -114,7 +114,7 @@ namespace DllSearchViewMan
                 strZOOMIN, strZOOMOUT;
         }
 
-        // Hands the view's keys (arrows, space) to SearchViewForm_KeyDown while it is the active form.
+        // Hands the view's keys (arrows, space) to SearchViewForm_KeyDown while the focus is in the view.
         public class SearchViewerKeyEventHandler : IMessageFilter
         {
             public bool bActivate = true;
@@ -124,7 +124,7 @@ namespace DllSearchViewMan
 
             public bool PreFilterMessage(ref Message m)
             {
-                if (bActivate && m.Msg == 0x0100 /* WM_KEYDOWN */ && Form.ActiveForm == m_parent)
+                if (bActivate && m.Msg == 0x0100 /* WM_KEYDOWN */ && m_parent.ContainsFocus)
                     m_parent.SearchViewForm_KeyDown((Keys)(int)m.WParam);
                 return false;
             }
@@ -335,6 +335,7 @@ namespace DllSearchViewMan
             m_xScreen.BringToFront();
             UnsetPOSSearchUI();
             SearchMainTabSelectedIndexChanged();
+            SetPlayControlBtn(false, false, false);
 
             SetEvent();
             foreach (XScreen screen in new[] { m_xScreen, m_SmartXScreen })
@@ -412,10 +413,10 @@ namespace DllSearchViewMan
             }
         }
 
-        // Windows' GetFocus: the handle of the focused control of the active form.
+        // Windows' GetFocus: the handle of the focused control of the form that holds the focus.
         private static IntPtr GetFocus()
         {
-            Control control = Form.ActiveForm;
+            Control control = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
             while (control is ContainerControl && ((ContainerControl)control).ActiveControl != null)
                 control = ((ContainerControl)control).ActiveControl;
             return control == null ? IntPtr.Zero : control.Handle;
