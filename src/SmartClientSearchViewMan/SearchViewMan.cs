@@ -22,7 +22,7 @@ namespace DllSearchViewMan
 			{
 				CommonLib.Control.Bookmark bookmark = lstBookmark[n] as CommonLib.Control.Bookmark;
 				if (bookmark != null)
-					BookmarkSearchCtrl.Insert(new object[] { BookmarkSearchCtrl.RowCount, bookmark.m_strDescription, strCameraName, bookmark.m_tStart },
+					BookmarkSearchCtrl.Insert(new object[] { BookmarkSearchCtrl.RowCount + 1, bookmark.m_strDescription, strCameraName, bookmark.m_tStart },
 						bookmark, (n + 1 < lstBookmark.Count) ? false : true);
 			}
 
