@@ -134,8 +134,9 @@ namespace DllSearchViewMan.Tests
                 Assert.False(view.m_calendar.combo_Overlap.Visible);
 
                 // Only the cameras of NVR Lobby (it records a second track) searched: its tracks are offered.
-                foreach (TreeNode camera in tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "DVR Store").Nodes)
-                    camera.Checked = false;
+                foreach (TreeNode recorder in tree.Nodes.Cast<TreeNode>().Where(n => n.Text != "NVR Lobby"))
+                    foreach (TreeNode camera in recorder.Nodes)
+                        camera.Checked = false;
                 Raise(Day(view.m_calendar, 2), "OnMouseClick", Left(1));
                 Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 3));
                 SearchDay(view, 3, 1);

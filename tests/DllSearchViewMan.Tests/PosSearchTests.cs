@@ -73,9 +73,9 @@ namespace DllSearchViewMan.Tests
             Assert.True(ViewHost.Pump(() => view.m_calendar.DatelabelList.Cast<Label>().Count(l => l.BackColor == view.m_calendar.SearchDayBackColor) == 3));
             ((RadioButton)view.m_CommonMenu.SearchModePanel.Controls["posRadio"]).PerformClick();
             Assert.True(ViewHost.Pump(() => view.IsSelectedNVRPOS && view.ReceiptList.Visible && view.m_xScreen.Parent != null && view.m_xScreen.Parent.Parent == Field<SplitContainer>(view, "spXScreenAndPOS")));
-            TreeNode lobby = view.m_CommonMenu.CustomDeviceTreeview.treeView.Nodes.Cast<TreeNode>().Single(n => n.Text == "NVR Lobby");
-            foreach (TreeNode node in lobby.Nodes.Cast<TreeNode>().Concat(new[] { lobby }))
-                node.Checked = false;
+            foreach (TreeNode recorder in view.m_CommonMenu.CustomDeviceTreeview.treeView.Nodes.Cast<TreeNode>().Where(n => n.Text != "DVR Store").ToList())
+                foreach (TreeNode node in recorder.Nodes.Cast<TreeNode>().Concat(new[] { recorder }))
+                    node.Checked = false;
             Func<Label> the1st = () => view.m_calendar.DatelabelList.Cast<Label>().SingleOrDefault(l => l.Text == "1" && l.BackColor == view.m_calendar.SearchDayBackColor);
             Assert.True(ViewHost.Pump(() => the1st() != null && view.IsSelectedDVRPOS));
             Raise(the1st(), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 3, 3, 0));
