@@ -406,6 +406,7 @@ namespace DllSearchViewMan
 
             if (m_nCurSearchMode != SEARCH_MODE.POS)
             {
+                SetListSearchTimePicker(minDate, maxDate, true, false);
                 DateTime startTime = startLogTimePickerCtrl.GetTime();
                 DateTime endTime = endLogTimePickerCtrl.GetTime();
                 SetListSearchInfo(ConvertDateTimeToSystemTime(startTime, 0), ConvertDateTimeToSystemTime(endTime, 0));

@@ -35,10 +35,13 @@ namespace CommonMenuControlLib
 
         public SearchCommonMenu()
         {
-            // Light texts on the view's dark colours; top to bottom: date, search modes, device tree, folder button, categories.
+            // Light texts on the view's dark colours; top to bottom: date, search modes (the folder button beside them: folder mode
+            // collapses the other panes), device tree, resources (the PTZ panel, no buttons here), categories.
             ForeColor = System.Drawing.Color.Gainsboro;
             CustomDeviceTreeview.treeView.BackColor = AdvancedSearchPanel.BackColor = System.Drawing.Color.FromArgb(68, 68, 68);
-            Control[] contents = { CustomDeviceTreeview, folderBtn, AdvancedSearchPanel, SearchModePanel };
+            SearchModePanel.Controls.Add(folderBtn);
+            Ptzctrlpanel.Height = 0;
+            Control[] contents = { CustomDeviceTreeview, Ptzctrlpanel, AdvancedSearchPanel, SearchModePanel };
             DockStyle[] docks = { DockStyle.Fill, DockStyle.Bottom, DockStyle.Bottom, DockStyle.Top };
             for (int i = 0; i < contents.Length; i++)
             {

@@ -473,26 +473,46 @@ namespace XScreenCtrl
         #endregion
 
         #region Signature verification of the files played
+        // Each file read through shows its result on its tile: verified (signed, its frames whole), invalid (signed, damaged) or not signed.
         public void Request_verifySignature()
         {
-            string[] files = m_lstTile.Where(t => t.m_Req != null && File.Exists(t.m_Req.m_strFileName)).Select(t => t.m_Req.m_strFileName).ToArray();
+            Tile[] tiles = m_lstTile.Where(t => t.m_Req != null && File.Exists(t.m_Req.m_strFileName)).ToArray();
+            string[] files = tiles.Select(t => t.m_Req.m_strFileName).ToArray();
             m_bVerifyCancel = false;
             new Thread(() =>
             {
                 long nTotal = Math.Max(1, files.Sum(f => new FileInfo(f).Length)), nDone = 0;
                 byte[] btBuffer = new byte[1 << 20];
-                foreach (string strFile in files)
+                for (int i = 0; i < files.Length; i++)
                 {
-                    using (FileStream fs = File.OpenRead(strFile))
+                    using (FileStream fs = File.OpenRead(files[i]))
                     {
                         for (int n; !m_bVerifyCancel && (n = fs.Read(btBuffer, 0, btBuffer.Length)) > 0; )
                             if (OnNotifyVerifyProgress != null)
                                 OnNotifyVerifyProgress(Math.Min(99.0, 100.0 * (nDone += n) / nTotal));
                     }
+                    if (!m_bVerifyCancel)
+                        tiles[i].m_strSignature = VerifyFile(files[i]);
                 }
                 if (!m_bVerifyCancel && OnNotifyVerifyProgress != null)
                     OnNotifyVerifyProgress(100.0);
             }) { IsBackground = true }.Start();
+        }
+
+        private static string VerifyFile(string strFile)
+        {
+            SecReader reader = new SecReader(strFile);
+            if (!reader.bSigned)
+                return "No digital signature";
+            try
+            {
+                reader.GetTimeIndexInfo();
+                return "Signature verified";
+            }
+            catch (EndOfStreamException)
+            {
+                return "Signature invalid";
+            }
         }
 
         public void Cancel_verifySignature()

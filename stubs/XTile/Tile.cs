@@ -27,6 +27,8 @@ namespace XTile
         internal bool m_bShowGrid;
         internal Color[,] m_Heatmap;
         internal string m_strPtz;
+        // The played file's digital-signature verification result.
+        internal string m_strSignature;
 
         internal SYSTEM_TIME Time
         {
@@ -41,6 +43,7 @@ namespace XTile
             m_Heatmap = null;
             m_bShowGrid = false;
             m_strPtz = null;
+            m_strSignature = null;
             Status = new TileStatus();
         }
 
@@ -96,7 +99,7 @@ namespace XTile
                     g.DrawLine(Pens.Yellow, pts[0], pts[1]);
             }
             string strState = !Status.m_bMediaOpen ? "Connecting" : bNoData ? "No Data" : m_dRate == 0 ? "Pause" : (m_dRate > 0 ? "Play x" : "Reverse x") + Math.Abs(m_dRate);
-            g.DrawString(m_strName + "\n" + strState + (m_strPtz == null ? "" : "\nPTZ " + m_strPtz), font, Brushes.White, 4, 4);
+            g.DrawString(m_strName + "\n" + strState + (m_strPtz == null ? "" : "\nPTZ " + m_strPtz) + (m_strSignature == null ? "" : "\n" + m_strSignature), font, Brushes.White, 4, 4);
             g.DrawString(m_dtTime.ToString(strTimeFormat), font, Brushes.White, 4, nHeight - font.Height - 4);
             g.ResetTransform();
             g.ResetClip();

@@ -157,7 +157,7 @@ namespace DllSearchViewMan
 
         public void SetTimeLineList(SearchTime searchTimeInfo, int nListWidth, int nListHeight, String secFileName)
         {
-            if (TimeLineList_vScrollBar.InvokeRequired == true)
+            if (this.TitlePanel.InvokeRequired == true)
             {
                 DeleSetTimeLineList deleSet = new DeleSetTimeLineList(SetTimeLineList);
                 this.Invoke(deleSet, new Object[] { searchTimeInfo, nListWidth, nListHeight, secFileName });

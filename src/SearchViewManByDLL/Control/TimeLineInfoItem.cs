@@ -678,7 +678,7 @@ namespace DllSearchViewMan
 
         protected string GetPathName(string stringPath)
         {
-            string[] stringSeparators = new string[] { "\\" };
+            string[] stringSeparators = new string[] { "\\", "/" };
             string[] result = stringPath.Split(stringSeparators, StringSplitOptions.None);
             int resultLength = result.Length;
             return result[resultLength - 1];

@@ -181,6 +181,8 @@ namespace CommonLib.Backup
         private byte[] m_btKeyCheck = new byte[0];
         private long m_nFramePos = -1;
         public bool bEncrypt;
+        // The file was written with a digital signature.
+        public bool bSigned;
         // The privacy masks the file keeps (the areas a player hides).
         public List<SecWriter.PrivacyMasking> m_lstMask = new List<SecWriter.PrivacyMasking>();
 
@@ -201,7 +203,7 @@ namespace CommonLib.Backup
                     for (int i = r.ReadInt32(); i > 0; i--)
                         m_lstMask.Add(new SecWriter.PrivacyMasking { left_up = new Point(r.ReadInt32(), r.ReadInt32()), right_down = new Point(r.ReadInt32(), r.ReadInt32()),
                             isFullLengthMasking = r.ReadBoolean(), start_time = ReadTime(r), end_time = ReadTime(r) });
-                    r.ReadBoolean();
+                    bSigned = r.ReadBoolean();
                     m_nFramePos = r.BaseStream.Position;
                 }
             }
