@@ -333,6 +333,8 @@ namespace DllSearchViewMan
             spTreeScreen.Panel2.Controls.AddRange(new Control[] { panXScreen, m_AdvSmartSearchPanel, m_MaskingBackupPanel, m_xScreen });
             m_xScreen.Dock = DockStyle.Fill;
             m_xScreen.BringToFront();
+            // Put back by the POS layout or after full screen, the docked screen comes in front again: below the tool bar, not under it.
+            m_xScreen.ParentChanged += (s, e) => m_xScreen.BringToFront();
             UnsetPOSSearchUI();
             SearchMainTabSelectedIndexChanged();
             SetPlayControlBtn(false, false, false);
@@ -354,18 +356,32 @@ namespace DllSearchViewMan
             m_CommonMenu.SearchModePanel.SearchModeChanged += SetSearchMode;
             m_CommonMenu.SecFilesSelected += UpdateTimeSearchLocalList;
             m_CommonMenu.CustomDeviceTreeview.treeView.AfterCheck += (s, e) => BeginInvoke((Action)ReloadRecDays);
+            m_CommonMenu.AdvancedSearchPanel.ItemCheck += (s, e) => BeginInvoke((Action)ApplyCategoryFilter);
             m_TimelineRequestTimer.Elapsed += ElapseTimeLimitForTimelineRequest;
             Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
             m_searchViewerKeyEventHandler = new SearchViewerKeyEventHandler(this);
             Application.AddMessageFilter(m_searchViewerKeyEventHandler);
-            SetFormPosition();
+            // The window's place and size from the registry once it is laid out (sized before, the bottom list's resize left it 1x1).
+            Load += (s, e) => SetFormPosition();
         }
 
-        // Another choice of cameras in the device tree marks their recorded days of the shown month.
+        // Another choice of cameras in the device tree marks their recorded days of the shown month and drops the rows of the cameras left out;
+        // the devices checked set the overlap-track choice and the POS screen.
         private void ReloadRecDays()
         {
+            SetOverlapTrackUI(m_CommonMenu.GetAuthoritedNodes().Count(n => n.Checked || n.Nodes.Cast<TreeNode>().Any(c => c.Checked)));
+            UpdateTimeIineAfterCheck(m_CommonMenu.GetAuthoritedNodes().SelectMany(n => n.Nodes.Cast<TreeNode>()).Where(c => c.Checked).Select(c => m_DataCenter.GetChannel(Guid.Parse(c.Name))).ToList());
             if (!m_calendar.CheckSameSelectCamList())
                 m_calendar.m_calendarCtrl.Request_SearchCalendar(int.Parse(m_calendar.combo_Year.GetSelectedItemText()), int.Parse(m_calendar.combo_Month.GetSelectedItemText()));
+        }
+
+        // The category menu: the timelines show only the record types it keeps.
+        private void ApplyCategoryFilter()
+        {
+            m_bCategorySearchFilter = GetCategoryFilter();
+            SetCategorySearchInfoList();
+            m_ltTimeSearch.ReDrawList();
+            MainTimelineCtrl.ReDrawControl();
         }
 
         // The client's events name a device or camera that went (removed or disconnected): its tiles and timelines go.
@@ -393,10 +409,11 @@ namespace DllSearchViewMan
             spTreeScreen.Panel2.Controls.Add(spXScreenAndPOS);
         }
 
-        // Windows' GetDiskFreeSpaceEx, from the drive that holds the path.
+        // Windows' GetDiskFreeSpaceEx, from the drive that holds the path; fails (all 0) when the directory is not there, as Windows' does.
         public static bool GetDiskFreeSpaceEx(string lpDirectoryName, out ulong lpFreeBytesAvailable, out ulong lpTotalNumberOfBytes, out ulong lpTotalNumberOfFreeBytes)
         {
             lpFreeBytesAvailable = lpTotalNumberOfBytes = lpTotalNumberOfFreeBytes = 0;
+            if (!Directory.Exists(lpDirectoryName)) return false;
             try
             {
                 string path = Path.GetFullPath(lpDirectoryName);
