@@ -239,6 +239,59 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
+        public void J5_MainTimelineZoomsPansSeeksAndRefreshes()
+        {
+            using (SearchViewMan view = ViewHost.Start().Item1)
+            {
+                SearchDay(view, 1, 4);
+                Raise(Cell(view, "m_camNameBoxArrayList", 0), "OnMouseDoubleClick", Left(2));
+                TimeLineControl main = view.MainTimelineCtrl;
+                Button zoomIn = Field<Button>(view, "TimeLineZoomInBtn"), zoomOut = Field<Button>(view, "TimeLineZoomOutBtn");
+                Label startLabel = Field<Label>(view, "StartTimeLabel"), endLabel = Field<Label>(view, "EndTimeLabel");
+                Func<string, string> Shows = strWindow => ViewHost.Pump(() => startLabel.Text + " " + endLabel.Text == strWindow) ? strWindow : startLabel.Text + " " + endLabel.Text;
+                Assert.True(ViewHost.Pump(() => zoomIn.Enabled && main.GetRecData().Count == 3));
+                Assert.Equal("00:00 24:00", Shows("00:00 24:00"));
+
+                // A click at 20:00, after the last recording, plays from its end; a drag to 10:00 and release plays from there.
+                PictureBox graph = Field<PictureBox>(main, "TimeLineGraphBox");
+                XTile.Tile tile = view.m_xScreen.GetTileFromCamUID(main.GetUuid());
+                Raise(graph, "OnMouseUp", Left(1, graph.Width * 20 / 24));
+                Assert.Equal(DateTime.Today.AddDays(1 - DateTime.Today.Day).Add(new TimeSpan(17, 30, 0)), Field<DateTime>(tile, "m_dtTime"));
+                Raise(graph, "OnMouseMove", Left(1, graph.Width / 3));
+                Raise(graph, "OnMouseMove", Left(1, graph.Width * 10 / 24));
+                Assert.Equal(9, main.GetCurTime().wHour);
+                Raise(graph, "OnMouseUp", Left(1, graph.Width * 10 / 24));
+                Assert.Equal(9, Field<DateTime>(tile, "m_dtTime").Hour);
+                Raise(graph, "OnMouseUp", Left(1, graph.Width * 20 / 24));
+
+                // Zoom around the play time (17:30) to 5 minutes and back; pan by half the span, within the day.
+                for (int i = 0; i < 8; i++)
+                    zoomIn.PerformClick();
+                Assert.Equal(7, main.GetTimeScaleMode());
+                Assert.False(zoomIn.Enabled);
+                Assert.Equal("17:30:00 17:35:00", Shows("17:30:00 17:35:00"));
+                for (int i = 0; i < 6; i++)
+                    zoomOut.PerformClick();
+                Assert.Equal("12:00 24:00", Shows("12:00 24:00"));
+                Button right = Field<Button>(view, "TimeLineRightMoveBtn"), left = Field<Button>(view, "TimeLineLeftMoveBtn");
+                right.PerformClick();
+                Assert.Equal("12:00 24:00", Shows("12:00 24:00"));
+                left.PerformClick();
+                Assert.True(ViewHost.Pump(() => startLabel.Text == "06:00"));
+                right.PerformClick();
+                Assert.Equal("12:00 24:00", Shows("12:00 24:00"));
+                zoomOut.PerformClick();
+                zoomOut.PerformClick();
+                Assert.False(zoomOut.Enabled);
+                Assert.Equal("00:00 24:00", Shows("00:00 24:00"));
+
+                Field<Button>(view, "TimeLineRefreshBtn").PerformClick();
+                Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 4 && main.GetRecData().Count == 3 && view.Enabled));
+                Assert.Equal(main.GetUuid(), view.m_ltTimeSearch.getTimeLineControl(0).GetUuid());
+            }
+        }
+
+        [Fact]
         public void Timeline_DuplicatedAutumnHourAsksWhichOneIsMeant()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
