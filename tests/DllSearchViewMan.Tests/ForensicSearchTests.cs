@@ -26,22 +26,40 @@ namespace DllSearchViewMan.Tests
             Mouse(screen, xy.Length == 4 ? "OnMouseUp" : "OnMouseDoubleClick", at(xy.Length - 2).X, at(xy.Length - 2).Y);
         }
 
-        // Answers the next file or folder dialog (Save or OK after the choice) while the step runs.
-        public static void Choose(Action<Form> choose, Action step)
+        // The popup of the type that the step opened (forms other steps left open are not it).
+        public static T Opened<T>(Action step) where T : Form
         {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            step();
+            return Application.OpenForms.OfType<T>().Last(f => f.Visible && !before.Contains(f));
+        }
+
+        // Answers the modal popup of the type that the step opens, as the user would.
+        public static void Reply<T>(Action<T> answer, Action step) where T : Form
+        {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-                if (dialog == null)
+                T popup = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !before.Contains(f));
+                if (popup == null)
                     return;
                 timer.Stop();
-                choose(dialog);
-                dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "OK").PerformClick();
+                answer(popup);
             };
             timer.Start();
             step();
             timer.Dispose();
+        }
+
+        // Answers the file or folder dialog (Mono's own form) that the step opens: the choice, then Save or OK.
+        public static void Choose(Action<Form> choose, Action step)
+        {
+            Reply<Form>(dialog =>
+            {
+                choose(dialog);
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "OK").PerformClick();
+            }, step);
         }
 
         public static void SaveAs(string strPath, Action step)
@@ -71,8 +89,8 @@ namespace DllSearchViewMan.Tests
 
         private static string[] Search(SearchViewMan view, SmartSearchPanel panel)
         {
-            Click(panel, "btnSearch");
-            Assert.True(ViewHost.Pump(() => view.Enabled && !Application.OpenForms.OfType<ProgressPopUp>().Any()));
+            ProgressPopUp progress = SmartScreenHands.Opened<ProgressPopUp>(() => Click(panel, "btnSearch"));
+            Assert.True(ViewHost.Pump(() => view.Enabled && !progress.Visible));
             return Rows(panel);
         }
 
@@ -108,9 +126,9 @@ namespace DllSearchViewMan.Tests
                 Assert.True(ViewHost.Pump(() => File.Exists(strCsv) && view.Enabled));
                 Assert.Equal(new[] { "Time\tDescription", Day(1) + " 08:03:20\tPassing", Day(1) + " 08:12:40\tEntering" }, File.ReadAllLines(strCsv));
 
-                Click(panel, "btnSearch");
-                Click(Application.OpenForms.OfType<ProgressPopUp>().Single(), "btnStop");
-                Assert.True(ViewHost.Pump(() => view.Enabled && !Application.OpenForms.OfType<ProgressPopUp>().Any()));
+                ProgressPopUp progress = SmartScreenHands.Opened<ProgressPopUp>(() => Click(panel, "btnSearch"));
+                Click(progress, "btnStop");
+                Assert.True(ViewHost.Pump(() => view.Enabled && !progress.Visible));
                 System.Diagnostics.Stopwatch late = System.Diagnostics.Stopwatch.StartNew();
                 ViewHost.Pump(() => late.ElapsedMilliseconds > 1000);
                 Assert.Empty(Rows(panel));
@@ -126,7 +144,7 @@ namespace DllSearchViewMan.Tests
                 SmartSearchPanel panel = OpenEntrance(built);
                 SetTimes(panel, "StartTimePicker", new TimeSpan(9, 0, 0), "EndTimePicker", new TimeSpan(8, 0, 0));
                 string strMessage = null;
-                Answer<OneBtnForm>(f => { strMessage = f.MessageText; f.Close(); }, () => Click(panel, "btnSearch"));
+                SmartScreenHands.Reply<OneBtnForm>(f => { strMessage = f.MessageText; f.Close(); }, () => Click(panel, "btnSearch"));
                 Assert.Equal(view.m_Strings.strINVALID_TIME_RANGE, strMessage);
 
                 SetTimes(panel, "StartTimePicker", new TimeSpan(8, 0, 0), "EndTimePicker", new TimeSpan(9, 0, 0));

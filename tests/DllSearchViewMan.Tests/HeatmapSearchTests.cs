@@ -44,7 +44,7 @@ namespace DllSearchViewMan.Tests
         private static string Warning(HeatmapPanel panel)
         {
             string strMessage = null;
-            Answer<OneBtnForm>(f => { strMessage = f.MessageText; f.Close(); }, () => Click(panel, "btnViewHeatmap"));
+            SmartScreenHands.Reply<OneBtnForm>(f => { strMessage = f.MessageText; f.Close(); }, () => Click(panel, "btnViewHeatmap"));
             return strMessage;
         }
 
@@ -73,9 +73,9 @@ namespace DllSearchViewMan.Tests
                 Mouse(list, "OnDoubleClick", 5, 5);
                 Assert.True(ViewHost.Pump(() => shown.TimeOfDay == new TimeSpan(8, 10, 0)));
 
-                Click(panel, "btnViewHeatmap");
-                Click(Application.OpenForms.OfType<ProgressPopUp>().Single(), "btnStop");
-                Assert.True(ViewHost.Pump(() => view.Enabled && !Application.OpenForms.OfType<ProgressPopUp>().Any()));
+                ProgressPopUp progress = SmartScreenHands.Opened<ProgressPopUp>(() => Click(panel, "btnViewHeatmap"));
+                Click(progress, "btnStop");
+                Assert.True(ViewHost.Pump(() => view.Enabled && !progress.Visible));
                 System.Diagnostics.Stopwatch late = System.Diagnostics.Stopwatch.StartNew();
                 ViewHost.Pump(() => late.ElapsedMilliseconds > 1000);
                 Assert.Empty(Rows(panel));

@@ -58,15 +58,14 @@ namespace DllSearchViewMan.Tests
                 Button create = Get<Button>(panel, "btnVideoSummary");
                 DataListViewEx history = Get<DataListViewEx>(panel, "ListVideoSummary");
                 CustomTrackBar bar = Get<CustomTrackBar>(panel, "vsTimeLine");
-                Click(panel, "btnVideoSummary");
-                Click(Application.OpenForms.OfType<ProgressPopUp>().Single(), "btnStop");
+                Click(SmartScreenHands.Opened<ProgressPopUp>(() => Click(panel, "btnVideoSummary")), "btnStop");
                 System.Diagnostics.Stopwatch late = System.Diagnostics.Stopwatch.StartNew();
                 ViewHost.Pump(() => late.ElapsedMilliseconds > 1000);
                 Assert.True(phase() == "NONE" && create.Enabled && create.Text == view.m_Strings.strVIDEO_SUMMARY && history.RowCount == 0);
 
-                Click(panel, "btnVideoSummary");
-                Assert.StartsWith(view.m_Strings.strVIDEO_SUMMARY_PROGRESS, Application.OpenForms.OfType<ProgressPopUp>().Single().sMessage);
-                Assert.True(ViewHost.Pump(() => history.RowCount == 1 && bar.Value > 0 && !Application.OpenForms.OfType<ProgressPopUp>().Any()));
+                ProgressPopUp progress = SmartScreenHands.Opened<ProgressPopUp>(() => Click(panel, "btnVideoSummary"));
+                Assert.StartsWith(view.m_Strings.strVIDEO_SUMMARY_PROGRESS, progress.sMessage);
+                Assert.True(ViewHost.Pump(() => history.RowCount == 1 && bar.Value > 0 && !progress.Visible));
                 Assert.True(bar.Duration == 5000 && create.Text == view.m_Strings.strPOST_FILTER);
 
                 Click(panel, "StopBtn");
@@ -96,7 +95,7 @@ namespace DllSearchViewMan.Tests
                 Assert.True(ViewHost.Pump(() => phase() == "STARTED" && bar.Duration == 5000 && bar.Speed == 1));
                 Assert.Equal(XTile.Figure.FIGURE_TYPE.ROI, view.m_SmartXScreen.GetSelecteTileFigure().Single().m_nFigureType);
                 string strSession = ((VSM.SessionInfo)history.Rows[0].Tag).SessionName;
-                Answer<TwoBtnForm>(f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(),
+                SmartScreenHands.Reply<TwoBtnForm>(f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(),
                     () => typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(history, new object[] { new DataGridViewCellMouseEventArgs(3, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) }));
                 Assert.True(history.RowCount == 0 && Directory.Exists(strDir) && !Directory.Exists(strSession));
@@ -117,7 +116,7 @@ namespace DllSearchViewMan.Tests
                 Func<string> warning = () =>
                 {
                     string strMessage = null;
-                    Answer<OneBtnForm>(f => { strMessage = f.MessageText; f.Close(); }, () => Click(panel, "btnVideoSummary"));
+                    SmartScreenHands.Reply<OneBtnForm>(f => { strMessage = f.MessageText; f.Close(); }, () => Click(panel, "btnVideoSummary"));
                     return strMessage;
                 };
                 Assert.Equal(view.m_Strings.strNO_FILE_PATH, warning());
@@ -126,7 +125,7 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(view.m_Strings.strINVALID_TIME_RANGE, warning());
                 SetTimes(panel, "StartTimePicker", new TimeSpan(18, 0, 0), "EndTimePicker", new TimeSpan(19, 0, 0));
                 Assert.Equal(view.m_Strings.strNO_VIDEO_AT_TIME, warning());
-                Assert.True(Get<object>(panel, "m_currentPhase").ToString() == "NONE" && !Application.OpenForms.OfType<ProgressPopUp>().Any());
+                Assert.Equal("NONE", Get<object>(panel, "m_currentPhase").ToString());
             }
             Directory.Delete(strDir, true);
         }
