@@ -9,7 +9,7 @@ using NvrDevice;
 
 namespace SearchViewHost
 {
-    // The client's part: the recorders of the data file and the logged-in user in its data center, the view joined to the recorders, the service started when the window shows.
+    // The client's part: the recorders of the data file and the logged-in user in its data center, the view joined to the recorders, the service started and the user's permission handed on when the window shows.
     public static class Program
     {
         [STAThread]
@@ -25,11 +25,17 @@ namespace SearchViewHost
             foreach (BaseUnit unit in recorder.m_lstChannel)
                 dataCenter.Add(unit);
             dataCenter.UserUuid = Guid.NewGuid();
-            dataCenter.Add(new User { Uuid = dataCenter.UserUuid, Name = "operator", m_nPermission = USER_CAP.USER_CAP_SEARCH | USER_CAP.USER_CAP_BACKUP | USER_CAP.USER_CAP_CONTROL });
+            User user = new User { Uuid = dataCenter.UserUuid, Name = "operator", m_nPermission = USER_CAP.USER_CAP_SEARCH | USER_CAP.USER_CAP_BACKUP | USER_CAP.USER_CAP_CONTROL };
+            dataCenter.Add(user);
             SearchViewMan view = new SearchViewMan();
-            recorder.AcceptInput(new ISearchInput(view, MAN_TYPE.DOWN));
+            ISearchInput input = new ISearchInput(view, MAN_TYPE.DOWN);
+            recorder.AcceptInput(input);
             view.m_lstInput.Add(new IManInput { m_nManType = MAN_TYPE.DOWN, m_BaseMan = recorder });
-            view.Shown += (s, e) => view.StartService();
+            view.Shown += (s, e) =>
+            {
+                view.StartService();
+                input.OnResponse(new RequestObj(REQ_TYPE.RES_APPLICATION_PERMISION) { m_lstData = { user } });
+            };
             return Tuple.Create(view, recorder);
         }
     }

@@ -621,7 +621,20 @@ namespace XScreenCtrl
         {
             if (m_Drawing != null && m_nFigureMode == FIGURE_MODE.POLYGON)
                 FinishFigure(m_Drawing.m_lstPoints.Count > 2);
+            else if (m_nFigureScreenType == FIGURE_SCREEN_TYPE.SEC_SCREEN)
+                AskMaskTime(InTile(e.Location));
             base.OnMouseDoubleClick(e);
+        }
+
+        // A double-click on a mask asks the time of day it hides (OnSetMaskTime); a mask not given one hides the whole length.
+        private void AskMaskTime(Point pt)
+        {
+            Size size = Selected.m_rcArea.Size;
+            Figure mask = Selected.m_lstFigure.LastOrDefault(f => f.m_nFigureType >= Figure.FIGURE_TYPE.PRIVACY_MASKING_OVERLAP && Rectangle.FromLTRB(f.m_lstPoints[0].X,
+                f.m_lstPoints[0].Y, f.m_lstPoints[2].X, f.m_lstPoints[2].Y).Contains(pt.X * f.m_SizeOrg.Width / size.Width, pt.Y * f.m_SizeOrg.Height / size.Height));
+            if (mask != null && OnSetMaskTime != null && OnSetMaskTime(mask.m_tStart, mask.m_tEnd, out mask.m_tStart, out mask.m_tEnd))
+                mask.m_nFigureType = Figure.FIGURE_TYPE.PRIVACY_MASKING_OVERLAP;
+            Invalidate();
         }
 
         // The kind of figure follows the drawing mode and the search; it watches every event until the user chooses.
@@ -643,9 +656,6 @@ namespace XScreenCtrl
             figure.m_nEventType = m_nFigureMode == FIGURE_MODE.LINE ? Figure.EVENT_TYPE.LINE_LEFT | Figure.EVENT_TYPE.LINE_RIGHT
                 : Figure.EVENT_TYPE.APPEAR | Figure.EVENT_TYPE.DISAPPEAR | Figure.EVENT_TYPE.STOP;
             figure.m_tStart = figure.m_tEnd = Selected.Time;
-            if (figure.m_nFigureType == Figure.FIGURE_TYPE.PRIVACY_MASKING_FULL_LENGTH && OnSetMaskTime != null
-                && OnSetMaskTime(figure.m_tStart, figure.m_tEnd, out figure.m_tStart, out figure.m_tEnd))
-                figure.m_nFigureType = Figure.FIGURE_TYPE.PRIVACY_MASKING_OVERLAP;
             Figure.EVENT_TYPE nEventType;
             if (OnSetAreaEventType != null && OnSetAreaEventType(figure.m_nFigureType, figure.m_nEventType, out nEventType))
                 figure.m_nEventType = nEventType;

@@ -44,6 +44,6 @@ namespace XScreenCtrl
     public delegate void NotifyDecodedVideoFrame(object sender, DecodedFrameEventArgs frame);
     // Asks the user which events a new figure watches (AdvSmartSearchPanel.SetXScreenAreaEventType).
     public delegate bool SetAreaEventType(Figure.FIGURE_TYPE nFigureType, Figure.EVENT_TYPE nEventTypeNow, out Figure.EVENT_TYPE nEventTypeSet);
-    // Asks the user the time of day a new mask hides (AdvSmartSearchPanel.ShowMaskTimePopup); false: the whole length.
+    // Asks the user the time of day a mask hides (AdvSmartSearchPanel.ShowMaskTimePopup); false: it keeps its length.
     public delegate bool SetMaskTime(SYSTEM_TIME tStart, SYSTEM_TIME tEnd, out SYSTEM_TIME tStartOut, out SYSTEM_TIME tEndOut);
 }

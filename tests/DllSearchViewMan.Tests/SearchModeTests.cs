@@ -160,22 +160,21 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(new[] { "Entering", "Exiting", "Motion detection" }, options);
                 Assert.Equal(Figure.EVENT_TYPE.MD, view.m_SmartXScreen.GetSelecteTileFigure().Single().m_nEventType);
 
-                // A masking rectangle: the time popup gives the mask's time of day on the viewed day.
+                // A masking rectangle hides the whole length; a double-click on it gives the time popup: its time of day on the viewed day.
                 SmartSearchSteps.Mode(view, "maskingRadio");
                 SmartSearchSteps.Open(view, built.Item2.m_lstChannel.Find(u => u.Name == "Entrance").Uuid);
                 Assert.True(ViewHost.Pump(() => view.m_ltSmartChannelInfo.Count == 1));
                 SmartSearchSteps.Click(SmartSearchSteps.Get<Control>(view, "m_MaskingBackupPanel"), "btnAreaRect");
+                SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseDown", 20, 20);
+                SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseMove", 100, 80);
+                SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseUp", 100, 80);
+                Figure mask = view.m_SmartXScreen.GetSelecteTileFigure().Single();
+                Assert.Equal(Figure.FIGURE_TYPE.PRIVACY_MASKING_FULL_LENGTH, mask.m_nFigureType);
                 SmartSearchSteps.Answer<TimePopUp>(popup =>
                 {
                     SmartSearchSteps.SetTimes(popup, "StartTimePicker", new TimeSpan(10, 0, 0), "EndTimePicker", new TimeSpan(11, 30, 0));
                     SmartSearchSteps.Click(popup, "btnOK");
-                }, () =>
-                {
-                    SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseDown", 20, 20);
-                    SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseMove", 100, 80);
-                    SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseUp", 100, 80);
-                });
-                Figure mask = view.m_SmartXScreen.GetSelecteTileFigure().Single();
+                }, () => SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseDoubleClick", 60, 50));
                 DateTime day1 = DateTime.Today.AddDays(1 - DateTime.Today.Day);
                 Assert.Equal(Figure.FIGURE_TYPE.PRIVACY_MASKING_OVERLAP, mask.m_nFigureType);
                 Assert.Equal(new[] { day1.AddHours(10), day1.AddHours(11.5) }, new[] { mask.m_tStart.ToDateTime(), mask.m_tEnd.ToDateTime() });

@@ -21,6 +21,7 @@ namespace DllSearchViewMan.Tests
             DataCenter.GetInstance().EvtTable = new EventTable();
             Tuple<SearchViewMan, RecorderDevice> built = SearchViewHost.Program.CreateView(DataFile);
             built.Item1.Show();
+            Pump(() => built.Item1.m_curUserCap != USER_CAP.USER_CAP_NONE);
             return built;
         }
 
