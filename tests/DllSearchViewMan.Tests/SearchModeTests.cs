@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -51,13 +52,14 @@ namespace DllSearchViewMan.Tests
             typeof(Control).GetMethod(strEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
-        // Answers the next modal popup of the type as the user would, while the step that opens it runs.
+        // Answers the next modal popup of the type as the user would, while the step that opens it runs (not one left open before it).
         public static void Answer<T>(Action<T> answer, Action step) where T : Form
         {
+            List<T> lstBefore = Application.OpenForms.OfType<T>().ToList();
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T popup = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T popup = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !lstBefore.Contains(f));
                 if (popup == null)
                     return;
                 timer.Stop();

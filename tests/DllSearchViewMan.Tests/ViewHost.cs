@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using CommonLib;
 using CommonLib.Channels;
@@ -21,8 +23,28 @@ namespace DllSearchViewMan.Tests
             DataCenter.GetInstance().EvtTable = new EventTable();
             Tuple<SearchViewMan, RecorderDevice> built = SearchViewHost.Program.CreateView(DataFile);
             built.Item1.Show();
+            Watch(built.Item1);
             Pump(() => built.Item1.m_curUserCap != USER_CAP.USER_CAP_NONE);
             return built;
+        }
+
+        // A dialog that no step answers within a minute is cancelled, so that its test fails instead of hanging the run.
+        private static void Watch(SearchViewMan view)
+        {
+            Dictionary<Form, Stopwatch> open = new Dictionary<Form, Stopwatch>();
+            Timer watchdog = new Timer { Interval = 1000 };
+            watchdog.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                {
+                    if (!open.ContainsKey(form))
+                        open[form] = Stopwatch.StartNew();
+                    else if (open[form].Elapsed.TotalSeconds > 60)
+                        form.DialogResult = DialogResult.Cancel;
+                }
+            };
+            watchdog.Start();
+            view.Disposed += (s, e) => watchdog.Dispose();
         }
 
         // Pumps the window's messages until the condition holds or 20 s pass.
