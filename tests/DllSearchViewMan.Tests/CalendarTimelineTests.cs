@@ -54,7 +54,7 @@ namespace DllSearchViewMan.Tests
         }
 
         // The rows as the list shows them: "name start-end".
-        private static string[] Rows(SearchViewMan view)
+        internal static string[] Rows(SearchViewMan view)
         {
             return Enumerable.Range(0, view.m_ltTimeSearch.GetContentTotalCnt()).Select(i =>
             {

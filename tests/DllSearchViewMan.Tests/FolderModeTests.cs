@@ -124,17 +124,6 @@ namespace DllSearchViewMan.Tests
             return bAsked;
         }
 
-        private static string[] Rows(SearchViewMan view)
-        {
-            return Enumerable.Range(0, view.m_ltTimeSearch.GetContentTotalCnt()).Select(i =>
-            {
-                string strName = "", strStart = "", strEnd = "";
-                Guid uuid = Guid.Empty;
-                view.m_ltTimeSearch.GetItemInfo(i, ref strName, ref strStart, ref strEnd, ref uuid);
-                return strName + " " + strStart + "-" + strEnd;
-            }).ToArray();
-        }
-
         [Fact]
         public void J14_FolderModeMakesOneTimelinePerSecFileAndGreysOutCalendarAndBackup()
         {
@@ -143,7 +132,7 @@ namespace DllSearchViewMan.Tests
                 Assert.True(view.m_CommonMenu.folderBtn.Visible && view.m_CommonMenu.folderBtn.Enabled);
                 Assert.False(view.m_calendar.Enabled || FileBackupTests.Field<Button>(view, "BackupBtn").Enabled);
                 ChooseFolder(view);
-                Assert.Equal(new[] { "DVR Store_Till() 09:30:00-09:31:00", "NVR Lobby_Entrance() 09:00:00-09:01:00", "NVR Lobby_Lobby() 09:00:00-09:01:00" }, Rows(view));
+                Assert.Equal(new[] { "DVR Store_Till() 09:30:00-09:31:00", "NVR Lobby_Entrance() 09:00:00-09:01:00", "NVR Lobby_Lobby() 09:00:00-09:01:00" }, CalendarTimelineTests.Rows(view));
                 // The rows belong to the window's thread (made on the file reader's thread they are never drawn).
                 Assert.DoesNotContain(All(view.m_ltTimeSearch), c => c.InvokeRequired);
 

@@ -73,7 +73,7 @@ namespace DllSearchViewMan.Tests
             {
                 MotionSearchPanel panel = OpenEntrance(built);
                 string strWarning = null;
-                Action<TimeSpan, TimeSpan> refused = (start, end) => SmartSearchSteps.Answer<OneBtnForm>(popup =>
+                Action<TimeSpan, TimeSpan> refused = (start, end) => SmartScreenHands.Reply<OneBtnForm>(popup =>
                 {
                     strWarning = popup.MessageText;
                     popup.DialogResult = DialogResult.OK;

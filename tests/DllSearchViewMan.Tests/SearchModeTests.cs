@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -50,24 +49,6 @@ namespace DllSearchViewMan.Tests
         public static void Mouse(Control control, string strEvent, int x, int y)
         {
             typeof(Control).GetMethod(strEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
-        }
-
-        // Answers the next modal popup of the type as the user would, while the step that opens it runs (not one left open before it).
-        public static void Answer<T>(Action<T> answer, Action step) where T : Form
-        {
-            List<T> lstBefore = Application.OpenForms.OfType<T>().ToList();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T popup = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !lstBefore.Contains(f));
-                if (popup == null)
-                    return;
-                timer.Stop();
-                answer(popup);
-            };
-            timer.Start();
-            step();
-            timer.Dispose();
         }
 
         public static void SetTimes(Control owner, string strStart, TimeSpan start, string strEnd, TimeSpan end)
@@ -146,7 +127,7 @@ namespace DllSearchViewMan.Tests
                 // A forensic polygon: the event-type chooser offers the area's events; the user keeps Motion only.
                 string[] options = null;
                 SmartSearchSteps.Click(view.m_SmartSearchPanel, "btnAreaPolygon");
-                SmartSearchSteps.Answer<OptionPopUp>(popup =>
+                SmartScreenHands.Reply<OptionPopUp>(popup =>
                 {
                     CheckedListBox list = SmartSearchSteps.Get<CheckedListBox>(popup, "lstOption");
                     options = list.Items.Cast<string>().ToArray();
@@ -172,7 +153,7 @@ namespace DllSearchViewMan.Tests
                 SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseUp", 100, 80);
                 Figure mask = view.m_SmartXScreen.GetSelecteTileFigure().Single();
                 Assert.Equal(Figure.FIGURE_TYPE.PRIVACY_MASKING_FULL_LENGTH, mask.m_nFigureType);
-                SmartSearchSteps.Answer<TimePopUp>(popup =>
+                SmartScreenHands.Reply<TimePopUp>(popup =>
                 {
                     SmartSearchSteps.SetTimes(popup, "StartTimePicker", new TimeSpan(10, 0, 0), "EndTimePicker", new TimeSpan(11, 30, 0));
                     SmartSearchSteps.Click(popup, "btnOK");
