@@ -64,10 +64,10 @@ namespace DllSearchViewMan.Tests
         {
             System.Drawing.Rectangle rc = view.BookmarkSearchCtrl.GetRowDisplayRectangle(nRow, false);
             view.BookmarkSearchCtrl.CurrentCell = view.BookmarkSearchCtrl.Rows[nRow].Cells[0];
-            Viewer.Raise(view.BookmarkSearchCtrl, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, rc.X + 5, rc.Y + 5, 0));
+            ViewHost.Raise(view.BookmarkSearchCtrl, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, rc.X + 5, rc.Y + 5, 0));
             ContextMenuStrip menu = ((List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
                 .Select(w => w.Target).OfType<ContextMenuStrip>().Last(m => m.Visible);
-            Viewer.Raise(menu, "OnItemClicked", new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().Single(i => i.Text == strItem)));
+            ViewHost.Raise(menu, "OnItemClicked", new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().Single(i => i.Text == strItem)));
             menu.Close();
         }
 
@@ -80,11 +80,17 @@ namespace DllSearchViewMan.Tests
                 Viewer.PickDay(view, 0, 1);
                 Viewer.Open(view, "Entrance");
                 Viewer.Click(view, "PlayBtn");
-                GoTo(view, new TimeSpan(9, 0, 0));
+
+                // The check compares the times to the second: the recorder's bookmark at 08:05:00 warns, a second later the popup opens.
+                GoTo(view, new TimeSpan(8, 5, 0));
+                Viewer.Click(view, "BookmarkBtn");
+                Assert.Equal(new[] { view.m_Strings.strBOOKMARK_EXIST_ALREADY }, popups.Seen);
+                Viewer.Click(view, "NextFrameBtn");
+                Assert.Equal("08:05:01", Viewer.TimeAfter(view, "08:05:01"));
 
                 Viewer.Click(view, "BookmarkBtn");
-                Assert.Contains(popups.Seen, s => s.Contains(" 09:00:00") && s.Contains("Entrance"));
-                Assert.True(ViewHost.Pump(() => Tab(view).Contains("2 Van parked Entrance() " + view.m_curDate.ToDateTime().AddHours(9).ToString("yyyy-MM-dd HH:mm:ss"))));
+                Assert.Contains(popups.Seen, s => s.Contains(" 08:05:01") && s.Contains("Entrance"));
+                Assert.True(ViewHost.Pump(() => Tab(view).Contains("2 Van parked Entrance() " + view.m_curDate.ToDateTime().Add(new TimeSpan(8, 5, 1)).ToString("yyyy-MM-dd HH:mm:ss"))));
                 Assert.Contains(view.MainTimelineCtrl.GetBookmarks().Cast<Bookmark>(), b => b.m_strDescription == "Van parked" && Viewer.Time(view.MainTimelineCtrl) == b.m_tStart.ToDateTime().ToString("HH:mm:ss"));
 
                 popups.Seen.Clear();
@@ -99,29 +105,6 @@ namespace DllSearchViewMan.Tests
                 Menu(view, 1, view.m_Strings.strDELETE);
                 Assert.True(ViewHost.Pump(() => Tab(view).Length == 1));
                 Assert.DoesNotContain(view.MainTimelineCtrl.GetBookmarks().Cast<Bookmark>(), b => b.m_strDescription == "Van left");
-            }
-        }
-
-        // The check compares the times to the second: the recorder's bookmark at 08:05:00 warns, a second later the popup opens.
-        [Fact]
-        public void BookmarkButtonWarnsOnlyAtTheTimeOfAnExistingBookmark()
-        {
-            using (SearchViewMan view = ViewHost.Start().Item1)
-            using (Popups popups = new Popups())
-            {
-                Viewer.PickDay(view, 0, 1);
-                Viewer.Open(view, "Entrance");
-                Viewer.Click(view, "PlayBtn");
-                GoTo(view, new TimeSpan(8, 5, 0));
-                Viewer.Click(view, "BookmarkBtn");
-                Assert.Equal(new[] { view.m_Strings.strBOOKMARK_EXIST_ALREADY }, popups.Seen);
-
-                Viewer.Click(view, "NextFrameBtn");
-                Assert.Equal("08:05:01", Viewer.TimeAfter(view, "08:05:01"));
-                Viewer.Click(view, "BookmarkBtn");
-                Assert.Equal(2, popups.Seen.Count);
-                Assert.Contains(" 08:05:01", popups.Seen[1]);
-                Assert.Single(Tab(view));
             }
         }
     }

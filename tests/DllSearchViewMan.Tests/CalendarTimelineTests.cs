@@ -13,23 +13,6 @@ namespace DllSearchViewMan.Tests
     public class CalendarTimelineTests
     {
         #region driving the view
-        private static T Field<T>(object obj, string strName)
-        {
-            for (Type t = obj.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null)
-                    return (T)f.GetValue(obj);
-            }
-            throw new MissingFieldException(strName);
-        }
-
-        // Raises a control's event as the user's mouse does (OnMouseClick, OnMouseDoubleClick, ...).
-        private static void Raise(Control control, string strOn, EventArgs e)
-        {
-            control.GetType().GetMethod(strOn, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
-        }
-
         private static MouseEventArgs Left(int nClicks, int x = 5)
         {
             return new MouseEventArgs(MouseButtons.Left, nClicks, x, 5, 0);
@@ -49,7 +32,7 @@ namespace DllSearchViewMan.Tests
         private static void SearchDay(SearchViewMan view, int nDay, int nRows)
         {
             Assert.True(ViewHost.Pump(() => Marked(view).Contains(nDay.ToString())));
-            Raise(Day(view.m_calendar, nDay), "OnMouseClick", Left(1));
+            ViewHost.Raise(Day(view.m_calendar, nDay), "OnMouseClick", Left(1));
             Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == nRows && view.Enabled));
         }
 
@@ -67,23 +50,23 @@ namespace DllSearchViewMan.Tests
 
         private static TimeLineInfoItem Content(SearchViewMan view)
         {
-            return Field<TimeLineInfoItem>(view.m_ltTimeSearch, "m_contentItem");
+            return ViewHost.Field<TimeLineInfoItem>(view.m_ltTimeSearch, "m_contentItem");
         }
 
         // The label of a row's cell (m_camNameBoxArrayList, ...), where the user clicks.
         private static Label Cell(SearchViewMan view, string strColumn, int nRow)
         {
-            return Field<Label>(Field<System.Collections.ArrayList>(Content(view), strColumn)[nRow], "Label");
+            return ViewHost.Field<Label>(ViewHost.Field<System.Collections.ArrayList>(Content(view), strColumn)[nRow], "Label");
         }
 
         // The colours a timeline paints along the middle of its bar, one per pixel from 00:00 to 24:00.
         private static int[] Colors(TimeLineControl timeline)
         {
-            PictureBox graph = Field<PictureBox>(timeline, "TimeLineGraphBox");
+            PictureBox graph = ViewHost.Field<PictureBox>(timeline, "TimeLineGraphBox");
             using (Bitmap bmp = new Bitmap(graph.Width, graph.Height))
             using (Graphics g = Graphics.FromImage(bmp))
             {
-                Raise(graph, "OnPaint", new PaintEventArgs(g, graph.ClientRectangle));
+                ViewHost.Raise(graph, "OnPaint", new PaintEventArgs(g, graph.ClientRectangle));
                 return Enumerable.Range(1, graph.Width - 2).Select(x => bmp.GetPixel(x, graph.Height / 2).ToArgb()).ToArray();
             }
         }
@@ -103,10 +86,10 @@ namespace DllSearchViewMan.Tests
                 CalendarPanel calendar = view.m_calendar;
                 Assert.True(ViewHost.Pump(() => Marked(view).SequenceEqual(new[] { "1", "2", "3" })));
 
-                Field<Button>(calendar, "PrevMonthBtn").PerformClick();
+                ViewHost.Field<Button>(calendar, "PrevMonthBtn").PerformClick();
                 Assert.True(ViewHost.Pump(() => Marked(view).SequenceEqual(new[] { "12", "20", "28" })));
                 Assert.Equal(DateTime.Today.AddMonths(-1).Month.ToString(), calendar.combo_Month.GetSelectedItemText());
-                Field<Button>(calendar, "NextMonthBtn").PerformClick();
+                ViewHost.Field<Button>(calendar, "NextMonthBtn").PerformClick();
                 Assert.True(ViewHost.Pump(() => Marked(view).SequenceEqual(new[] { "1", "2", "3" })));
 
                 calendar.combo_Month.SelectedIndex = (calendar.combo_Month.SelectedIndex + 11) % 12;
@@ -114,10 +97,10 @@ namespace DllSearchViewMan.Tests
                     calendar.combo_Year.SelectedIndex--;
                 Assert.True(ViewHost.Pump(() => Marked(view).SequenceEqual(new[] { "12", "20", "28" })));
                 calendar.m_calendarCtrl.ClearCalendarResult();
-                Field<Button>(calendar, "LoadRecDayBtn").PerformClick();
+                ViewHost.Field<Button>(calendar, "LoadRecDayBtn").PerformClick();
                 Assert.True(ViewHost.Pump(() => Marked(view).SequenceEqual(new[] { "12", "20", "28" }) && calendar.combo_Month.Enabled));
 
-                Field<Button>(calendar, "TodayBtn").PerformClick();
+                ViewHost.Field<Button>(calendar, "TodayBtn").PerformClick();
                 Assert.True(ViewHost.Pump(() => Marked(view).SequenceEqual(new[] { "1", "2", "3" })));
                 Assert.Equal(DateTime.Today, view.m_curDate.ToDateTime());
                 Assert.Equal(DateTime.Today.Month.ToString(), calendar.combo_Month.GetSelectedItemText());
@@ -137,7 +120,7 @@ namespace DllSearchViewMan.Tests
                 foreach (TreeNode recorder in tree.Nodes.Cast<TreeNode>().Where(n => n.Text != "NVR Lobby"))
                     foreach (TreeNode camera in recorder.Nodes)
                         camera.Checked = false;
-                Raise(Day(view.m_calendar, 2), "OnMouseClick", Left(1));
+                ViewHost.Raise(Day(view.m_calendar, 2), "OnMouseClick", Left(1));
                 Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 3));
                 SearchDay(view, 3, 1);
                 Assert.True(ViewHost.Pump(() => view.m_calendar.combo_Overlap.Visible && view.m_calendar.combo_Overlap.Count == 2));
@@ -149,16 +132,16 @@ namespace DllSearchViewMan.Tests
                 // Folder mode, List tab: the start date's calendar button opens the picker; a day closes it and becomes the date.
                 ((RadioButton)view.m_CommonMenu.SearchModePanel.Controls["folderRadio"]).Checked = true;
                 Assert.True(ViewHost.Pump(() => view.Enabled && view.IsSECFileMode()));
-                Field<Button>(view, "ListSearchBtn").PerformClick();
-                Button startCalendar = Field<Button>(view, "startCalendar");
+                ViewHost.Field<Button>(view, "ListSearchBtn").PerformClick();
+                Button startCalendar = ViewHost.Field<Button>(view, "startCalendar");
                 Assert.True(ViewHost.Pump(() => startCalendar.Visible));
                 startCalendar.PerformClick();
-                CalendarPanel picker = Field<CalendarPanel>(view, "m_startDateCalPanel");
+                CalendarPanel picker = ViewHost.Field<CalendarPanel>(view, "m_startDateCalPanel");
                 Assert.True(picker.Visible && !picker.Controls.Find("TodayBtn", true).Single().Visible);
-                Raise(Day(picker, 15), "OnMouseClick", Left(1));
+                ViewHost.Raise(Day(picker, 15), "OnMouseClick", Left(1));
                 Assert.True(picker.IsDisposed);
-                Assert.Null(Field<CalendarPanel>(view, "m_startDateCalPanel"));
-                Assert.Equal(DateTime.Today.ToString("yyyy-MM-") + "15", Field<Control>(view, "startLogDatePickerCtrl").Text);
+                Assert.Null(ViewHost.Field<CalendarPanel>(view, "m_startDateCalPanel"));
+                Assert.Equal(DateTime.Today.ToString("yyyy-MM-") + "15", ViewHost.Field<Control>(view, "startLogDatePickerCtrl").Text);
             }
         }
 
@@ -174,28 +157,28 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(SearchViewMan.m_MotionColor.ToArgb(), ColorAt(entrance, 8, 10).ToArgb());
                 Assert.NotEqual(SearchViewMan.m_ContinueColor.ToArgb(), ColorAt(entrance, 19, 0).ToArgb());
 
-                Raise(Cell(view, "m_camNameBoxArrayList", 1), "OnMouseDown", Left(1));
+                ViewHost.Raise(Cell(view, "m_camNameBoxArrayList", 1), "OnMouseDown", Left(1));
                 Assert.Equal(1, view.m_ltTimeSearch.GetCurSelIndexRow());
                 Assert.Equal(Color.White, Cell(view, "m_camNameBoxArrayList", 1).ForeColor);
 
-                TimeLineInfoItem title = Field<TimeLineInfoItem>(view.m_ltTimeSearch, "m_titleItem");
-                Raise(Field<Label>(title, "m_recEndTimeBoxTitle"), "OnClick", EventArgs.Empty);
+                TimeLineInfoItem title = ViewHost.Field<TimeLineInfoItem>(view.m_ltTimeSearch, "m_titleItem");
+                ViewHost.Raise(ViewHost.Field<Label>(title, "m_recEndTimeBoxTitle"), "OnClick", EventArgs.Empty);
                 Assert.Equal(new[] { "Till", "Lobby", "Entrance", "Aisle" }, Rows(view).Select(r => r.Split('(')[0]));
-                Raise(Field<Label>(title, "m_camNameBoxTitle"), "OnClick", EventArgs.Empty);
-                Raise(Field<Label>(title, "m_camNameBoxTitle"), "OnClick", EventArgs.Empty);
+                ViewHost.Raise(ViewHost.Field<Label>(title, "m_camNameBoxTitle"), "OnClick", EventArgs.Empty);
+                ViewHost.Raise(ViewHost.Field<Label>(title, "m_camNameBoxTitle"), "OnClick", EventArgs.Empty);
                 Assert.Equal(new[] { "Aisle", "Entrance", "Lobby", "Till" }, Rows(view).Select(r => r.Split('(')[0]));
 
-                SplitContainer titleSplit = Field<SplitContainer>(title, "spCamInfo");
+                SplitContainer titleSplit = ViewHost.Field<SplitContainer>(title, "spCamInfo");
                 titleSplit.SplitterDistance += 40;
-                Assert.Equal(titleSplit.SplitterDistance, Field<SplitContainer>(Content(view), "spCamInfo").SplitterDistance);
+                Assert.Equal(titleSplit.SplitterDistance, ViewHost.Field<SplitContainer>(Content(view), "spCamInfo").SplitterDistance);
 
-                Field<Button>(view, "TimeLineListZoomInBtn").PerformClick();
-                Field<Button>(view, "TimeLineListZoomInBtn").PerformClick();
+                ViewHost.Field<Button>(view, "TimeLineListZoomInBtn").PerformClick();
+                ViewHost.Field<Button>(view, "TimeLineListZoomInBtn").PerformClick();
                 Assert.True(Enumerable.Range(0, 4).All(i => view.m_ltTimeSearch.getTimeLineControl(i).GetTimeScaleMode() == 2));
-                Assert.Equal(2, Field<TimeLineControl>(title, "m_timeLineControlTitle").GetTimeScaleMode());
-                Field<Button>(view, "TimeLineListZoomOutBtn").PerformClick();
-                Field<Button>(view, "TimeLineListZoomOutBtn").PerformClick();
-                Assert.False(Field<Button>(view, "TimeLineListZoomOutBtn").Enabled);
+                Assert.Equal(2, ViewHost.Field<TimeLineControl>(title, "m_timeLineControlTitle").GetTimeScaleMode());
+                ViewHost.Field<Button>(view, "TimeLineListZoomOutBtn").PerformClick();
+                ViewHost.Field<Button>(view, "TimeLineListZoomOutBtn").PerformClick();
+                Assert.False(ViewHost.Field<Button>(view, "TimeLineListZoomOutBtn").Enabled);
 
                 // The category menu's "Event" off: the motion recording is no longer drawn; on again, it is.
                 view.m_CommonMenu.AdvancedSearchPanel.SetItemChecked(1, false);
@@ -217,9 +200,9 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
                 SearchDay(view, 1, 4);
-                Field<Button>(view, "ListSearchBtn").PerformClick();
-                DateTimePicker start = Field<DateTimePicker>(view, "startLogTimePickerCtrl"), end = Field<DateTimePicker>(view, "endLogTimePickerCtrl");
-                Button search = Field<Button>(view, "GotoBtn");
+                ViewHost.Field<Button>(view, "ListSearchBtn").PerformClick();
+                DateTimePicker start = ViewHost.Field<DateTimePicker>(view, "startLogTimePickerCtrl"), end = ViewHost.Field<DateTimePicker>(view, "endLogTimePickerCtrl");
+                Button search = ViewHost.Field<Button>(view, "GotoBtn");
                 Assert.True(ViewHost.Pump(() => start.Visible && end.Visible && search.Text == "Search" && view.Enabled));
                 start.Value = DateTime.Today.AddHours(8);
                 end.Value = DateTime.Today.AddHours(9);
@@ -232,7 +215,7 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(DateTime.Today.AddMonths(0).AddDays(1 - DateTime.Today.Day).AddHours(8), rows[0].Cells[3].Value);
 
                 view.ListSearchCtrl.CurrentCell = rows[2].Cells[0];
-                Raise(view.ListSearchCtrl, "OnDoubleClick", EventArgs.Empty);
+                ViewHost.Raise(view.ListSearchCtrl, "OnDoubleClick", EventArgs.Empty);
                 Guid till = ((SearchTime.Record)rows[2].Tag).m_CamUuid;
                 Assert.True(ViewHost.Pump(() => view.m_xScreen.GetTileFromCamUID(till) != null));
             }
@@ -244,25 +227,25 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
                 SearchDay(view, 1, 4);
-                Raise(Cell(view, "m_camNameBoxArrayList", 0), "OnMouseDoubleClick", Left(2));
+                ViewHost.Raise(Cell(view, "m_camNameBoxArrayList", 0), "OnMouseDoubleClick", Left(2));
                 TimeLineControl main = view.MainTimelineCtrl;
-                Button zoomIn = Field<Button>(view, "TimeLineZoomInBtn"), zoomOut = Field<Button>(view, "TimeLineZoomOutBtn");
-                Label startLabel = Field<Label>(view, "StartTimeLabel"), endLabel = Field<Label>(view, "EndTimeLabel");
+                Button zoomIn = ViewHost.Field<Button>(view, "TimeLineZoomInBtn"), zoomOut = ViewHost.Field<Button>(view, "TimeLineZoomOutBtn");
+                Label startLabel = ViewHost.Field<Label>(view, "StartTimeLabel"), endLabel = ViewHost.Field<Label>(view, "EndTimeLabel");
                 Func<string, string> Shows = strWindow => ViewHost.Pump(() => startLabel.Text + " " + endLabel.Text == strWindow) ? strWindow : startLabel.Text + " " + endLabel.Text;
                 Assert.True(ViewHost.Pump(() => zoomIn.Enabled && main.GetRecData().Count == 3));
                 Assert.Equal("00:00 24:00", Shows("00:00 24:00"));
 
                 // A click at 20:00, after the last recording, plays from its end; a drag to 10:00 and release plays from there.
-                PictureBox graph = Field<PictureBox>(main, "TimeLineGraphBox");
+                PictureBox graph = ViewHost.Field<PictureBox>(main, "TimeLineGraphBox");
                 XTile.Tile tile = view.m_xScreen.GetTileFromCamUID(main.GetUuid());
-                Raise(graph, "OnMouseUp", Left(1, graph.Width * 20 / 24));
-                Assert.Equal(DateTime.Today.AddDays(1 - DateTime.Today.Day).Add(new TimeSpan(17, 30, 0)), Field<DateTime>(tile, "m_dtTime"));
-                Raise(graph, "OnMouseMove", Left(1, graph.Width / 3));
-                Raise(graph, "OnMouseMove", Left(1, graph.Width * 10 / 24));
+                ViewHost.Raise(graph, "OnMouseUp", Left(1, graph.Width * 20 / 24));
+                Assert.Equal(DateTime.Today.AddDays(1 - DateTime.Today.Day).Add(new TimeSpan(17, 30, 0)), ViewHost.Field<DateTime>(tile, "m_dtTime"));
+                ViewHost.Raise(graph, "OnMouseMove", Left(1, graph.Width / 3));
+                ViewHost.Raise(graph, "OnMouseMove", Left(1, graph.Width * 10 / 24));
                 Assert.Equal(9, main.GetCurTime().wHour);
-                Raise(graph, "OnMouseUp", Left(1, graph.Width * 10 / 24));
-                Assert.Equal(9, Field<DateTime>(tile, "m_dtTime").Hour);
-                Raise(graph, "OnMouseUp", Left(1, graph.Width * 20 / 24));
+                ViewHost.Raise(graph, "OnMouseUp", Left(1, graph.Width * 10 / 24));
+                Assert.Equal(9, ViewHost.Field<DateTime>(tile, "m_dtTime").Hour);
+                ViewHost.Raise(graph, "OnMouseUp", Left(1, graph.Width * 20 / 24));
 
                 // Zoom around the play time (17:30) to 5 minutes and back; pan by half the span, within the day.
                 for (int i = 0; i < 8; i++)
@@ -273,7 +256,7 @@ namespace DllSearchViewMan.Tests
                 for (int i = 0; i < 6; i++)
                     zoomOut.PerformClick();
                 Assert.Equal("12:00 24:00", Shows("12:00 24:00"));
-                Button right = Field<Button>(view, "TimeLineRightMoveBtn"), left = Field<Button>(view, "TimeLineLeftMoveBtn");
+                Button right = ViewHost.Field<Button>(view, "TimeLineRightMoveBtn"), left = ViewHost.Field<Button>(view, "TimeLineLeftMoveBtn");
                 right.PerformClick();
                 Assert.Equal("12:00 24:00", Shows("12:00 24:00"));
                 left.PerformClick();
@@ -285,7 +268,7 @@ namespace DllSearchViewMan.Tests
                 Assert.False(zoomOut.Enabled);
                 Assert.Equal("00:00 24:00", Shows("00:00 24:00"));
 
-                Field<Button>(view, "TimeLineRefreshBtn").PerformClick();
+                ViewHost.Field<Button>(view, "TimeLineRefreshBtn").PerformClick();
                 Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 4 && main.GetRecData().Count == 3 && view.Enabled));
                 Assert.Equal(main.GetUuid(), view.m_ltTimeSearch.getTimeLineControl(0).GetUuid());
             }
@@ -303,12 +286,12 @@ namespace DllSearchViewMan.Tests
                 Assert.True(ViewHost.Pump(() => calendar.combo_Month.Enabled));
                 calendar.combo_Month.SelectedIndex = 9;
                 SearchDay(view, 26, 1);
-                Raise(Cell(view, "m_camNameBoxArrayList", 0), "OnMouseDoubleClick", Left(2));
+                ViewHost.Raise(Cell(view, "m_camNameBoxArrayList", 0), "OnMouseDoubleClick", Left(2));
                 TimeLineControl main = view.MainTimelineCtrl;
                 Assert.True(ViewHost.Pump(() => main.GetRecData().Count > 0 && view.m_xScreen.GetTileFromCamUID(main.GetUuid()) != null));
                 Assert.True(main.GetDSTFlag());
                 XTile.Tile tile = view.m_xScreen.GetTileFromCamUID(main.GetUuid());
-                PictureBox graph = Field<PictureBox>(main, "TimeLineGraphBox");
+                PictureBox graph = ViewHost.Field<PictureBox>(main, "TimeLineGraphBox");
 
                 // The chooser: first "out of summer time", then "in summer time"; a click outside that hour asks nothing.
                 int nAsked = 0;
@@ -320,20 +303,20 @@ namespace DllSearchViewMan.Tests
                         foreach (TimeDuplicateBox box in Application.OpenForms.OfType<TimeDuplicateBox>().Where(f => f.Visible).ToList())
                         {
                             nAsked++;
-                            Raise(Field<RadioButton>(box, strAnswer), "OnMouseClick", Left(1));
+                            ViewHost.Raise(ViewHost.Field<RadioButton>(box, strAnswer), "OnMouseClick", Left(1));
                         }
                     };
-                    Raise(graph, "OnMouseUp", Left(1, graph.Width * 150 / 1440));
+                    ViewHost.Raise(graph, "OnMouseUp", Left(1, graph.Width * 150 / 1440));
                     Assert.Equal(1, nAsked);
-                    Assert.Equal(new DateTime(2025, 10, 26, 2, 0, 0), Field<DateTime>(tile, "m_dtTime").Date.AddHours(Field<DateTime>(tile, "m_dtTime").Hour));
-                    Assert.Equal(0, Field<byte>(tile, "m_bDST"));
+                    Assert.Equal(new DateTime(2025, 10, 26, 2, 0, 0), ViewHost.Field<DateTime>(tile, "m_dtTime").Date.AddHours(ViewHost.Field<DateTime>(tile, "m_dtTime").Hour));
+                    Assert.Equal(0, ViewHost.Field<byte>(tile, "m_bDST"));
                     strAnswer = "UnderDSTRadioBtn";
-                    Raise(graph, "OnMouseUp", Left(1, graph.Width * 150 / 1440));
+                    ViewHost.Raise(graph, "OnMouseUp", Left(1, graph.Width * 150 / 1440));
                     Assert.Equal(2, nAsked);
-                    Assert.Equal(1, Field<byte>(tile, "m_bDST"));
-                    Raise(graph, "OnMouseUp", Left(1, graph.Width * 330 / 1440));
+                    Assert.Equal(1, ViewHost.Field<byte>(tile, "m_bDST"));
+                    ViewHost.Raise(graph, "OnMouseUp", Left(1, graph.Width * 330 / 1440));
                     Assert.Equal(2, nAsked);
-                    Assert.Equal(5, Field<DateTime>(tile, "m_dtTime").Hour);
+                    Assert.Equal(5, ViewHost.Field<DateTime>(tile, "m_dtTime").Hour);
                 }
             }
         }
@@ -354,8 +337,8 @@ namespace DllSearchViewMan.Tests
                 view.m_ObjCenter.DelSearchCalendarList(built.Item2.m_lstChannel.Find(u => u.Name == "NVR Lobby").Uuid);
                 Assert.Equal(new[] { "1", "3" }, Marked(view));
 
-                Raise(Day(view.m_calendar, 2), "OnMouseClick", Left(1));
-                Raise(Day(view.m_calendar, 9), "OnMouseClick", Left(1));
+                ViewHost.Raise(Day(view.m_calendar, 2), "OnMouseClick", Left(1));
+                ViewHost.Raise(Day(view.m_calendar, 9), "OnMouseClick", Left(1));
                 Assert.False(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() > 0));
                 Assert.Equal(DateTime.Today, view.m_curDate.ToDateTime());
             }

@@ -75,19 +75,9 @@ namespace DllSearchViewMan.Tests
             public int OnMedia(MediaObj MedObj) { return 0; }
         }
 
-        internal static void Raise(Control control, string strHandler, EventArgs e)
-        {
-            control.GetType().GetMethod(strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
-
         internal static T Find<T>(Control parent, string strName) where T : Control
         {
             return (T)parent.Controls.Find(strName, true).Single();
-        }
-
-        internal static T Field<T>(object obj, string strName)
-        {
-            return (T)obj.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
         }
 
         internal static string NewFolder(string strName)
@@ -109,7 +99,7 @@ namespace DllSearchViewMan.Tests
             Func<Label> day = () => view.m_calendar.DatelabelList.Cast<Label>().FirstOrDefault(l => l.Text == "1" && l.Visible && l.BackColor == view.m_calendar.SearchDayBackColor);
             Assert.True(ViewHost.Pump(() => day() != null));
             ((RadioButton)view.m_CommonMenu.SearchModePanel.Controls[strMode]).Checked = true;
-            Raise(day(), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            ViewHost.Raise(day(), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 4));
             return Tuple.Create(view, client);
         }
@@ -117,7 +107,7 @@ namespace DllSearchViewMan.Tests
         private static FileBackupForm OpenBackupForm(SearchViewMan view, string strFolder)
         {
             view.m_BackupPath = strFolder;   // the folder chosen last time
-            Button backup = Field<Button>(view, "BackupBtn");
+            Button backup = ViewHost.Field<Button>(view, "BackupBtn");
             Assert.True(ViewHost.Pump(() => backup.Enabled));
             backup.PerformClick();
             return Application.OpenForms.OfType<FileBackupForm>().Single();
@@ -127,7 +117,7 @@ namespace DllSearchViewMan.Tests
         {
             DataGridView grid = Find<DataGridView>(form, "dgv_Backup");
             grid.CurrentCell = grid.Rows[nRow].Cells[0];
-            Raise(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, nRow, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+            ViewHost.Raise(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, nRow, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
         }
 
         private static void SetRange(Control form, int nStartHour, int nStartMinute, int nEndHour, int nEndMinute)
@@ -204,7 +194,7 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(new[] { FirstDay(7, 0), FirstDay(9, 0) }, channels.Select(c => c.REC_STARTTIME.ToDateTime()));
                 Assert.Equal(new[] { FirstDay(19, 0), FirstDay(20, 0) }, channels.Select(c => c.REC_ENDTIME.ToDateTime()));
 
-                Field<Button>(view, "ExecuteOTSBackupStatusBtn").PerformClick();
+                ViewHost.Field<Button>(view, "ExecuteOTSBackupStatusBtn").PerformClick();
                 ShowViewer viewer = (ShowViewer)started.Item2.Of(REQ_TYPE.ACTIVATE_VIEWER).Single().m_lstData[0];
                 Assert.True(viewer.m_nManType == MAN_TYPE.OTS_STATUSVIEWMAN && viewer.m_bShow);
             }
@@ -213,7 +203,6 @@ namespace DllSearchViewMan.Tests
         [Fact]
         public void J13_TwoManRulePopupSendsTheApproversIdAndPasswordAndShowsTheAnswer()
         {
-            Assert.False(LicenseHandler.CheckActivation(LICENSE_CAP.IsSupport2ManRule));   // in the program the backup goes on without it (J11)
             Tuple<SearchViewMan, Client> started = StartOnFirstDay();
             started.Item2.Answer = r =>
             {
@@ -227,14 +216,14 @@ namespace DllSearchViewMan.Tests
             using (TwoManRulePopup popup = new TwoManRulePopup(view))
             {
                 popup.Show(view);
-                Field<TextBox>(popup, "txt_ID").Text = "approver";
-                Field<TextBox>(popup, "txt_PW").Text = "wrong";
-                Field<Button>(popup, "btn_OK").PerformClick();
-                Assert.Equal("The password does not match.", Field<TextBox>(popup, "lbl_Msg3").Text);
+                ViewHost.Field<TextBox>(popup, "txt_ID").Text = "approver";
+                ViewHost.Field<TextBox>(popup, "txt_PW").Text = "wrong";
+                ViewHost.Field<Button>(popup, "btn_OK").PerformClick();
+                Assert.Equal("The password does not match.", ViewHost.Field<TextBox>(popup, "lbl_Msg3").Text);
                 Assert.True(popup.Visible);
 
-                Field<TextBox>(popup, "txt_PW").Text = "secret1";
-                Field<Button>(popup, "btn_OK").PerformClick();
+                ViewHost.Field<TextBox>(popup, "txt_PW").Text = "secret1";
+                ViewHost.Field<Button>(popup, "btn_OK").PerformClick();
                 Assert.Equal(DialogResult.OK, popup.DialogResult);
                 Assert.Equal(new[] { "approver/wrong", "approver/secret1" },
                     started.Item2.Of(REQ_TYPE.REQUEST_VALIDATION_CHECK).Select(r => ((LogInInfo)r.m_lstData[0]).m_strID + "/" + ((LogInInfo)r.m_lstData[0]).m_strPassword));

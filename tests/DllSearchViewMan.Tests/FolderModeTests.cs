@@ -41,7 +41,7 @@ namespace DllSearchViewMan.Tests
 
             private static void Backup(SearchViewMan view, FileBackupTests.Boxes boxes, int[] rows, int nMinute, string strPassword)
             {
-                Button backup = FileBackupTests.Field<Button>(view, "BackupBtn");
+                Button backup = ViewHost.Field<Button>(view, "BackupBtn");
                 Assert.True(ViewHost.Pump(() => backup.Enabled));
                 backup.PerformClick();
                 FileBackupForm form = Application.OpenForms.OfType<FileBackupForm>().Single();
@@ -49,7 +49,7 @@ namespace DllSearchViewMan.Tests
                 foreach (int nRow in rows)
                 {
                     grid.CurrentCell = grid.Rows[nRow].Cells[0];
-                    FileBackupTests.Raise(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, nRow, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                    ViewHost.Raise(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, nRow, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
                 }
                 FileBackupTests.Find<DateTimePicker>(form, "StartTimePicker").Value = DateTime.Today.AddHours(9).AddMinutes(nMinute);
                 FileBackupTests.Find<DateTimePicker>(form, "EndTimePicker").Value = DateTime.Today.AddHours(9).AddMinutes(nMinute + 1);
@@ -70,7 +70,7 @@ namespace DllSearchViewMan.Tests
         {
             Assert.True(Directory.Exists(SecFolder.Path));
             SearchViewMan view = bFirstDay ? FileBackupTests.StartOnFirstDay().Item1 : ViewHost.Start().Item1;
-            Assert.True(ViewHost.Pump(() => FileBackupTests.Field<Button>(view, "BackupBtn").Enabled && view.Enabled
+            Assert.True(ViewHost.Pump(() => ViewHost.Field<Button>(view, "BackupBtn").Enabled && view.Enabled
                 && view.m_calendar.DatelabelList.Cast<Label>().Any(l => l.BackColor == view.m_calendar.SearchDayBackColor)));
             ((RadioButton)view.m_CommonMenu.SearchModePanel.Controls["folderRadio"]).Checked = true;
             return view;
@@ -100,7 +100,7 @@ namespace DllSearchViewMan.Tests
         {
             Guid uuid = Uuid(view, strFile);
             Label row = All(view.m_ltTimeSearch).OfType<Label>().First(l => l.Parent is TimeLineLabel && l.Tag != null && l.Tag.ToString() == uuid.ToString());
-            FileBackupTests.Raise(row, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+            ViewHost.Raise(row, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
         }
 
         // Answers the password prompt the step brings up (null: Cancel) and says whether it came.
@@ -130,7 +130,7 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = StartInFolderMode())
             {
                 Assert.True(view.m_CommonMenu.folderBtn.Visible && view.m_CommonMenu.folderBtn.Enabled);
-                Assert.False(view.m_calendar.Enabled || FileBackupTests.Field<Button>(view, "BackupBtn").Enabled);
+                Assert.False(view.m_calendar.Enabled || ViewHost.Field<Button>(view, "BackupBtn").Enabled);
                 ChooseFolder(view);
                 Assert.Equal(new[] { "DVR Store_Till() 09:30:00-09:31:00", "NVR Lobby_Entrance() 09:00:00-09:01:00", "NVR Lobby_Lobby() 09:00:00-09:01:00" }, CalendarTimelineTests.Rows(view));
                 // The rows belong to the window's thread (made on the file reader's thread they are never drawn).
@@ -169,7 +169,7 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = StartInFolderMode(false))
             {
                 ChooseFolder(view);
-                FileBackupTests.Field<Button>(view, "ListSearchBtn").PerformClick();
+                ViewHost.Field<Button>(view, "ListSearchBtn").PerformClick();
                 DataGridViewRowCollection rows = view.ListSearchCtrl.Rows;
                 Func<string[]> listed = () => rows.Cast<DataGridViewRow>().Select(r => string.Format("{0} {1:dd HH:mm}-{2:HH:mm}", r.Cells[2].Value, r.Cells[3].Value, r.Cells[4].Value)).ToArray();
                 string strDay = DateTime.Today.AddDays(1 - DateTime.Today.Day).ToString("dd");
@@ -178,18 +178,18 @@ namespace DllSearchViewMan.Tests
                 // The range's days come from the date pickers (the calendar popups), its times from the time pickers.
                 foreach (string strEnd in new[] { "start", "end" })
                 {
-                    FileBackupTests.Field<Button>(view, strEnd + "Calendar").PerformClick();
-                    CalendarPanel picker = FileBackupTests.Field<CalendarPanel>(view, "m_" + strEnd + "DateCalPanel");
-                    FileBackupTests.Raise(picker.DatelabelList.Cast<Label>().First(l => l.Text == "1"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    ViewHost.Field<Button>(view, strEnd + "Calendar").PerformClick();
+                    CalendarPanel picker = ViewHost.Field<CalendarPanel>(view, "m_" + strEnd + "DateCalPanel");
+                    ViewHost.Raise(picker.DatelabelList.Cast<Label>().First(l => l.Text == "1"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                 }
-                FileBackupTests.Field<DateTimePicker>(view, "startLogTimePickerCtrl").Value = DateTime.Today.AddHours(9).AddMinutes(15);
-                FileBackupTests.Field<Button>(view, "GotoBtn").PerformClick();
+                ViewHost.Field<DateTimePicker>(view, "startLogTimePickerCtrl").Value = DateTime.Today.AddHours(9).AddMinutes(15);
+                ViewHost.Field<Button>(view, "GotoBtn").PerformClick();
                 Assert.True(ViewHost.Pump(() => rows.Count == 1));
                 Assert.Equal(new[] { "Till() " + strDay + " 09:30-09:31" }, listed());
 
                 // A double-click on a listed recording plays its file.
                 view.ListSearchCtrl.CurrentCell = rows[0].Cells[0];
-                Assert.True(AnswerPassword(SecFolder.PASSWORD, () => FileBackupTests.Raise(view.ListSearchCtrl, "OnDoubleClick", EventArgs.Empty)));
+                Assert.True(AnswerPassword(SecFolder.PASSWORD, () => ViewHost.Raise(view.ListSearchCtrl, "OnDoubleClick", EventArgs.Empty)));
                 Assert.True(ViewHost.Pump(() => view.m_curTileStatus != null && view.m_curTileStatus.m_bMediaOpen && view.m_curTileStatus.m_CamUuid == ((CommonLib.Control.SearchTime.Record)rows[0].Tag).m_CamUuid));
             }
         }
@@ -206,14 +206,14 @@ namespace DllSearchViewMan.Tests
                 // The result the tile shows under its name.
                 Func<string, string> result = strFile => (string)typeof(XTile.Tile).GetField("m_strSignature", BindingFlags.NonPublic | BindingFlags.Instance)
                     .GetValue(view.m_xScreen.GetTileFromCamUID(Uuid(view, strFile)));
-                Button verify = FileBackupTests.Field<CommonViewMenu>(view, "SearchMenu").DigitalSignitureBt;
+                Button verify = ViewHost.Field<CommonViewMenu>(view, "SearchMenu").DigitalSignitureBt;
 
                 // Stop, pressed while the first file is read, ends it: the popup closes, the window comes back, no file gets a result.
                 verify.PerformClick();
                 Popup.ProgressPopUp progress = Application.OpenForms.OfType<Popup.ProgressPopUp>().Single();
                 Assert.True(progress.Visible && !view.Enabled);
                 Assert.Equal("Digital signature", progress.WindowTitle);
-                FileBackupTests.Raise(progress.Controls.Find("btnStop", true).Single(), "OnClick", EventArgs.Empty);
+                ViewHost.Raise(progress.Controls.Find("btnStop", true).Single(), "OnClick", EventArgs.Empty);
                 Assert.True(progress.IsDisposed && view.Enabled);
                 System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
                 ViewHost.Pump(() => watch.ElapsedMilliseconds > 500);

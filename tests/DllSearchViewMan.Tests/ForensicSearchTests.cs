@@ -19,7 +19,7 @@ namespace DllSearchViewMan.Tests
         // A drag (or, with more points, clicks and a double-click) over the selected tile, in fractions of the tile.
         public static void Draw(XScreen screen, params float[] xy)
         {
-            Rectangle rc = Get<Rectangle>(screen.GetTileFromCamUID(screen.GetSelectedTileStatus().m_CamUuid), "m_rcArea");
+            Rectangle rc = ViewHost.Field<Rectangle>(screen.GetTileFromCamUID(screen.GetSelectedTileStatus().m_CamUuid), "m_rcArea");
             Func<int, Point> at = i => new Point(rc.X + (int)(xy[i] * rc.Width), rc.Y + (int)(xy[i + 1] * rc.Height));
             for (int i = 0; i < xy.Length; i += 2)
                 Mouse(screen, xy.Length == 4 && i == 2 ? "OnMouseMove" : "OnMouseDown", at(i).X, at(i).Y);
@@ -83,7 +83,7 @@ namespace DllSearchViewMan.Tests
 
         private static string[] Rows(SmartSearchPanel panel)
         {
-            return Get<DataListViewEx>(panel, "ListSmartSearch").Rows.Cast<DataGridViewRow>()
+            return ViewHost.Field<DataListViewEx>(panel, "ListSmartSearch").Rows.Cast<DataGridViewRow>()
                 .Select(r => ((SYSTEM_TIME)r.Cells[1].Value).ToDateTime().ToString("HH:mm:ss ") + r.Cells[2].Value).ToArray();
         }
 
@@ -115,7 +115,7 @@ namespace DllSearchViewMan.Tests
 
                 DateTime shown = DateTime.MinValue;
                 view.m_SmartXScreen.OnNotifyPlaybackTime += (s, e) => shown = e.m_tRecTime.ToDateTime();
-                DataListViewEx list = Get<DataListViewEx>(panel, "ListSmartSearch");
+                DataListViewEx list = ViewHost.Field<DataListViewEx>(panel, "ListSmartSearch");
                 list.CurrentCell = list.Rows[1].Cells[1];
                 Mouse(list, "OnDoubleClick", 5, 5);
                 Assert.True(ViewHost.Pump(() => shown.TimeOfDay == new TimeSpan(8, 12, 40)));
@@ -148,7 +148,7 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(view.m_Strings.strINVALID_TIME_RANGE, strMessage);
 
                 SetTimes(panel, "StartTimePicker", new TimeSpan(8, 0, 0), "EndTimePicker", new TimeSpan(9, 0, 0));
-                CustomPaging paging = Get<CustomPaging>(panel, "fsResultPaging");
+                CustomPaging paging = ViewHost.Field<CustomPaging>(panel, "fsResultPaging");
                 paging.RowNumPerPage = 1;
                 Assert.Equal(new[] { "08:03:20 Passing" }, Search(view, panel));
                 Click(paging, "btnNextPage");

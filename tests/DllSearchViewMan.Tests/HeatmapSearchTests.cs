@@ -37,7 +37,7 @@ namespace DllSearchViewMan.Tests
 
         private static string[] Rows(HeatmapPanel panel)
         {
-            return Get<DataListViewEx>(panel, "ListHeatmapSearch").Rows.Cast<DataGridViewRow>()
+            return ViewHost.Field<DataListViewEx>(panel, "ListHeatmapSearch").Rows.Cast<DataGridViewRow>()
                 .Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value is SYSTEM_TIME ? ((SYSTEM_TIME)c.Value).ToDateTime().ToString("HH:mm:ss") : c.Value))).ToArray();
         }
 
@@ -55,20 +55,20 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = built.Item1)
             {
                 HeatmapPanel panel = OpenEntrance(built);
-                Assert.True(Get<CheckBox>(panel, "ShowAreaChkbox").Checked && Grid(view.m_SmartXScreen).All(b => b == 0));
+                Assert.True(ViewHost.Field<CheckBox>(panel, "ShowAreaChkbox").Checked && Grid(view.m_SmartXScreen).All(b => b == 0));
                 Click(panel, "AllAreaCheckBtn");
                 Assert.True(Grid(view.m_SmartXScreen).All(b => b == 1));
 
                 Click(panel, "btnViewHeatmap");
                 Assert.True(ViewHost.Pump(() => Rows(panel).Length == 3 && view.Enabled));
                 Assert.Equal(new[] { "3 09:00:00 09:00:00", "2 08:10:00 08:10:00", "1 08:02:00 08:02:00" }, Rows(panel));
-                Color[,] heat = Get<Color[,]>(view.m_SmartXScreen.GetTileFromCamUID(view.m_SmartXScreen.GetSelectedTileStatus().m_CamUuid), "m_Heatmap");
+                Color[,] heat = ViewHost.Field<Color[,]>(view.m_SmartXScreen.GetTileFromCamUID(view.m_SmartXScreen.GetSelectedTileStatus().m_CamUuid), "m_Heatmap");
                 Assert.True(heat[6, 8].A > 0 && heat[4, 3].A > 0 && heat[6, 9].A > 0 && heat[0, 0].A == 0);
                 Assert.NotEqual(heat[6, 8], heat[4, 3]);
 
                 DateTime shown = DateTime.MinValue;
                 view.m_SmartXScreen.OnNotifyPlaybackTime += (s, e) => shown = e.m_tRecTime.ToDateTime();
-                DataListViewEx list = Get<DataListViewEx>(panel, "ListHeatmapSearch");
+                DataListViewEx list = ViewHost.Field<DataListViewEx>(panel, "ListHeatmapSearch");
                 list.CurrentCell = list.Rows[1].Cells[0];
                 Mouse(list, "OnDoubleClick", 5, 5);
                 Assert.True(ViewHost.Pump(() => shown.TimeOfDay == new TimeSpan(8, 10, 0)));
@@ -99,7 +99,7 @@ namespace DllSearchViewMan.Tests
 
                 SetTimes(panel, "StartTimePicker", new TimeSpan(8, 0, 0), "EndTimePicker", new TimeSpan(9, 30, 0));
                 Click(panel, "AllAreaCheckBtn");
-                CustomPaging paging = Get<CustomPaging>(panel, "heatmapListPaging");
+                CustomPaging paging = ViewHost.Field<CustomPaging>(panel, "heatmapListPaging");
                 paging.RowNumPerPage = 1;
                 Click(panel, "btnViewHeatmap");
                 Assert.True(ViewHost.Pump(() => paging.TotalPage == 3 && Rows(panel).Length == 1));

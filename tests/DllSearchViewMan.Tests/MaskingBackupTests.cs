@@ -21,10 +21,10 @@ namespace DllSearchViewMan.Tests
         {
             Tuple<SearchViewMan, Client> started = StartOnFirstDay("maskingRadio");
             SearchViewMan view = started.Item1;
-            MaskingBackupPanel panel = Field<MaskingBackupPanel>(view, "m_MaskingBackupPanel");
+            MaskingBackupPanel panel = ViewHost.Field<MaskingBackupPanel>(view, "m_MaskingBackupPanel");
             Assert.True(panel.Visible && !panel.Enabled);
             Label row = All(view.m_ltTimeSearch).OfType<Label>().First(l => l.Text == "Entrance()");
-            Raise(row, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+            ViewHost.Raise(row, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
             Assert.True(ViewHost.Pump(() => panel.Enabled));
             Find<TextBox>(panel, "txt_BackupPath").Text = strFolder;
             return Tuple.Create(view, started.Item2, panel);
@@ -55,9 +55,9 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(day, Find<DateTimePicker>(panel, "StartTimePicker").Value);   // the recording's start
 
                 Find<Button>(panel, "btnAreaRect").PerformClick();
-                Raise(view.m_SmartXScreen, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 40, 30, 0));
-                Raise(view.m_SmartXScreen, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 120, 90, 0));
-                Raise(view.m_SmartXScreen, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 120, 90, 0));
+                ViewHost.Raise(view.m_SmartXScreen, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 40, 30, 0));
+                ViewHost.Raise(view.m_SmartXScreen, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 120, 90, 0));
+                ViewHost.Raise(view.m_SmartXScreen, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 120, 90, 0));
                 XTile.Figure figure = view.m_SmartXScreen.GetSelecteTileFigure().Single();
 
                 Find<DateTimePicker>(panel, "StartTimePicker").Value = day.AddHours(7);

@@ -17,15 +17,15 @@ namespace DllSearchViewMan.Tests
             MotionSearchPanel panel = view.m_MotionSearchPanel;
             SmartSearchSteps.PickDay(view, 1, 4);
             SmartSearchSteps.Mode(view, "smartRadio");
-            SmartSearchSteps.Click(SmartSearchSteps.Get<Control>(view, "m_AdvSmartSearchPanel"), "btnThumbnailSearch");
+            SmartSearchSteps.Click(ViewHost.Field<Control>(view, "m_AdvSmartSearchPanel"), "btnThumbnailSearch");
             SmartSearchSteps.Open(view, built.Item2.m_lstChannel.Find(u => u.Name == "Entrance").Uuid);
-            Assert.True(ViewHost.Pump(() => panel.Enabled && SmartSearchSteps.Get<int>(panel, "m_nGridRow") == 12 && SmartSearchSteps.Get<CheckBox>(panel, "ShowMotionAreaChkbox").Checked));
+            Assert.True(ViewHost.Pump(() => panel.Enabled && ViewHost.Field<int>(panel, "m_nGridRow") == 12 && ViewHost.Field<CheckBox>(panel, "ShowMotionAreaChkbox").Checked));
             return panel;
         }
 
         private static string[] Thumbnails(MotionSearchPanel panel)
         {
-            return Enumerable.Range(1, 12).Select(i => SmartSearchSteps.Get<Label>(panel, "ThumbnailTimeLabel" + i).Text).Where(s => s != "").ToArray();
+            return Enumerable.Range(1, 12).Select(i => ViewHost.Field<Label>(panel, "ThumbnailTimeLabel" + i).Text).Where(s => s != "").ToArray();
         }
 
         private static string[] Search(MotionSearchPanel panel, TimeSpan start, TimeSpan end)
@@ -51,7 +51,7 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = built.Item1)
             {
                 MotionSearchPanel panel = OpenEntrance(built);
-                Assert.True(SmartSearchSteps.Get<CheckBox>(panel, "MotionSearchChkbox").Checked);
+                Assert.True(ViewHost.Field<CheckBox>(panel, "MotionSearchChkbox").Checked);
                 SmartSearchSteps.Click(panel, "AllAreaCheckBtn");
                 Assert.Equal(16 * 12, SelectedCells(view.m_SmartXScreen));
 
@@ -59,7 +59,7 @@ namespace DllSearchViewMan.Tests
 
                 DateTime played = DateTime.MinValue;
                 view.m_SmartXScreen.OnNotifyPlaybackTime += (s, e) => played = e.m_tRecTime.ToDateTime();
-                SmartSearchSteps.Mouse(SmartSearchSteps.Get<Control>(SmartSearchSteps.Get<Control>(panel, "thumbTileBox2"), "Thumbnail"), "OnMouseClick", 5, 5);
+                SmartSearchSteps.Mouse(ViewHost.Field<Control>(ViewHost.Field<Control>(panel, "thumbTileBox2"), "Thumbnail"), "OnMouseClick", 5, 5);
                 Assert.True(ViewHost.Pump(() => played.TimeOfDay > new TimeSpan(8, 7, 46)));
                 Assert.True(played.TimeOfDay < new TimeSpan(8, 8, 0) && view.m_SmartXScreen.GetSelectedTileStatus().m_nPbCtrl == MEDIA_CONTROL.PLAY);
             }
@@ -93,8 +93,8 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(new[] { "08:07:45" }, Search(panel, new TimeSpan(8, 0, 0), new TimeSpan(9, 0, 0)));
 
                 // Thumbnails every minute: twelve a page.
-                SmartSearchSteps.Get<CheckBox>(panel, "MotionSearchChkbox").Checked = false;
-                Func<string, bool> enabled = strButton => SmartSearchSteps.Get<Control>(panel, strButton).Enabled;
+                ViewHost.Field<CheckBox>(panel, "MotionSearchChkbox").Checked = false;
+                Func<string, bool> enabled = strButton => ViewHost.Field<Control>(panel, strButton).Enabled;
                 string[] firstPage = Enumerable.Range(0, 12).Select(m => string.Format("08:{0:00}:00", m)).ToArray();
                 Assert.Equal(firstPage, Search(panel, new TimeSpan(8, 0, 0), new TimeSpan(8, 13, 0)));
                 Assert.True(enabled("RightMoveBtn") && !enabled("LeftMoveBtn"));

@@ -13,11 +13,6 @@ namespace DllSearchViewMan.Tests
     // What a user does in the view: pick a day, double-click a row, press buttons and keys, answer popups.
     internal static class Viewer
     {
-        public static void Raise(object target, string strOnEvent, EventArgs e)
-        {
-            target.GetType().GetMethod(strOnEvent, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(target, new object[] { e });
-        }
-
         public static CustomButtonEx Button(SearchViewMan view, string strName)
         {
             return (CustomButtonEx)typeof(SearchViewMan).GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
@@ -38,7 +33,7 @@ namespace DllSearchViewMan.Tests
             for (int i = 0; i < nMonthsBack; i++)
                 ((Button)view.m_calendar.Controls.Find("PrevMonthBtn", true).Single()).PerformClick();
             Assert.True(ViewHost.Pump(() => day() != null && view.m_calendar.combo_Month.GetSelectedItemText() == DateTime.Today.AddMonths(-nMonthsBack).Month.ToString()));
-            Raise(day(), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+            ViewHost.Raise(day(), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
             Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() > 0));
         }
 
@@ -62,7 +57,7 @@ namespace DllSearchViewMan.Tests
         public static TileStatus Open(SearchViewMan view, string strCamera)
         {
             TimeLineControl row = Row(view, strCamera);
-            Raise(Graph(row), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+            ViewHost.Raise(Graph(row), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
             Assert.True(ViewHost.Pump(() => view.m_curTileStatus != null && view.m_curTileStatus.m_CamUuid == row.GetUuid() && "PAUSE".Equals(Button(view, "PlayBtn").Tag) && view.Enabled));
             return view.m_curTileStatus;
         }
@@ -102,7 +97,7 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(MEDIA_CONTROL.PLAY, tile.m_nPbCtrl);
                 Assert.True(ViewHost.Pump(() => string.CompareOrdinal(Viewer.Time(view.MainTimelineCtrl), "00:00:02") >= 0 && Viewer.Time(row) == Viewer.Time(view.MainTimelineCtrl)));
 
-                Viewer.Raise(view.m_xScreen, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0));
+                ViewHost.Raise(view.m_xScreen, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0));
                 Viewer.Key(view, Keys.Space);
                 Assert.Equal(0, tile.m_nPbSpeed);
                 Assert.Equal("PLAY", Viewer.Button(view, "PlayBtn").Tag);
@@ -117,7 +112,7 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal("08:10:00", Viewer.TimeAfter(view, "08:10:00"));
 
                 Control graph = Viewer.Graph(view.MainTimelineCtrl);
-                Viewer.Raise(graph, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, graph.Width / 4, 5, 0));
+                ViewHost.Raise(graph, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, graph.Width / 4, 5, 0));
                 Assert.True(ViewHost.Pump(() => string.CompareOrdinal(Viewer.Time(view.MainTimelineCtrl), "04") > 0 && string.CompareOrdinal(Viewer.Time(view.MainTimelineCtrl), "08") < 0
                     && Viewer.Time(row) == Viewer.Time(view.MainTimelineCtrl)));
 

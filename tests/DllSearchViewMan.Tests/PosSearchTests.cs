@@ -17,17 +17,6 @@ namespace DllSearchViewMan.Tests
     // J10: POS search in POS mode, from the example's start, on the receipts of the DVR Store's till.
     public class PosSearchTests
     {
-        internal static T Field<T>(SearchViewMan view, string strName)
-        {
-            return (T)typeof(SearchViewMan).GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(view);
-        }
-
-        // What a mouse or key does to a control: its protected On... raiser.
-        internal static void Raise(Control control, string strMethod, EventArgs e)
-        {
-            control.GetType().GetMethod(strMethod, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
-        }
-
         // Runs the action, answering every message box it shows (and the save dialog, with the path); returns the messages.
         private static List<string> Answering(Action act, string strSavePath = null)
         {
@@ -67,25 +56,26 @@ namespace DllSearchViewMan.Tests
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
-        // As a user does: the pos radio, only the DVR Store's cameras checked, this month's 1st picked in the calendar.
+        // As a user does: the pos radio, only the DVR Store's cameras checked, the range's end at 23:00 (it starts at the time of now), this month's 1st picked in the calendar.
         private static void PosModeOnTheStoreThe1st(SearchViewMan view)
         {
             Assert.True(ViewHost.Pump(() => view.m_calendar.DatelabelList.Cast<Label>().Count(l => l.BackColor == view.m_calendar.SearchDayBackColor) == 3));
             ((RadioButton)view.m_CommonMenu.SearchModePanel.Controls["posRadio"]).PerformClick();
-            Assert.True(ViewHost.Pump(() => view.IsSelectedNVRPOS && view.ReceiptList.Visible && view.m_xScreen.Parent != null && view.m_xScreen.Parent.Parent == Field<SplitContainer>(view, "spXScreenAndPOS")));
+            Assert.True(ViewHost.Pump(() => view.IsSelectedNVRPOS && view.ReceiptList.Visible && view.m_xScreen.Parent != null && view.m_xScreen.Parent.Parent == ViewHost.Field<SplitContainer>(view, "spXScreenAndPOS")));
             foreach (TreeNode recorder in view.m_CommonMenu.CustomDeviceTreeview.treeView.Nodes.Cast<TreeNode>().Where(n => n.Text != "DVR Store").ToList())
                 foreach (TreeNode node in recorder.Nodes.Cast<TreeNode>().Concat(new[] { recorder }))
                     node.Checked = false;
+            ViewHost.Field<CustomDateTimePicker>(view, "POSEndTime").SetTime(DateTime.Today.AddHours(23));
             Func<Label> the1st = () => view.m_calendar.DatelabelList.Cast<Label>().SingleOrDefault(l => l.Text == "1" && l.BackColor == view.m_calendar.SearchDayBackColor);
             Assert.True(ViewHost.Pump(() => the1st() != null && view.IsSelectedDVRPOS));
-            Raise(the1st(), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 3, 3, 0));
+            ViewHost.Raise(the1st(), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 3, 3, 0));
             Assert.True(ViewHost.Pump(() => view.m_calendar.combo_Overlap.Count == 1 && view.m_lstSearchTime.Count == 2 && view.Enabled));
         }
 
         private static void Search(SearchViewMan view, string strKeyword)
         {
-            Field<TextBox>(view, "m_txtPOSKeyword").Text = strKeyword;
-            Field<CustomButtonEx>(view, "POSSearchStartBtn").PerformClick();
+            ViewHost.Field<TextBox>(view, "m_txtPOSKeyword").Text = strKeyword;
+            ViewHost.Field<CustomButtonEx>(view, "POSSearchStartBtn").PerformClick();
         }
 
         [Fact]
@@ -95,10 +85,9 @@ namespace DllSearchViewMan.Tests
             {
                 PosModeOnTheStoreThe1st(view);
                 foreach (string strName in new[] { "m_txtPOSKeyword", "m_cbPOSMatchWholeWord", "m_cbPOSMatchCase", "POSStartTime", "POSEndTime", "POSSearchStartBtn", "POSSearchStopBtn", "POSResultExportBtn" })
-                    Assert.True(Field<Control>(view, strName).Visible, strName);
-                Assert.True(view.m_xScreen.Top >= Field<Control>(view, "SearchMenu").Bottom && view.m_xScreen.Height > 300);
-                CustomButtonEx btnStart = Field<CustomButtonEx>(view, "POSSearchStartBtn"), btnStop = Field<CustomButtonEx>(view, "POSSearchStopBtn");
-                Field<CustomDateTimePicker>(view, "POSEndTime").SetTime(DateTime.Today.AddHours(23));
+                    Assert.True(ViewHost.Field<Control>(view, strName).Visible, strName);
+                Assert.True(view.m_xScreen.Top >= ViewHost.Field<Control>(view, "SearchMenu").Bottom && view.m_xScreen.Height > 300);
+                CustomButtonEx btnStart = ViewHost.Field<CustomButtonEx>(view, "POSSearchStartBtn"), btnStop = ViewHost.Field<CustomButtonEx>(view, "POSSearchStopBtn");
 
                 Search(view, "coffee");
                 btnStop.PerformClick();
@@ -117,12 +106,12 @@ namespace DllSearchViewMan.Tests
                 SYSTEM_TIME shown = new SYSTEM_TIME();
                 view.m_xScreen.OnNotifyPlaybackTime += (s, e) => shown = e.m_tRecTime;
                 view.ListSearchCtrl.CurrentCell = view.ListSearchCtrl.Rows[1].Cells[0];
-                Raise(view.ListSearchCtrl, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, 1, 3, 3, new MouseEventArgs(MouseButtons.Left, 1, 3, 3, 0)));
+                ViewHost.Raise(view.ListSearchCtrl, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(0, 1, 3, 3, new MouseEventArgs(MouseButtons.Left, 1, 3, 3, 0)));
                 Assert.True(ViewHost.Pump(() => view.m_xScreen.GetTileStatusFromCamUID(till)?.m_bMediaOpen == true && shown.ToDateTime() == day1.Add(new TimeSpan(11, 42, 5)) && view.Enabled));
                 Assert.Equal(0, view.m_xScreen.GetTileStatusFromCamUID(till).m_nPbSpeed);
 
                 view.ListSearchCtrl.CurrentCell = view.ListSearchCtrl.Rows[2].Cells[0];
-                Raise(view.ListSearchCtrl, "OnDoubleClick", EventArgs.Empty);
+                ViewHost.Raise(view.ListSearchCtrl, "OnDoubleClick", EventArgs.Empty);
                 Assert.True(ViewHost.Pump(() => view.m_xScreen.GetTileStatusFromCamUID(till)?.m_nPbSpeed == 1 && shown.ToDateTime() > day1.Add(new TimeSpan(15, 3, 48))));
             }
         }
@@ -133,7 +122,7 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
                 PosModeOnTheStoreThe1st(view);
-                CustomButtonEx btnExport = Field<CustomButtonEx>(view, "POSResultExportBtn");
+                CustomButtonEx btnExport = ViewHost.Field<CustomButtonEx>(view, "POSResultExportBtn");
                 Assert.Equal(new[] { "No POS data found." }, Answering(btnExport.PerformClick));
 
                 Search(view, "TOTAL 2.50");
@@ -152,7 +141,7 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
                 PosModeOnTheStoreThe1st(view);
-                CustomDateTimePicker startTime = Field<CustomDateTimePicker>(view, "POSStartTime"), endTime = Field<CustomDateTimePicker>(view, "POSEndTime");
+                CustomDateTimePicker startTime = ViewHost.Field<CustomDateTimePicker>(view, "POSStartTime"), endTime = ViewHost.Field<CustomDateTimePicker>(view, "POSEndTime");
                 Assert.Equal(new[] { "The keyword is too long." }, Answering(() => Search(view, new string('x', 128))));
                 startTime.SetTime(DateTime.Today.AddHours(12));
                 endTime.SetTime(DateTime.Today.AddHours(11));

@@ -16,14 +16,14 @@ namespace DllSearchViewMan.Tests
             {
                 Assert.True(ViewHost.Pump(() => view.m_xScreen.Width > 500));
                 Rectangle rcWindow = view.Bounds, rcMonitor = Screen.AllScreens[0].Bounds;
-                Control toolBar = PosSearchTests.Field<CommonViewMenu>(view, "SearchMenu"), fullPanel = PosSearchTests.Field<Panel>(view, "FullPanel");
+                Control toolBar = ViewHost.Field<CommonViewMenu>(view, "SearchMenu"), fullPanel = ViewHost.Field<Panel>(view, "FullPanel");
 
                 ((CommonViewMenu)toolBar).FullScreenBt.PerformClick();
                 Assert.True(ViewHost.Pump(() => view.m_xScreen.Parent == fullPanel && fullPanel.Visible));
                 Assert.Equal(rcMonitor, view.Bounds);
                 Assert.Equal(rcMonitor.Size, view.m_xScreen.Size);
 
-                PosSearchTests.Raise(view, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                ViewHost.Raise(view, "OnKeyDown", new KeyEventArgs(Keys.Escape));
                 Assert.True(ViewHost.Pump(() => view.m_xScreen.Parent == toolBar.Parent && !fullPanel.Visible));
                 Assert.Equal(rcWindow, view.Bounds);
                 Assert.True(view.m_xScreen.Top >= toolBar.Bottom && view.m_xScreen.Height > 300);
@@ -43,16 +43,16 @@ namespace DllSearchViewMan.Tests
                 int nBodyTop = view.FormBody.Top;
                 Size sizeScreen = screen.Size;
 
-                PosSearchTests.Raise(above, "OnClick", EventArgs.Empty);
-                PosSearchTests.Raise((Control)part("m_Framedown"), "OnClick", EventArgs.Empty);
-                PosSearchTests.Raise((Control)part("m_FrameLeft"), "OnClick", EventArgs.Empty);
+                ViewHost.Raise(above, "OnClick", EventArgs.Empty);
+                ViewHost.Raise((Control)part("m_Framedown"), "OnClick", EventArgs.Empty);
+                ViewHost.Raise((Control)part("m_FrameLeft"), "OnClick", EventArgs.Empty);
                 Assert.True(ViewHost.Pump(() => screen.Width > sizeScreen.Width && screen.Height > sizeScreen.Height));
                 Assert.False(formUpper.Visible);
                 Assert.True(view.FormBody.Top < nBodyTop && screenTimeLine.Panel2Collapsed && treeScreen.Panel1Collapsed);
 
-                PosSearchTests.Raise(above, "OnClick", EventArgs.Empty);
-                PosSearchTests.Raise((Control)part("m_Framedown"), "OnClick", EventArgs.Empty);
-                PosSearchTests.Raise((Control)part("m_FrameLeft"), "OnClick", EventArgs.Empty);
+                ViewHost.Raise(above, "OnClick", EventArgs.Empty);
+                ViewHost.Raise((Control)part("m_Framedown"), "OnClick", EventArgs.Empty);
+                ViewHost.Raise((Control)part("m_FrameLeft"), "OnClick", EventArgs.Empty);
                 Assert.True(ViewHost.Pump(() => screen.Size == sizeScreen));
                 Assert.True(formUpper.Visible && view.FormBody.Top == nBodyTop && !screenTimeLine.Panel2Collapsed && !treeScreen.Panel1Collapsed);
             }

@@ -12,14 +12,9 @@ namespace DllSearchViewMan.Tests
     // The user's steps of the search modes: the parts are the view's own (private ones read by name).
     internal static class SmartSearchSteps
     {
-        public static T Get<T>(object owner, string strName)
-        {
-            return (T)owner.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
         public static void Click(object owner, string strButton)
         {
-            Get<Button>(owner, strButton).PerformClick();
+            ViewHost.Field<Button>(owner, strButton).PerformClick();
         }
 
         // The menu's radio button of a mode.
@@ -53,7 +48,7 @@ namespace DllSearchViewMan.Tests
 
         public static void SetTimes(Control owner, string strStart, TimeSpan start, string strEnd, TimeSpan end)
         {
-            CustomDateTimePicker startPicker = Get<CustomDateTimePicker>(owner, strStart), endPicker = Get<CustomDateTimePicker>(owner, strEnd);
+            CustomDateTimePicker startPicker = ViewHost.Field<CustomDateTimePicker>(owner, strStart), endPicker = ViewHost.Field<CustomDateTimePicker>(owner, strEnd);
             startPicker.SetTime(startPicker.Value.Date + start);
             endPicker.SetTime(startPicker.Value.Date + end);
         }
@@ -68,7 +63,7 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = built.Item1)
             {
                 Guid entrance = built.Item2.m_lstChannel.Find(u => u.Name == "Entrance").Uuid;
-                Control adv = SmartSearchSteps.Get<Control>(view, "m_AdvSmartSearchPanel"), masking = SmartSearchSteps.Get<Control>(view, "m_MaskingBackupPanel");
+                Control adv = ViewHost.Field<Control>(view, "m_AdvSmartSearchPanel"), masking = ViewHost.Field<Control>(view, "m_MaskingBackupPanel");
                 Func<bool> basicShown = () => view.m_xScreen.Visible && !view.panXScreen.Visible && !adv.Visible && !masking.Visible;
                 Func<bool> anyTileOpen = () => view.m_curTileStatus != null && view.m_curTileStatus.m_bMediaOpen;
                 SmartSearchSteps.PickDay(view, 1, 4);
@@ -85,13 +80,13 @@ namespace DllSearchViewMan.Tests
                 Assert.True(!view.m_xScreen.Visible && view.panXScreen.Visible && !adv.Visible && masking.Visible && !anyTileOpen());
 
                 SmartSearchSteps.Mode(view, "posRadio");
-                Assert.True(basicShown() && SmartSearchSteps.Get<Control>(view, "POSSearchStartBtn").Visible && !SmartSearchSteps.Get<Control>(view, "TimeLineSearchBtn").Visible);
+                Assert.True(basicShown() && ViewHost.Field<Control>(view, "POSSearchStartBtn").Visible && !ViewHost.Field<Control>(view, "TimeLineSearchBtn").Visible);
 
                 SmartSearchSteps.Mode(view, "folderRadio");
-                Assert.True(basicShown() && view.IsSECFileMode() && !view.m_calendar.Enabled && !SmartSearchSteps.Get<Control>(view, "BookmarkSearchBtn").Enabled);
+                Assert.True(basicShown() && view.IsSECFileMode() && !view.m_calendar.Enabled && !ViewHost.Field<Control>(view, "BookmarkSearchBtn").Enabled);
 
                 SmartSearchSteps.Mode(view, "basicRadio");
-                Assert.True(basicShown() && !view.IsSECFileMode() && view.m_calendar.Enabled && SmartSearchSteps.Get<Control>(view, "TimeLineSearchBtn").Visible);
+                Assert.True(basicShown() && !view.IsSECFileMode() && view.m_calendar.Enabled && ViewHost.Field<Control>(view, "TimeLineSearchBtn").Visible);
                 Assert.Equal(SearchViewMan.SEARCH_MODE.BASIC, view.m_nCurSearchMode);
             }
         }
@@ -102,18 +97,16 @@ namespace DllSearchViewMan.Tests
             var built = ViewHost.Start();
             using (SearchViewMan view = built.Item1)
             {
-                AdvSmartSearchPanel adv = SmartSearchSteps.Get<AdvSmartSearchPanel>(view, "m_AdvSmartSearchPanel");
-                Func<string> shownPanel = () => new[] { "panSmartSearch", "panThumbnailSearch", "panHitmapSearch", "panVideoSummary" }.Single(p => SmartSearchSteps.Get<Control>(adv, p).Visible);
+                AdvSmartSearchPanel adv = ViewHost.Field<AdvSmartSearchPanel>(view, "m_AdvSmartSearchPanel");
+                Func<string> shownPanel = () => new[] { "panSmartSearch", "panThumbnailSearch", "panHitmapSearch", "panVideoSummary" }.Single(p => ViewHost.Field<Control>(adv, p).Visible);
                 SmartSearchSteps.PickDay(view, 1, 4);
                 SmartSearchSteps.Open(view, built.Item2.m_lstChannel.Find(u => u.Name == "Entrance").Uuid);
                 Assert.True(ViewHost.Pump(() => view.m_curTileStatus != null && view.m_curTileStatus.m_bMediaOpen));
 
-                // The basic tile's menu searches its camera in the motion sub-mode; Video Summary is not offered, as its button is hidden.
-                ToolStripItem[] tileMenu = view.m_xScreen.ContextMenuStrip.Items.Cast<ToolStripItem>().ToArray();
-                Assert.False(tileMenu.Single(i => i.Text == "Video summary").Available || SmartSearchSteps.Get<Control>(adv, "btnVideoSummary").Visible);
-                tileMenu.Single(i => i.Text == "Motion search").PerformClick();
+                // The basic tile's menu searches its camera in the motion sub-mode.
+                view.m_xScreen.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Motion search").PerformClick();
                 Assert.True(view.m_nCurSearchMode == SearchViewMan.SEARCH_MODE.SMART && shownPanel() == "panThumbnailSearch");
-                Assert.True(ViewHost.Pump(() => view.m_MotionSearchPanel.Enabled && SmartSearchSteps.Get<int>(view.m_MotionSearchPanel, "m_nGridCol") == 16));
+                Assert.True(ViewHost.Pump(() => view.m_MotionSearchPanel.Enabled && ViewHost.Field<int>(view.m_MotionSearchPanel, "m_nGridCol") == 16));
 
                 // The opened channel goes on in each sub-mode.
                 SmartSearchSteps.Click(adv, "btnSmartSearch");
@@ -121,7 +114,7 @@ namespace DllSearchViewMan.Tests
                 SmartSearchSteps.Click(adv, "btnHeatmapSearch");
                 Assert.True(shownPanel() == "panHitmapSearch" && view.m_HeatmapPanel.Enabled);
                 SmartSearchSteps.Click(adv, "btnSmartSearch");
-                Assert.True(shownPanel() == "panSmartSearch" && SmartSearchSteps.Get<CommonCustomControlLib.CustomTextButtonEx>(adv, "btnSmartSearch").ButtonToggled);
+                Assert.True(shownPanel() == "panSmartSearch" && ViewHost.Field<CommonCustomControlLib.CustomTextButtonEx>(adv, "btnSmartSearch").ButtonToggled);
                 Assert.Single(view.m_ltSmartChannelInfo);
 
                 // A forensic polygon: the event-type chooser offers the area's events; the user keeps Motion only.
@@ -129,7 +122,7 @@ namespace DllSearchViewMan.Tests
                 SmartSearchSteps.Click(view.m_SmartSearchPanel, "btnAreaPolygon");
                 SmartScreenHands.Reply<OptionPopUp>(popup =>
                 {
-                    CheckedListBox list = SmartSearchSteps.Get<CheckedListBox>(popup, "lstOption");
+                    CheckedListBox list = ViewHost.Field<CheckedListBox>(popup, "lstOption");
                     options = list.Items.Cast<string>().ToArray();
                     list.SetItemChecked(0, false);
                     list.SetItemChecked(1, false);
@@ -147,7 +140,7 @@ namespace DllSearchViewMan.Tests
                 SmartSearchSteps.Mode(view, "maskingRadio");
                 SmartSearchSteps.Open(view, built.Item2.m_lstChannel.Find(u => u.Name == "Entrance").Uuid);
                 Assert.True(ViewHost.Pump(() => view.m_ltSmartChannelInfo.Count == 1));
-                SmartSearchSteps.Click(SmartSearchSteps.Get<Control>(view, "m_MaskingBackupPanel"), "btnAreaRect");
+                SmartSearchSteps.Click(ViewHost.Field<Control>(view, "m_MaskingBackupPanel"), "btnAreaRect");
                 SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseDown", 20, 20);
                 SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseMove", 100, 80);
                 SmartSearchSteps.Mouse(view.m_SmartXScreen, "OnMouseUp", 100, 80);

@@ -27,7 +27,7 @@ namespace DllSearchViewMan.Tests
             Open(view, entrance.Uuid);
             Assert.True(ViewHost.Pump(() => view.m_SmartSearchPanel.Enabled && view.m_ltSmartChannelInfo.Count == 1));
             AdvSmartSearchPanel adv = (AdvSmartSearchPanel)view.m_VideoSummaryPanel.Parent.Parent;
-            Assert.False(Get<Button>(adv, "btnVideoSummary").Visible);
+            Assert.False(ViewHost.Field<Button>(adv, "btnVideoSummary").Visible);
             VideoSummaryPanel panel = new VideoSummaryPanel { Dock = DockStyle.Fill };
             host.Controls.Add(panel);
             host.Show(view);
@@ -49,15 +49,15 @@ namespace DllSearchViewMan.Tests
             using (Form host = new Form { Width = 900, Height = 600 })
             {
                 VideoSummaryPanel panel = MakePanel(built, host);
-                SmartScreenHands.Choose(d => Get<FolderBrowserDialog>(panel, "dlg").SelectedPath = strDir, () => Click(panel, "btn_SummaryPath"));
-                Assert.Equal(strDir, Get<Control>(panel, "txt_SummaryPath").Text);
+                SmartScreenHands.Choose(d => ViewHost.Field<FolderBrowserDialog>(panel, "dlg").SelectedPath = strDir, () => Click(panel, "btn_SummaryPath"));
+                Assert.Equal(strDir, ViewHost.Field<Control>(panel, "txt_SummaryPath").Text);
                 Click(panel, "btnAreaPolygon");
                 SmartScreenHands.Draw(view.m_SmartXScreen, 0.5f, 0.5f, 0.9f, 0.5f, 0.9f, 0.9f, 0.5f, 0.9f);
 
-                Func<string> phase = () => Get<object>(panel, "m_currentPhase").ToString();
-                Button create = Get<Button>(panel, "btnVideoSummary");
-                DataListViewEx history = Get<DataListViewEx>(panel, "ListVideoSummary");
-                CustomTrackBar bar = Get<CustomTrackBar>(panel, "vsTimeLine");
+                Func<string> phase = () => ViewHost.Field<object>(panel, "m_currentPhase").ToString();
+                Button create = ViewHost.Field<Button>(panel, "btnVideoSummary");
+                DataListViewEx history = ViewHost.Field<DataListViewEx>(panel, "ListVideoSummary");
+                CustomTrackBar bar = ViewHost.Field<CustomTrackBar>(panel, "vsTimeLine");
                 Click(SmartScreenHands.Opened<ProgressPopUp>(() => Click(panel, "btnVideoSummary")), "btnStop");
                 System.Diagnostics.Stopwatch late = System.Diagnostics.Stopwatch.StartNew();
                 ViewHost.Pump(() => late.ElapsedMilliseconds > 1000);
@@ -69,15 +69,15 @@ namespace DllSearchViewMan.Tests
                 Assert.True(bar.Duration == 5000 && create.Text == view.m_Strings.strPOST_FILTER);
 
                 Click(panel, "StopBtn");
-                Assert.True(bar.Speed == 0 && Get<Button>(panel, "PlayBtn").Enabled);
-                D2dSwapRender render = Get<D2dSwapRender>(panel, "d2dSwapRender");
-                Func<string, int> field = name => Get<int>(bar, name);
+                Assert.True(bar.Speed == 0 && ViewHost.Field<Button>(panel, "PlayBtn").Enabled);
+                D2dSwapRender render = ViewHost.Field<D2dSwapRender>(panel, "d2dSwapRender");
+                Func<string, int> field = name => ViewHost.Field<int>(bar, name);
                 Mouse(bar, "OnMouseDown", field("_ClickAreaStartX") + field("_TrackBarWidth") * 32 / 100, bar.Height / 2);
                 Mouse(bar, "OnMouseUp", field("_ClickAreaStartX") + field("_TrackBarWidth") * 32 / 100, bar.Height / 2);
-                Assert.True(ViewHost.Pump(() => Math.Abs(bar.Value - 1600) < 100 && Get<string>(render, "m_strMeta").Contains(">08:12:40<")));
-                Assert.True(Get<bool>(render, "m_bShowMeta"));
-                Get<CheckBox>(panel, "chkTimeStamp").Checked = false;
-                Assert.True(ViewHost.Pump(() => !Get<bool>(render, "m_bShowMeta")));
+                Assert.True(ViewHost.Pump(() => Math.Abs(bar.Value - 1600) < 100 && ViewHost.Field<string>(render, "m_strMeta").Contains(">08:12:40<")));
+                Assert.True(ViewHost.Field<bool>(render, "m_bShowMeta"));
+                ViewHost.Field<CheckBox>(panel, "chkTimeStamp").Checked = false;
+                Assert.True(ViewHost.Pump(() => !ViewHost.Field<bool>(render, "m_bShowMeta")));
 
                 DateTime shown = DateTime.MinValue;
                 view.m_SmartXScreen.OnNotifyPlaybackTime += (s, e) => shown = e.m_tRecTime.ToDateTime();
@@ -120,12 +120,12 @@ namespace DllSearchViewMan.Tests
                     return strMessage;
                 };
                 Assert.Equal(view.m_Strings.strNO_FILE_PATH, warning());
-                SmartScreenHands.Choose(d => Get<FolderBrowserDialog>(panel, "dlg").SelectedPath = strDir, () => Click(panel, "btn_SummaryPath"));
+                SmartScreenHands.Choose(d => ViewHost.Field<FolderBrowserDialog>(panel, "dlg").SelectedPath = strDir, () => Click(panel, "btn_SummaryPath"));
                 SetTimes(panel, "StartTimePicker", new TimeSpan(9, 0, 0), "EndTimePicker", new TimeSpan(8, 0, 0));
                 Assert.Equal(view.m_Strings.strINVALID_TIME_RANGE, warning());
                 SetTimes(panel, "StartTimePicker", new TimeSpan(18, 0, 0), "EndTimePicker", new TimeSpan(19, 0, 0));
                 Assert.Equal(view.m_Strings.strNO_VIDEO_AT_TIME, warning());
-                Assert.Equal("NONE", Get<object>(panel, "m_currentPhase").ToString());
+                Assert.Equal("NONE", ViewHost.Field<object>(panel, "m_currentPhase").ToString());
             }
             Directory.Delete(strDir, true);
         }

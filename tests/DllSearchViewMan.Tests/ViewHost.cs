@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CommonLib;
 using CommonLib.Channels;
@@ -45,6 +46,24 @@ namespace DllSearchViewMan.Tests
             };
             watchdog.Start();
             view.Disposed += (s, e) => watchdog.Dispose();
+        }
+
+        // A field of the view or of one of its parts, private ones too, read by name.
+        public static T Field<T>(object obj, string strName)
+        {
+            for (Type t = obj.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null)
+                    return (T)f.GetValue(obj);
+            }
+            throw new MissingFieldException(strName);
+        }
+
+        // What a mouse or key does to a control: its protected On... raiser (or the view's handler of that event).
+        public static void Raise(object target, string strMethod, EventArgs e)
+        {
+            target.GetType().GetMethod(strMethod, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(target, new object[] { e });
         }
 
         // Pumps the window's messages until the condition holds or 20 s pass.
