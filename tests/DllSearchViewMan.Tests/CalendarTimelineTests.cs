@@ -124,6 +124,8 @@ namespace DllSearchViewMan.Tests
                 Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 3));
                 SearchDay(view, 3, 1);
                 Assert.True(ViewHost.Pump(() => view.m_calendar.combo_Overlap.Visible && view.m_calendar.combo_Overlap.Count == 2));
+                // On screen inside the calendar, not in a window of its own.
+                Assert.True(view.m_calendar.RectangleToScreen(view.m_calendar.ClientRectangle).Contains(view.m_calendar.combo_Overlap.RectangleToScreen(view.m_calendar.combo_Overlap.ClientRectangle)));
                 view.m_calendar.combo_Overlap.SelectedIndex = 1;
                 Assert.True(ViewHost.Pump(() => Rows(view).SequenceEqual(new[] { "Entrance() 06:00:00-08:00:00" })));
                 tree.Nodes[1].Nodes[0].Checked = true;

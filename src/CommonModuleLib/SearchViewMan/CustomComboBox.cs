@@ -799,7 +799,7 @@ namespace DllSearchViewMan
 
         private void frmList_VisibleChanged(object sender, EventArgs e)
         {
-            if (Visible)
+            if (Visible && IsHandleCreated)  // not before the combo has its window: made here, parentless, Mono never moves a hidden combo into its parent
             {
                 Point loc;
                 if (_Direction == 0)    // ComboBox Down
