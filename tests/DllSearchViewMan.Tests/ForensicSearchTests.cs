@@ -106,6 +106,7 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = built.Item1)
             {
                 SmartSearchPanel panel = OpenEntrance(built);
+                Assert.False(ViewHost.Field<Control>(panel, "lblTime").Bounds.IntersectsWith(ViewHost.Field<Control>(panel, "StartTimePicker").Bounds));
                 Click(panel, "btnAreaROE");
                 SmartScreenHands.Draw(view.m_SmartXScreen, 0.5f, 0.5f, 0.9f, 0.9f);
                 Assert.Equal(new[] { "08:12:40 Entering" }, Search(view, panel));

@@ -52,6 +52,7 @@ namespace DllSearchViewMan.Tests
             {
                 MotionSearchPanel panel = OpenEntrance(built);
                 Assert.True(ViewHost.Field<CheckBox>(panel, "MotionSearchChkbox").Checked);
+                Assert.False(ViewHost.Field<Control>(panel, "TimeLabel").Bounds.IntersectsWith(ViewHost.Field<Control>(panel, "StartTimePicker").Bounds));
                 SmartSearchSteps.Click(panel, "AllAreaCheckBtn");
                 Assert.Equal(16 * 12, SelectedCells(view.m_SmartXScreen));
 

@@ -17,6 +17,14 @@ namespace CommonCustomControlLib.CustomDateTimePicker
             ShowUpDown = true;
         }
 
+        // A click gives the picker the keyboard, so typed digits set the part clicked (under Mono a click only selects within a window that
+        // still holds the focus: after a popup such as the loading image closes, no window manager hands the focus back).
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            Focus();
+            base.OnMouseDown(e);
+        }
+
         public event EventHandler UpdateChanged
         {
             add { ValueChanged += value; }
