@@ -255,7 +255,7 @@ namespace DllSearchViewMan
         private int m_InitFormWidth, m_InitFormHeight;
         private FormWindowState mLastState;
         // The timeline colours of the recording types, replaced by the host's event table.
-        public static Color m_ContinueColor = Color.FromArgb(0, 160, 233), m_ManualColor = Color.FromArgb(0, 200, 120),
+        public static Color m_ContinueColor = Color.FromArgb(235, 235, 235), m_ManualColor = Color.FromArgb(0, 200, 120),
             m_AlarmColor = Color.FromArgb(230, 40, 40), m_MotionColor = Color.FromArgb(250, 170, 0), m_LossColor = Color.Gray,
             m_IVColor = Color.FromArgb(160, 80, 220), m_AudioColor = Color.FromArgb(240, 110, 180), m_ESBColor = Color.FromArgb(120, 190, 60),
             m_EncColor = Color.FromArgb(100, 100, 220), m_UDEColor = Color.FromArgb(0, 190, 190), m_UnknowColor = Color.DarkGray;
