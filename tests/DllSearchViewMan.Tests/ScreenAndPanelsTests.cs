@@ -42,6 +42,8 @@ namespace DllSearchViewMan.Tests
                 SplitContainer treeScreen = (SplitContainer)part("spTreeScreen"), screenTimeLine = (SplitContainer)part("spScreenTimeLine");
                 int nBodyTop = view.FormBody.Top;
                 Size sizeScreen = screen.Size;
+                Func<Point> modesAt = () => view.PointToClient(view.m_CommonMenu.SearchModePanel.PointToScreen(Point.Empty));
+                Point ptModes = modesAt();
 
                 ViewHost.Raise(above, "OnClick", EventArgs.Empty);
                 ViewHost.Raise((Control)part("m_Framedown"), "OnClick", EventArgs.Empty);
@@ -55,6 +57,7 @@ namespace DllSearchViewMan.Tests
                 ViewHost.Raise((Control)part("m_FrameLeft"), "OnClick", EventArgs.Empty);
                 Assert.True(ViewHost.Pump(() => screen.Size == sizeScreen));
                 Assert.True(formUpper.Visible && view.FormBody.Top == nBodyTop && !screenTimeLine.Panel2Collapsed && !treeScreen.Panel1Collapsed);
+                Assert.Equal(ptModes, modesAt());
             }
         }
     }

@@ -486,11 +486,10 @@ namespace DllSearchViewMan
                 BookmarkSearchCtrl.InsertTextBoxColumn(strHeader, 100);
         }
 
-        // Hiding the upper menu (nTop 0) or showing it (nTop its height) keeps the search-mode choice in view below it.
+        // Hiding the upper menu (nTop 0) or showing it (nTop its height) keeps the search-mode choice in view: the body, side menu and all, moves by nTop.
         private void SetSearchMode(bool bShow, int nTop)
         {
             m_CommonMenu.SearchModePanel.Visible = bShow;
-            m_CommonMenu.Padding = new Padding(0, nTop, 0, 0);
         }
 
         #region EPOS receipts
