@@ -49,7 +49,8 @@ namespace CommonMenuControlLib
             LinePictureBox3 = newLine();
             ExpansionBt = newButton("+"); ReductionBt = newButton("-"); BasicValueBt = newButton("1:1"); BrightBt = newButton("Bri"); DefinitionBt = newButton("Def");
             LinePictureBox4 = newLine();
-            DigitalSignitureBt = newButton("Sig"); PosBt = newButton("POS"); PropertyManager = newButton("Prop");
+            DigitalSignitureBt = newButton("Sig"); PosBt = newButton("POS");
+            PropertyManager = new CustomButtonEx();    // the view never places it: not on the bar
             m_arrTileButtons = new[] { DeleteImageViewBt, OsdOnOffBt, ScreenSaveBt, ScreenPrintBt, RecBt, SpeakerBt, VolumeBt, ExpansionBt, ReductionBt, BasicValueBt, BrightBt, DefinitionBt };
             FullScreenBt.Click += (s, e) => ControlEvent?.Invoke(this, e);
             ExpansionBt.Click += (s, e) => ZoomSelectedTile(true, true);

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CommonMenuControlLib;
 using Xunit;
@@ -17,6 +18,9 @@ namespace DllSearchViewMan.Tests
                 Assert.True(ViewHost.Pump(() => view.m_xScreen.Width > 500));
                 Rectangle rcWindow = view.Bounds, rcMonitor = Screen.AllScreens[0].Bounds;
                 Control toolBar = ViewHost.Field<CommonViewMenu>(view, "SearchMenu"), fullPanel = ViewHost.Field<Panel>(view, "FullPanel");
+                Func<Rectangle[]> buttons = () => toolBar.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Bounds).ToArray();
+                Rectangle[] rcButtons = buttons();
+                Assert.All(rcButtons, rc => Assert.Single(rcButtons, other => other.IntersectsWith(rc)));
 
                 ((CommonViewMenu)toolBar).FullScreenBt.PerformClick();
                 Assert.True(ViewHost.Pump(() => view.m_xScreen.Parent == fullPanel && fullPanel.Visible));
@@ -27,6 +31,7 @@ namespace DllSearchViewMan.Tests
                 Assert.True(ViewHost.Pump(() => view.m_xScreen.Parent == toolBar.Parent && !fullPanel.Visible));
                 Assert.Equal(rcWindow, view.Bounds);
                 Assert.True(view.m_xScreen.Top >= toolBar.Bottom && view.m_xScreen.Height > 300);
+                Assert.Equal(rcButtons, buttons());
             }
         }
 

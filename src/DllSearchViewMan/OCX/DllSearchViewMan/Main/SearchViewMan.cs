@@ -363,8 +363,15 @@ namespace DllSearchViewMan
             Microsoft.Win32.SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
             m_searchViewerKeyEventHandler = new SearchViewerKeyEventHandler(this);
             Application.AddMessageFilter(m_searchViewerKeyEventHandler);
-            // The window's place and size from the registry once it is laid out (sized before, the bottom list's resize left it 1x1).
-            Load += (s, e) => SetFormPosition();
+            // The window's place and size from the registry once it is laid out (sized before, the bottom list's resize left it 1x1);
+            // then the view's own placement of the arrows and the tool bar, as every later resize makes it (no resize may come at the start).
+            Load += (s, e) =>
+            {
+                SetFormPosition();
+                SearchViewMan_SizeChanged(this, e);
+                FormBody_SizeChanged(this, e);
+                spTreeScreen_Resize(this, e);
+            };
         }
 
         // Another choice of cameras in the device tree marks their recorded days of the shown month and drops the rows of the cameras left out;
