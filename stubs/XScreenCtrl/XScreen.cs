@@ -41,7 +41,7 @@ namespace XScreenCtrl
         // The view's number for the screen: its requests and the answers to them carry it (the view's own file-mode answers say 1).
         public uint nScreenID = 1;
         public bool bSelectedScreen;
-        public bool bShowSearchModeMenu;
+        public bool bShowSearchModeMenu = true;
         public bool bParentFormClosing;
 
         public event NotifySelectedTile OnNotifySelectedTileStatus;
