@@ -1,4 +1,4 @@
-// Stand-in for the client framework's search side menu (CommonMenuControlLib, the maker's menu library): search-mode radio buttons, the device tree (recorders with checkable cameras), the category filter and the folder button.
+// Stand-in for the client framework's search side menu (CommonMenuControlLib, the maker's menu library): search-mode radio buttons, the device tree (recorders with checkable cameras), the category filter and the folder button, in panes that collapse to their headers.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +28,7 @@ namespace CommonMenuControlLib
         public PtzControlPanel Ptzctrlpanel = new PtzControlPanel();
         public Button folderBtn = new Button { Text = "Folder", Tag = "", Visible = false };
         public bool m_bIsPosSearching;
+        private SEARCH_MODE m_nTreeMode = SEARCH_MODE.BASIC;
         private Label m_lblDate = new Label { Dock = DockStyle.Top };
 
         // The .sec files of the folder chosen with the folder button.
@@ -43,11 +44,14 @@ namespace CommonMenuControlLib
             Ptzctrlpanel.Height = 0;
             Control[] contents = { CustomDeviceTreeview, Ptzctrlpanel, AdvancedSearchPanel, SearchModePanel };
             DockStyle[] docks = { DockStyle.Fill, DockStyle.Bottom, DockStyle.Bottom, DockStyle.Top };
+            string[] titles = { "Device", "Resource", "Event", "Search mode" };
             for (int i = 0; i < contents.Length; i++)
             {
-                GroupPane pane = new GroupPane { Dock = docks[i], Height = contents[i].Height };
+                GroupPane pane = new GroupPane(titles[i]) { Dock = docks[i] };
+                pane.Height += contents[i].Height;
                 contents[i].Dock = DockStyle.Fill;
                 pane.Controls.Add(contents[i]);
+                contents[i].BringToFront();
                 Controls.Add(pane);
             }
             ctrlGroupPaneBarEx.groupPane.AddRange(new[] { 3, 0, 1, 2 }.Select(i => (GroupPane)Controls[i]));
@@ -103,8 +107,10 @@ namespace CommonMenuControlLib
             folderBtn.Visible = mode == SEARCH_MODE.SEC;
         }
 
+        // The mode's device tree: none in folder mode, the recorders with POS in POS mode, else all.
         public void CallAddObjectTree(SEARCH_MODE mode)
         {
+            m_nTreeMode = mode;
             if (mode == SEARCH_MODE.SEC)
                 ReleaseAllDevcieAuthority();
             else
@@ -125,13 +131,15 @@ namespace CommonMenuControlLib
             FillDeviceTree();
         }
 
-        // Recorders of the data centre, each with its cameras (checked: searched).
+        // Recorders of the data centre (in POS mode those with POS), each with its cameras (checked: searched).
         private void FillDeviceTree()
         {
             TreeView tvDevice = CustomDeviceTreeview.treeView;
             tvDevice.Nodes.Clear();
             foreach (BaseUnit recorder in DataCenter.GetInstance().GetChannelList(CHANNEL_TYPE.RECORDER))
             {
+                if (m_nTreeMode == SEARCH_MODE.POS && (recorder.Capability & (CAPABILITY.SUPPORT_POS_SEARCH | CAPABILITY.SUPPORT_POS_KEYBOARD_EVENT)) == 0)
+                    continue;
                 TreeNode nodeRecorder = tvDevice.Nodes.Add(recorder.Uuid.ToString(), recorder.Name);
                 List<BaseUnit> lstCamera = new List<BaseUnit>();
                 DataCenter.GetInstance().GetSubChannels(recorder.Uuid, ref lstCamera);
@@ -153,13 +161,27 @@ namespace CommonMenuControlLib
         }
     }
 
+    // A recorder's check carries to its cameras; the cameras' to the recorder's box (checked when all are).
     public class DeviceTreeView : Panel
     {
         public TreeView treeView = new TreeView { Dock = DockStyle.Fill, CheckBoxes = true };
+        private bool m_bCascading;
 
         public DeviceTreeView()
         {
             Controls.Add(treeView);
+            treeView.AfterCheck += (s, e) =>
+            {
+                if (m_bCascading)
+                    return;
+                m_bCascading = true;
+                if (e.Node.Parent == null)
+                    foreach (TreeNode camera in e.Node.Nodes)
+                        camera.Checked = e.Node.Checked;
+                else
+                    e.Node.Parent.Checked = e.Node.Parent.Nodes.Cast<TreeNode>().All(c => c.Checked);
+                m_bCascading = false;
+            };
         }
     }
 
@@ -229,11 +251,38 @@ namespace CommonMenuControlLib
         }
     }
 
+    // A pane under its header: collapsed it keeps only the header, a click on which (when enabled) opens it again.
     public class GroupPane : Panel
     {
+        private Label m_lblHeader = new Label { Dock = DockStyle.Top, Height = 18 };
+        private DockStyle m_nOpenDock;
+        private int m_nOpenHeight;
+
+        public GroupPane(string strTitle)
+        {
+            m_lblHeader.Text = strTitle;
+            m_lblHeader.Click += (s, e) => Expand();
+            Controls.Add(m_lblHeader);
+            Height = m_lblHeader.Height;
+        }
+
         public void Collapse()
         {
-            Hide();
+            if (m_nOpenHeight > 0)
+                return;
+            m_nOpenDock = Dock;
+            m_nOpenHeight = Height;
+            Dock = Dock == DockStyle.Fill ? DockStyle.Top : Dock;
+            Height = m_lblHeader.Height;
+        }
+
+        public void Expand()
+        {
+            if (m_nOpenHeight == 0)
+                return;
+            Dock = m_nOpenDock;
+            Height = m_nOpenHeight;
+            m_nOpenHeight = 0;
         }
     }
 

@@ -56,15 +56,11 @@ namespace DllSearchViewMan.Tests
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
-        // As a user does: the pos radio, only the DVR Store's cameras checked, the range's end at 23:00 (it starts at the time of now), this month's 1st picked in the calendar.
+        // As a user does: the pos radio (the tree as it comes: the recorders with POS), the range's end at 23:00 (it starts at the time of now), this month's 1st picked in the calendar.
         private static void PosModeOnTheStoreThe1st(SearchViewMan view)
         {
             Assert.True(ViewHost.Pump(() => view.m_calendar.DatelabelList.Cast<Label>().Count(l => l.BackColor == view.m_calendar.SearchDayBackColor) == 3));
             ((RadioButton)view.m_CommonMenu.SearchModePanel.Controls["posRadio"]).PerformClick();
-            Assert.True(ViewHost.Pump(() => view.IsSelectedNVRPOS && view.ReceiptList.Visible && view.m_xScreen.Parent != null && view.m_xScreen.Parent.Parent == ViewHost.Field<SplitContainer>(view, "spXScreenAndPOS")));
-            foreach (TreeNode recorder in view.m_CommonMenu.CustomDeviceTreeview.treeView.Nodes.Cast<TreeNode>().Where(n => n.Text != "DVR Store").ToList())
-                foreach (TreeNode node in recorder.Nodes.Cast<TreeNode>().Concat(new[] { recorder }))
-                    node.Checked = false;
             ViewHost.Field<CustomDateTimePicker>(view, "POSEndTime").SetTime(DateTime.Today.AddHours(23));
             Func<Label> the1st = () => view.m_calendar.DatelabelList.Cast<Label>().SingleOrDefault(l => l.Text == "1" && l.BackColor == view.m_calendar.SearchDayBackColor);
             Assert.True(ViewHost.Pump(() => the1st() != null && view.IsSelectedDVRPOS));
@@ -147,12 +143,8 @@ namespace DllSearchViewMan.Tests
                 endTime.SetTime(DateTime.Today.AddHours(11));
                 Assert.Equal(new[] { "The search time range is not valid." }, Answering(() => Search(view, "coffee")));
 
-                // Only the NVR Lobby, which has no POS: no recorder to search; nothing checked: no recordings.
-                TreeNode[] recorders = view.m_CommonMenu.CustomDeviceTreeview.treeView.Nodes.Cast<TreeNode>().ToArray();
-                foreach (TreeNode node in recorders.SelectMany(r => r.Nodes.Cast<TreeNode>().Concat(new[] { r })))
-                    node.Checked = node.Text == "NVR Lobby";
-                Assert.Equal(new[] { "You do not have the right to search POS data." }, Answering(() => Search(view, "coffee")));
-                recorders[0].Checked = false;
+                // The DVR Store unchecked (its cameras with it): no recordings.
+                view.m_CommonMenu.CustomDeviceTreeview.treeView.Nodes.Cast<TreeNode>().Single().Checked = false;
                 Assert.True(ViewHost.Pump(() => view.m_calendar.DatelabelList.Cast<Label>().All(l => l.BackColor != view.m_calendar.SearchDayBackColor)));
                 Assert.Equal(new[] { "No recorded data." }, Answering(() => Search(view, "coffee")));
                 Assert.Equal(0, view.ListSearchCtrl.RowCount);
