@@ -107,14 +107,18 @@ namespace CommonMenuControlLib
             folderBtn.Visible = mode == SEARCH_MODE.SEC;
         }
 
-        // The mode's device tree: none in folder mode, the recorders with POS in POS mode, else all.
+        // The mode's device tree: none in folder mode, the recorders with POS in POS mode, else all; its pane opens.
         public void CallAddObjectTree(SEARCH_MODE mode)
         {
             m_nTreeMode = mode;
             if (mode == SEARCH_MODE.SEC)
                 ReleaseAllDevcieAuthority();
             else
+            {
                 FillDeviceTree();
+                CustomDeviceTreeview.Parent.Enabled = true;
+                ((GroupPane)CustomDeviceTreeview.Parent).Expand();
+            }
         }
 
         // A new channel list or changed objects rebuild the device tree.

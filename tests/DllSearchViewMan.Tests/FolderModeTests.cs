@@ -140,6 +140,11 @@ namespace DllSearchViewMan.Tests
                 Open(view, "NVR Lobby_Entrance().sec");
                 Assert.True(ViewHost.Pump(() => view.m_curTileStatus != null && view.m_curTileStatus.m_bMediaOpen && view.m_curTileStatus.m_nPbSpeed == 1));
                 Assert.Equal(DateTime.Today.AddDays(1 - DateTime.Today.Day).AddHours(9), view.MainTimelineCtrl.GetCurTime().ToDateTime().AddSeconds(-view.MainTimelineCtrl.GetCurTime().wSecond));
+
+                // Basic mode again: the device tree open, the recorded days marked, the 1st's four rows.
+                SmartSearchSteps.Mode(view, "basicRadio");
+                Assert.True(view.m_CommonMenu.CustomDeviceTreeview.Enabled && view.m_CommonMenu.CustomDeviceTreeview.Height > 0);
+                SmartSearchSteps.PickDay(view, 1, 4);
             }
         }
 

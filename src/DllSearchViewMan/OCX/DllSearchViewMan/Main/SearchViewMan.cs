@@ -367,13 +367,14 @@ namespace DllSearchViewMan
             Load += (s, e) => SetFormPosition();
         }
 
-        // Another choice of cameras in the device tree marks their recorded days of the shown month and drops the rows of the cameras left out;
-        // the devices checked set the overlap-track choice and the POS screen.
+        // Another choice of cameras in the device tree (or the tree rebuilt after a mode switch cleared the marks, no answer pending) marks their
+        // recorded days of the shown month and drops the rows of the cameras left out; the devices checked set the overlap-track choice and the POS screen.
         private void ReloadRecDays()
         {
             SetOverlapTrackUI(m_CommonMenu.GetAuthoritedNodes().Count(n => n.Checked || n.Nodes.Cast<TreeNode>().Any(c => c.Checked)));
             UpdateTimeIineAfterCheck(m_CommonMenu.GetAuthoritedNodes().SelectMany(n => n.Nodes.Cast<TreeNode>()).Where(c => c.Checked).Select(c => m_DataCenter.GetChannel(Guid.Parse(c.Name))).ToList());
-            if (!m_calendar.CheckSameSelectCamList())
+            if (!m_calendar.CheckSameSelectCamList() || (m_calendar.m_calendarCtrl.m_lstSearchCalendarCamUID.Count == 0
+                && !m_calendar.DatelabelList.Cast<Label>().Any(l => l.BackColor == m_calendar.SearchDayBackColor || l.BackColor == m_calendar.SelectBakColor)))
                 m_calendar.m_calendarCtrl.Request_SearchCalendar(int.Parse(m_calendar.combo_Year.GetSelectedItemText()), int.Parse(m_calendar.combo_Month.GetSelectedItemText()));
         }
 
