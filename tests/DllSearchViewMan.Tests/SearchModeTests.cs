@@ -81,6 +81,8 @@ namespace DllSearchViewMan.Tests
 
                 SmartSearchSteps.Mode(view, "posRadio");
                 Assert.True(basicShown() && ViewHost.Field<Control>(view, "POSSearchStartBtn").Visible && !ViewHost.Field<Control>(view, "TimeLineSearchBtn").Visible);
+                SmartSearchSteps.Mode(view, "basicRadio");
+                SmartSearchSteps.PickDay(view, 1, 4);   // the full tree again: the recorded days marked again, the 1st lists its rows
 
                 SmartSearchSteps.Mode(view, "folderRadio");
                 Assert.True(basicShown() && view.IsSECFileMode() && !view.m_calendar.Enabled && !ViewHost.Field<Control>(view, "BookmarkSearchBtn").Enabled);
