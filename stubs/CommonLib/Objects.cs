@@ -1,9 +1,6 @@
 // Stand-in for CommonLib's message objects (the maker's common library): requests/answers, events, media frames and the base of all data objects.
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace CommonLib
 {
@@ -46,8 +43,6 @@ namespace CommonLib
         public uint m_nScreenID;
         public uint m_nSeqID;
         public List<BaseObj> m_lstData = new List<BaseObj>();
-        // The men the request passed on its way down, last one on top; the answer goes back to the top one.
-        public Stack<MAN_TYPE> m_stkRequestor = new Stack<MAN_TYPE>();
 
         public RequestObj() { }
 
@@ -56,9 +51,9 @@ namespace CommonLib
             m_nCommand = nCommand;
         }
 
+        // A man passing the request down notes itself; here answers go back through the asking man's input, so nothing is kept.
         public void PushRequestor(MAN_TYPE nManType)
         {
-            m_stkRequestor.Push(nManType);
         }
     }
 
@@ -112,24 +107,14 @@ namespace CommonLib
         public MetaFrame() { nMediaType = MEDIA_TYPE.META; }
     }
 
-    // Text metadata that comes with a frame (overlay XML) and its texts, to be drawn over the picture.
+    // Text metadata that comes with a frame (overlay XML), to be drawn over the picture; the renderer reads the texts and their places from the XML itself.
     public class MetaInfo
     {
         public string m_strMetaData;
         public Type m_XMLType;
-        public List<string> m_lstMetaText = new List<string>();
 
         public void ParseMetaDataList()
         {
-            m_lstMetaText.Clear();
-            try
-            {
-                m_lstMetaText.AddRange(XElement.Parse(m_strMetaData).DescendantNodes().OfType<XText>().Select(t => t.Value.Trim()));
-            }
-            catch (XmlException)
-            {
-                m_lstMetaText.Add(m_strMetaData);
-            }
         }
     }
 }
