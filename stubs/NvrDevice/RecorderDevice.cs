@@ -1,4 +1,4 @@
-// Stand-in for the recorders (NVR/DVR, devices) the view searches: core (data file, requests answered from a worker thread), channel list, recorded days, time search, overlap tracks.
+// Stand-in for the recorders (NVR/DVR, devices) the view searches: core (data file, units with their recorder's address, requests answered from a worker thread), channel list, recorded days, time search, overlap tracks.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -29,13 +29,13 @@ namespace NvrDevice
             foreach (XElement xRec in XElement.Load(strDataFile).Elements("Recorder"))
             {
                 TimeSpan offset = TimeSpan.Parse(((string)xRec.Attribute("utcOffset")).TrimStart('+'));
-                Recorder rec = new Recorder { Uuid = Id((string)xRec.Attribute("name")), Name = (string)xRec.Attribute("name"), Capability = Hex(xRec),
+                Recorder rec = new Recorder { Uuid = Id((string)xRec.Attribute("name")), Name = (string)xRec.Attribute("name"), PeerAddress = (string)xRec.Attribute("address"), Capability = Hex(xRec),
                     RecorderType = (RECORDER_TYPE)Enum.Parse(typeof(RECORDER_TYPE), (string)xRec.Attribute("type") ?? "NVR"),
                     m_TimeZone = xRec.Attribute("dst") == null ? new TimeZoneInfo2(new TimeZoneInfo2.TIME_ZONE_INFORMATION { Bias = -(int)offset.TotalMinutes })
                         : new TimeZoneInfo2(DstZone(offset, (string)xRec.Attribute("dst"))) };
                 Add(rec, xRec);
                 foreach (XElement xCam in xRec.Elements("Camera"))
-                    Add(new Camera { Uuid = Id(xRec.Attribute("name") + "/" + xCam.Attribute("name")), ParentUuid = rec.Uuid, Name = (string)xCam.Attribute("name"), Capability = Hex(xCam), m_nLiveProfile = 1,
+                    Add(new Camera { Uuid = Id(xRec.Attribute("name") + "/" + xCam.Attribute("name")), ParentUuid = rec.Uuid, Name = (string)xCam.Attribute("name"), PeerAddress = rec.PeerAddress, Capability = Hex(xCam), m_nLiveProfile = 1,
                         ChannelType = (CHANNEL_TYPE)Enum.Parse(typeof(CHANNEL_TYPE), (string)xCam.Attribute("channel") ?? "CAMERA") }, xCam);
             }
             new Thread(() => { foreach (Action work in m_queWork.GetConsumingEnumerable()) work(); }) { IsBackground = true, Name = "recorder" }.Start();

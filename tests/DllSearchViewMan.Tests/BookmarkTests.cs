@@ -90,7 +90,7 @@ namespace DllSearchViewMan.Tests
 
                 Viewer.Click(view, "BookmarkBtn");
                 Assert.Contains(popups.Seen, s => s.Contains(" 08:05:01") && s.Contains("Entrance"));
-                Assert.True(ViewHost.Pump(() => Tab(view).Contains("2 Van parked Entrance() " + view.m_curDate.ToDateTime().Add(new TimeSpan(8, 5, 1)).ToString("yyyy-MM-dd HH:mm:ss"))));
+                Assert.True(ViewHost.Pump(() => Tab(view).Contains("2 Van parked Entrance(nvr-lobby) " + view.m_curDate.ToDateTime().Add(new TimeSpan(8, 5, 1)).ToString("yyyy-MM-dd HH:mm:ss"))));
                 Assert.Contains(view.MainTimelineCtrl.GetBookmarks().Cast<Bookmark>(), b => b.m_strDescription == "Van parked" && Viewer.Time(view.MainTimelineCtrl) == b.m_tStart.ToDateTime().ToString("HH:mm:ss"));
 
                 popups.Seen.Clear();
@@ -101,7 +101,7 @@ namespace DllSearchViewMan.Tests
                 Assert.True(view.BookmarkSearchCtrl.Visible);
                 popups.Name = "Van left";
                 Menu(view, 1, view.m_Strings.strMODIFY);
-                Assert.True(ViewHost.Pump(() => Tab(view).Length == 2 && Tab(view)[1].StartsWith("2 Van left Entrance()")));
+                Assert.True(ViewHost.Pump(() => Tab(view).Length == 2 && Tab(view)[1].StartsWith("2 Van left Entrance(nvr-lobby)")));
                 Menu(view, 1, view.m_Strings.strDELETE);
                 Assert.True(ViewHost.Pump(() => Tab(view).Length == 1));
                 Assert.DoesNotContain(view.MainTimelineCtrl.GetBookmarks().Cast<Bookmark>(), b => b.m_strDescription == "Van left");

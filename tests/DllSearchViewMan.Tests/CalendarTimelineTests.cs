@@ -125,7 +125,7 @@ namespace DllSearchViewMan.Tests
                 SearchDay(view, 3, 1);
                 Assert.True(ViewHost.Pump(() => view.m_calendar.combo_Overlap.Visible && view.m_calendar.combo_Overlap.Count == 2));
                 view.m_calendar.combo_Overlap.SelectedIndex = 1;
-                Assert.True(ViewHost.Pump(() => Rows(view).SequenceEqual(new[] { "Entrance() 06:00:00-08:00:00" })));
+                Assert.True(ViewHost.Pump(() => Rows(view).SequenceEqual(new[] { "Entrance(nvr-lobby) 06:00:00-08:00:00" })));
                 tree.Nodes[1].Nodes[0].Checked = true;
                 Assert.True(ViewHost.Pump(() => !view.m_calendar.combo_Overlap.Visible));
 
@@ -151,7 +151,7 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
                 SearchDay(view, 1, 4);
-                Assert.Equal(new[] { "Entrance() 00:00:00-17:30:00", "Lobby() 07:00:00-19:00:00", "Till() 09:00:00-21:00:00", "Aisle() 09:00:00-12:00:00" }, Rows(view));
+                Assert.Equal(new[] { "Entrance(nvr-lobby) 00:00:00-17:30:00", "Lobby(nvr-lobby) 07:00:00-19:00:00", "Till(dvr-store) 09:00:00-21:00:00", "Aisle(dvr-store) 09:00:00-12:00:00" }, Rows(view));
                 TimeLineControl entrance = view.m_ltTimeSearch.getTimeLineControl(0);
                 Assert.Equal(SearchViewMan.m_ContinueColor.ToArgb(), ColorAt(entrance, 11, 0).ToArgb());
                 Assert.Equal(SearchViewMan.m_MotionColor.ToArgb(), ColorAt(entrance, 8, 10).ToArgb());
@@ -210,7 +210,7 @@ namespace DllSearchViewMan.Tests
 
                 DataGridViewRowCollection rows = view.ListSearchCtrl.Rows;
                 Assert.True(ViewHost.Pump(() => rows.Count == 4));
-                Assert.Equal(new[] { "Entrance()", "Entrance()", "Till()", "Aisle()" }, rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+                Assert.Equal(new[] { "Entrance(nvr-lobby)", "Entrance(nvr-lobby)", "Till(dvr-store)", "Aisle(dvr-store)" }, rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
                 Assert.Equal(RECORD_TYPE.Motion, rows[0].Cells[1].Value);
                 Assert.Equal(DateTime.Today.AddMonths(0).AddDays(1 - DateTime.Today.Day).AddHours(8), rows[0].Cells[3].Value);
 

@@ -146,7 +146,7 @@ namespace DllSearchViewMan.Tests
             using (FileBackupForm form = OpenBackupForm(view, strFolder))
             {
                 Assert.Equal(strFolder, Find<TextBox>(form, "txt_Path").Text);
-                Assert.Equal(new[] { "Entrance()", "Lobby()", "Till()", "Aisle()" }, Find<DataGridView>(form, "dgv_Backup").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+                Assert.Equal(new[] { "Entrance(nvr-lobby)", "Lobby(nvr-lobby)", "Till(dvr-store)", "Aisle(dvr-store)" }, Find<DataGridView>(form, "dgv_Backup").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
                 Tick(form, 0);
                 Tick(form, 1);
                 Assert.Equal("Waiting", Status(form, 1));
@@ -156,7 +156,7 @@ namespace DllSearchViewMan.Tests
                 Assert.True(ViewHost.Pump(() => boxes.Shown("The backup is complete.")));
                 Assert.Equal(new[] { "100%", "100%", "", "" }, Enumerable.Range(0, 4).Select(i => Status(form, i)));
                 Assert.Equal(2, started.Item2.Of(REQ_TYPE.BACKUP_START).Count);
-                foreach (string strCamera in new[] { "Entrance()", "Lobby()" })
+                foreach (string strCamera in new[] { "Entrance(nvr-lobby)", "Lobby(nvr-lobby)" })
                 {
                     SecReader reader = new SecReader(Path.Combine(strFolder, "NVR Lobby_" + strCamera + ".sec"));
                     SearchTime spans = reader.GetTimeIndexInfo();
@@ -188,7 +188,7 @@ namespace DllSearchViewMan.Tests
                 string strXml = ((OTSBRequest)started.Item2.Of(REQ_TYPE.ADD_OTSBACKUP).Single().m_lstData[0]).m_strDataXml;
                 OTSB_Info info = (OTSB_Info)new XmlSerializer(typeof(OTSB_Info)).Deserialize(new StringReader(strXml));
                 List<OTSBChannel> channels = info.BACKUP_DEVICE.SelectMany(d => d.BACKUP_CHANNEL).ToList();
-                Assert.Equal(new[] { "NVR Lobby_Lobby().sec", "DVR Store_Till().sec" }, channels.Select(c => c.BACKUP_FILENAME));
+                Assert.Equal(new[] { "NVR Lobby_Lobby(nvr-lobby).sec", "DVR Store_Till(dvr-store).sec" }, channels.Select(c => c.BACKUP_FILENAME));
                 Assert.All(channels, c => Assert.Equal(strFolder, c.BACKUP_PATH));
                 // each channel's own recording clamps the chosen 06:00-20:00
                 Assert.Equal(new[] { FirstDay(7, 0), FirstDay(9, 0) }, channels.Select(c => c.REC_STARTTIME.ToDateTime()));
@@ -250,12 +250,12 @@ namespace DllSearchViewMan.Tests
                 SetRange(form, 11, 59, 12, 1);
                 Find<Button>(form, "btn_Backup").PerformClick();
                 Assert.True(ViewHost.Pump(() => boxes.Shown("The backup is complete.")));
-                Assert.Equal(new[] { "NVR Lobby_Entrance().avi", "DVR Store_Aisle().avi" }.OrderBy(f => f), Directory.GetFiles(strFolder).Select(Path.GetFileName).OrderBy(f => f));
-                byte[] btAvi = File.ReadAllBytes(Path.Combine(strFolder, "DVR Store_Aisle().avi"));
+                Assert.Equal(new[] { "NVR Lobby_Entrance(nvr-lobby).avi", "DVR Store_Aisle(dvr-store).avi" }.OrderBy(f => f), Directory.GetFiles(strFolder).Select(Path.GetFileName).OrderBy(f => f));
+                byte[] btAvi = File.ReadAllBytes(Path.Combine(strFolder, "DVR Store_Aisle(dvr-store).avi"));
                 Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(btAvi, 0, 4));
                 Assert.Equal("AVI ", System.Text.Encoding.ASCII.GetString(btAvi, 8, 4));
                 Assert.Equal(61, BitConverter.ToInt32(btAvi, 48));   // frames of 11:59:00-12:00:00, where Aisle's recording ends
-                Assert.Contains(boxes.Seen, m => m.StartsWith("Cameras over 3 megapixels") && m.Contains("Aisle()") && !m.Contains("Entrance()"));
+                Assert.Contains(boxes.Seen, m => m.StartsWith("Cameras over 3 megapixels") && m.Contains("Aisle(dvr-store)") && !m.Contains("Entrance(nvr-lobby)"));
 
                 // nothing recorded in the range: the row fails and nothing is asked of the recorder
                 Tick(form, 3);
@@ -286,7 +286,7 @@ namespace DllSearchViewMan.Tests
                     started.Item2.Of(REQ_TYPE.BACKUP_STOP).Single().m_lstData.Cast<CommonLib.Control.MediaReq>().Single().m_nMediaID);
                 Assert.Equal("Waiting", Status(form, 0));
                 Assert.True(Find<Button>(form, "btn_Backup").Enabled && !Find<Button>(form, "btn_Stop").Enabled);
-                SearchTime spans = new SecReader(Path.Combine(strFolder, "NVR Lobby_Entrance().sec")).GetTimeIndexInfo();
+                SearchTime spans = new SecReader(Path.Combine(strFolder, "NVR Lobby_Entrance(nvr-lobby).sec")).GetTimeIndexInfo();
                 Assert.True(spans.m_tStart.ToDateTime() == FirstDay(7, 0) && spans.m_tEnd.ToDateTime() < FirstDay(10, 0));
 
                 Find<Button>(form, "btn_Backup").PerformClick();
@@ -318,10 +318,10 @@ namespace DllSearchViewMan.Tests
                 Task.Run(() => input.OnEvent(new EventObj { m_Uuid = lobbyUuid })).Wait();
 
                 Assert.True(ViewHost.Pump(() => boxes.Shown("The backup is complete.")));
-                Assert.True(boxes.Shown("The device was disconnected during the backup.") && boxes.Shown("Entrance()\r\nThe backup was stopped."));
-                Assert.Equal(new[] { "Till()", "Aisle()" }, Find<DataGridView>(form, "dgv_Backup").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+                Assert.True(boxes.Shown("The device was disconnected during the backup.") && boxes.Shown("Entrance(nvr-lobby)\r\nThe backup was stopped."));
+                Assert.Equal(new[] { "Till(dvr-store)", "Aisle(dvr-store)" }, Find<DataGridView>(form, "dgv_Backup").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
                 Assert.Equal("100%", Status(form, 0));
-                Assert.True(File.Exists(Path.Combine(strFolder, "DVR Store_Till().sec")) && !File.Exists(Path.Combine(strFolder, "NVR Lobby_Lobby().sec")));
+                Assert.True(File.Exists(Path.Combine(strFolder, "DVR Store_Till(dvr-store).sec")) && !File.Exists(Path.Combine(strFolder, "NVR Lobby_Lobby(nvr-lobby).sec")));
             }
         }
     }

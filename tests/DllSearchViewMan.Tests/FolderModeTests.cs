@@ -132,12 +132,12 @@ namespace DllSearchViewMan.Tests
                 Assert.True(view.m_CommonMenu.folderBtn.Visible && view.m_CommonMenu.folderBtn.Enabled);
                 Assert.False(view.m_calendar.Enabled || ViewHost.Field<Button>(view, "BackupBtn").Enabled);
                 ChooseFolder(view);
-                Assert.Equal(new[] { "DVR Store_Till() 09:30:00-09:31:00", "NVR Lobby_Entrance() 09:00:00-09:01:00", "NVR Lobby_Lobby() 09:00:00-09:01:00" }, CalendarTimelineTests.Rows(view));
+                Assert.Equal(new[] { "DVR Store_Till(dvr-store) 09:30:00-09:31:00", "NVR Lobby_Entrance(nvr-lobby) 09:00:00-09:01:00", "NVR Lobby_Lobby(nvr-lobby) 09:00:00-09:01:00" }, CalendarTimelineTests.Rows(view));
                 // The rows belong to the window's thread (made on the file reader's thread they are never drawn).
                 Assert.DoesNotContain(All(view.m_ltTimeSearch), c => c.InvokeRequired);
 
                 // A file plays in a tile from its first frame, as the main timeline shows.
-                Open(view, "NVR Lobby_Entrance().sec");
+                Open(view, "NVR Lobby_Entrance(nvr-lobby).sec");
                 Assert.True(ViewHost.Pump(() => view.m_curTileStatus != null && view.m_curTileStatus.m_bMediaOpen && view.m_curTileStatus.m_nPbSpeed == 1));
                 Assert.Equal(DateTime.Today.AddDays(1 - DateTime.Today.Day).AddHours(9), view.MainTimelineCtrl.GetCurTime().ToDateTime().AddSeconds(-view.MainTimelineCtrl.GetCurTime().wSecond));
             }
@@ -149,17 +149,17 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = StartInFolderMode())
             {
                 ChooseFolder(view);
-                Assert.True(AnswerPassword(null, () => Open(view, "DVR Store_Till().sec")));
+                Assert.True(AnswerPassword(null, () => Open(view, "DVR Store_Till(dvr-store).sec")));
                 Assert.Empty(view.MainTimelineCtrl.GetRecData());
-                Assert.Null(view.m_xScreen.GetTileFromCamUID(Uuid(view, "DVR Store_Till().sec")));
+                Assert.Null(view.m_xScreen.GetTileFromCamUID(Uuid(view, "DVR Store_Till(dvr-store).sec")));
 
                 // A wrong password does not open it.
-                Assert.True(AnswerPassword("wrong123", () => Open(view, "DVR Store_Till().sec")));
-                Assert.True(ViewHost.Pump(() => view.m_xScreen.GetTileFromCamUID(Uuid(view, "DVR Store_Till().sec")) == null));
+                Assert.True(AnswerPassword("wrong123", () => Open(view, "DVR Store_Till(dvr-store).sec")));
+                Assert.True(ViewHost.Pump(() => view.m_xScreen.GetTileFromCamUID(Uuid(view, "DVR Store_Till(dvr-store).sec")) == null));
 
-                Assert.True(AnswerPassword(SecFolder.PASSWORD, () => Open(view, "DVR Store_Till().sec")));
+                Assert.True(AnswerPassword(SecFolder.PASSWORD, () => Open(view, "DVR Store_Till(dvr-store).sec")));
                 Assert.True(ViewHost.Pump(() => view.m_curTileStatus != null && view.m_curTileStatus.m_bMediaOpen));
-                Assert.False(AnswerPassword(null, () => Open(view, "NVR Lobby_Lobby().sec")));
+                Assert.False(AnswerPassword(null, () => Open(view, "NVR Lobby_Lobby(nvr-lobby).sec")));
             }
         }
 
@@ -173,7 +173,7 @@ namespace DllSearchViewMan.Tests
                 DataGridViewRowCollection rows = view.ListSearchCtrl.Rows;
                 Func<string[]> listed = () => rows.Cast<DataGridViewRow>().Select(r => string.Format("{0} {1:dd HH:mm}-{2:HH:mm}", r.Cells[2].Value, r.Cells[3].Value, r.Cells[4].Value)).ToArray();
                 string strDay = DateTime.Today.AddDays(1 - DateTime.Today.Day).ToString("dd");
-                Assert.Equal(new[] { "Till() " + strDay + " 09:30-09:31", "Entrance() " + strDay + " 09:00-09:01", "Lobby() " + strDay + " 09:00-09:01" }, listed());
+                Assert.Equal(new[] { "Till(dvr-store) " + strDay + " 09:30-09:31", "Entrance(nvr-lobby) " + strDay + " 09:00-09:01", "Lobby(nvr-lobby) " + strDay + " 09:00-09:01" }, listed());
 
                 // The range's days come from the date pickers (the calendar popups), its times from the time pickers.
                 foreach (string strEnd in new[] { "start", "end" })
@@ -185,7 +185,7 @@ namespace DllSearchViewMan.Tests
                 ViewHost.Field<DateTimePicker>(view, "startLogTimePickerCtrl").Value = DateTime.Today.AddHours(9).AddMinutes(15);
                 ViewHost.Field<Button>(view, "GotoBtn").PerformClick();
                 Assert.True(ViewHost.Pump(() => rows.Count == 1));
-                Assert.Equal(new[] { "Till() " + strDay + " 09:30-09:31" }, listed());
+                Assert.Equal(new[] { "Till(dvr-store) " + strDay + " 09:30-09:31" }, listed());
 
                 // A double-click on a listed recording plays its file.
                 view.ListSearchCtrl.CurrentCell = rows[0].Cells[0];
@@ -200,9 +200,9 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = StartInFolderMode())
             {
                 ChooseFolder(view);
-                Open(view, "NVR Lobby_Entrance().sec");
-                Open(view, "NVR Lobby_Lobby().sec");
-                Assert.True(ViewHost.Pump(() => view.m_xScreen.GetTileStatusFromCamUID(Uuid(view, "NVR Lobby_Lobby().sec")).m_bMediaOpen));
+                Open(view, "NVR Lobby_Entrance(nvr-lobby).sec");
+                Open(view, "NVR Lobby_Lobby(nvr-lobby).sec");
+                Assert.True(ViewHost.Pump(() => view.m_xScreen.GetTileStatusFromCamUID(Uuid(view, "NVR Lobby_Lobby(nvr-lobby).sec")).m_bMediaOpen));
                 // The result the tile shows under its name.
                 Func<string, string> result = strFile => (string)typeof(XTile.Tile).GetField("m_strSignature", BindingFlags.NonPublic | BindingFlags.Instance)
                     .GetValue(view.m_xScreen.GetTileFromCamUID(Uuid(view, strFile)));
@@ -217,13 +217,13 @@ namespace DllSearchViewMan.Tests
                 Assert.True(progress.IsDisposed && view.Enabled);
                 System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
                 ViewHost.Pump(() => watch.ElapsedMilliseconds > 500);
-                Assert.Null(result("NVR Lobby_Entrance().sec") ?? result("NVR Lobby_Lobby().sec"));
+                Assert.Null(result("NVR Lobby_Entrance(nvr-lobby).sec") ?? result("NVR Lobby_Lobby(nvr-lobby).sec"));
 
                 // Run through, it gives each file's result and the popup closes at 100 %.
                 verify.PerformClick();
                 Assert.True(ViewHost.Pump(() => !Application.OpenForms.OfType<Popup.ProgressPopUp>().Any() && view.Enabled));
-                Assert.Equal("No digital signature", result("NVR Lobby_Entrance().sec"));
-                Assert.Equal("No digital signature", result("NVR Lobby_Lobby().sec"));
+                Assert.Equal("No digital signature", result("NVR Lobby_Entrance(nvr-lobby).sec"));
+                Assert.Equal("No digital signature", result("NVR Lobby_Lobby(nvr-lobby).sec"));
             }
         }
     }

@@ -23,7 +23,7 @@ namespace DllSearchViewMan.Tests
             SearchViewMan view = started.Item1;
             MaskingBackupPanel panel = ViewHost.Field<MaskingBackupPanel>(view, "m_MaskingBackupPanel");
             Assert.True(panel.Visible && !panel.Enabled);
-            Label row = All(view.m_ltTimeSearch).OfType<Label>().First(l => l.Text == "Entrance()");
+            Label row = All(view.m_ltTimeSearch).OfType<Label>().First(l => l.Text == "Entrance(nvr-lobby)");
             ViewHost.Raise(row, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
             Assert.True(ViewHost.Pump(() => panel.Enabled));
             Find<TextBox>(panel, "txt_BackupPath").Text = strFolder;
@@ -67,7 +67,7 @@ namespace DllSearchViewMan.Tests
                 Assert.True(ViewHost.Pump(() => boxes.Shown("The backup is complete.")));
                 Assert.True(ViewHost.Pump(() => Progress() == null && view.Enabled));
 
-                SecReader reader = new SecReader(Path.Combine(strFolder, "NVR Lobby_Entrance().sec"));
+                SecReader reader = new SecReader(Path.Combine(strFolder, "NVR Lobby_Entrance(nvr-lobby).sec"));
                 SearchTime spans = reader.GetTimeIndexInfo();
                 Assert.True(spans.m_tStart.ToDateTime() == day.AddHours(7) && spans.m_tEnd.ToDateTime() == day.AddHours(8));
                 SecWriter.PrivacyMasking mask = reader.m_lstMask.Single();
@@ -98,7 +98,7 @@ namespace DllSearchViewMan.Tests
                 Assert.Equal(opened.Item2.Of(REQ_TYPE.BACKUP_START).Single().m_lstData.Cast<MediaReq>().Single().m_nMediaID,
                     opened.Item2.Of(REQ_TYPE.BACKUP_STOP).Single().m_lstData.Cast<MediaReq>().Single().m_nMediaID);
                 Assert.False(boxes.Shown("The backup is complete."));
-                Assert.True(new SecReader(Path.Combine(strFolder, "NVR Lobby_Entrance().sec")).GetTimeIndexInfo().m_tEnd.ToDateTime() < day.AddHours(10));
+                Assert.True(new SecReader(Path.Combine(strFolder, "NVR Lobby_Entrance(nvr-lobby).sec")).GetTimeIndexInfo().m_tEnd.ToDateTime() < day.AddHours(10));
             }
         }
 
