@@ -9,7 +9,8 @@ using NvrDevice;
 
 namespace SearchViewHost
 {
-    // The client's part: the recorders of the data file and the logged-in user in its data center, the view joined to the recorders, the service started and the user's permission handed on when the window shows.
+    // The client's part: the recorders of the data file, the logged-in user and the user's group in its data center, the view joined to the recorders,
+    // the service started and the user's permission handed on when the window shows.
     public static class Program
     {
         [STAThread]
@@ -24,8 +25,11 @@ namespace SearchViewHost
             DataCenter dataCenter = DataCenter.GetInstance();
             foreach (BaseUnit unit in recorder.m_lstChannel)
                 dataCenter.Add(unit);
+            UserGroup group = new UserGroup { Uuid = Guid.NewGuid(), m_nPermission = USER_CAP.USER_CAP_SEARCH | USER_CAP.USER_CAP_BACKUP | USER_CAP.USER_CAP_CONTROL };
+            dataCenter.Add(group);
+            dataCenter.UserGroupUuid = group.Uuid;
             dataCenter.UserUuid = Guid.NewGuid();
-            User user = new User { Uuid = dataCenter.UserUuid, Name = "operator", m_nPermission = USER_CAP.USER_CAP_SEARCH | USER_CAP.USER_CAP_BACKUP | USER_CAP.USER_CAP_CONTROL };
+            User user = new User { Uuid = dataCenter.UserUuid, Name = "operator", m_nPermission = group.m_nPermission };
             dataCenter.Add(user);
             SearchViewMan view = new SearchViewMan();
             ISearchInput input = new ISearchInput(view, MAN_TYPE.DOWN);

@@ -98,17 +98,17 @@ namespace CommonLib
             return new SiteTable(this);
         }
 
-        // The rights of the logged-in user's group (every right when the host set no group).
+        // The rights of the logged-in user's group (none when the host set no group).
         public USER_CAP FindParentUserPermission(Guid uuid)
         {
             UserGroup group = GetConfig(UserGroupUuid) as UserGroup;
-            return group == null ? (USER_CAP)uint.MaxValue : group.m_nPermission;
+            return group == null ? USER_CAP.USER_CAP_NONE : group.m_nPermission;
         }
 
         public bool CheckUserPermission(Guid userGroupUuid, USER_CAP nCap)
         {
             UserGroup group = GetConfig(userGroupUuid) as UserGroup;
-            return group == null || (group.m_nPermission & nCap) == nCap;
+            return group != null && (group.m_nPermission & nCap) == nCap;
         }
     }
 }

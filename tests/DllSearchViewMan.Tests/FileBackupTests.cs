@@ -165,6 +165,15 @@ namespace DllSearchViewMan.Tests
                     Assert.Equal(FirstDay(7, 2), spans.m_tEnd.ToDateTime());
                     Assert.Equal(121, reader.ReadFrames("").Count);
                 }
+
+                // The user's group without the backup right: the form offers no camera.
+                Find<Button>(form, "btn_Close").PerformClick();
+                ((UserGroup)DataCenter.GetInstance().GetConfig(DataCenter.GetInstance().UserGroupUuid)).m_nPermission = USER_CAP.USER_CAP_SEARCH;
+                using (FileBackupForm denied = OpenBackupForm(view, strFolder))
+                {
+                    Assert.True(boxes.Shown("Backup is not allowed"));
+                    Assert.Equal(0, Find<DataGridView>(denied, "dgv_Backup").RowCount);
+                }
             }
         }
 
