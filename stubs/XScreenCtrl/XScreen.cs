@@ -496,7 +496,7 @@ namespace XScreenCtrl
         #endregion
 
         #region Signature verification of the files played
-        // Each file read through shows its result on its tile: verified (signed, its frames whole), invalid (signed, damaged) or not signed.
+        // Each file read through shows its result on its tile: verified (signed, the digest of its frames recomputed matches), invalid (signed, changed) or not signed.
         public void Request_verifySignature()
         {
             Tile[] tiles = m_lstTile.Where(t => t.m_Req != null && File.Exists(t.m_Req.m_strFileName)).ToArray();
@@ -525,17 +525,7 @@ namespace XScreenCtrl
         private static string VerifyFile(string strFile)
         {
             SecReader reader = new SecReader(strFile);
-            if (!reader.bSigned)
-                return "No digital signature";
-            try
-            {
-                reader.GetTimeIndexInfo();
-                return "Signature verified";
-            }
-            catch (EndOfStreamException)
-            {
-                return "Signature invalid";
-            }
+            return !reader.bSigned ? "No digital signature" : reader.VerifySignature() ? "Signature verified" : "Signature invalid";
         }
 
         public void Cancel_verifySignature()

@@ -51,7 +51,7 @@ namespace DllSearchViewMan.Tests
             }
         }
 
-        // Passes the view's requests down to the recorder, keeping them; a request it answers itself (the client's part) goes no further.
+        // Passes the view's requests down to the example's client and recorder, keeping them; a request it answers itself goes no further.
         internal sealed class Client : IBaseMan
         {
             public readonly List<RequestObj> Got = new List<RequestObj>();
@@ -94,7 +94,7 @@ namespace DllSearchViewMan.Tests
         {
             Tuple<SearchViewMan, RecorderDevice> built = ViewHost.Start();
             SearchViewMan view = built.Item1;
-            Client client = new Client { Recorder = built.Item2 };
+            Client client = new Client { Recorder = view.m_lstInput[0].m_BaseMan };
             view.m_lstInput[0] = new IManInput { m_nManType = MAN_TYPE.DOWN, m_BaseMan = client };
             Func<Label> day = () => view.m_calendar.DatelabelList.Cast<Label>().FirstOrDefault(l => l.Text == "1" && l.Visible && l.BackColor == view.m_calendar.SearchDayBackColor);
             Assert.True(ViewHost.Pump(() => day() != null));

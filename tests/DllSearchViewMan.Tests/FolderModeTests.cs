@@ -124,6 +124,14 @@ namespace DllSearchViewMan.Tests
             return bAsked;
         }
 
+        // The file's last byte (of its last frame) changed, or changed back.
+        private static void Flip(string strFile)
+        {
+            byte[] btFile = File.ReadAllBytes(strFile);
+            btFile[btFile.Length - 1] ^= 1;
+            File.WriteAllBytes(strFile, btFile);
+        }
+
         [Fact]
         public void J14_FolderModeMakesOneTimelinePerSecFileAndGreysOutCalendarAndBackup()
         {
@@ -219,11 +227,15 @@ namespace DllSearchViewMan.Tests
                 ViewHost.Pump(() => watch.ElapsedMilliseconds > 500);
                 Assert.Null(result("NVR Lobby_Entrance(nvr-lobby).sec") ?? result("NVR Lobby_Lobby(nvr-lobby).sec"));
 
-                // Run through, it gives each file's result and the popup closes at 100 %.
-                verify.PerformClick();
-                Assert.True(ViewHost.Pump(() => !Application.OpenForms.OfType<Popup.ProgressPopUp>().Any() && view.Enabled));
-                Assert.Equal("No digital signature", result("NVR Lobby_Entrance(nvr-lobby).sec"));
-                Assert.Equal("No digital signature", result("NVR Lobby_Lobby(nvr-lobby).sec"));
+                // Run through, it gives each file's result (the backups were signed) and the popup closes at 100 %; a frame byte changed fails it.
+                foreach (string strLobby in new[] { "Signature verified", "Signature invalid" })
+                {
+                    verify.PerformClick();
+                    Assert.True(ViewHost.Pump(() => !Application.OpenForms.OfType<Popup.ProgressPopUp>().Any() && view.Enabled));
+                    Assert.Equal("Signature verified", result("NVR Lobby_Entrance(nvr-lobby).sec"));
+                    Assert.Equal(strLobby, result("NVR Lobby_Lobby(nvr-lobby).sec"));
+                    Flip(Path.Combine(SecFolder.Path, "NVR Lobby_Lobby(nvr-lobby).sec"));
+                }
             }
         }
     }

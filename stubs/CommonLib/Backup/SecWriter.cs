@@ -1,4 +1,4 @@
-// Stand-in for CommonLib.Backup's SEC backup files (the maker's common library): SecWriter writes the frames it is given to a .sec file (own simple format below), SecReader reads back its time index and frames.
+// Stand-in for CommonLib.Backup's SEC backup files (the maker's common library): SecWriter writes the frames it is given to a .sec file (own simple format below) and signs them, SecReader reads back its time index and frames and checks the signature.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -10,7 +10,8 @@ using CommonLib.Control;
 namespace CommonLib.Backup
 {
     // File: "SEC1", camera Guid, model, camera, track id, hash of the password key (empty when open), fisheye lens/install/view mode,
-    // masks, signature flag; then frame records: kind (0 video, 1 audio, 2 meta), time (ticks, DST flag), kind data, length, bytes
+    // masks, signature flag (when signed: the signature file's path and the HMAC-SHA256 of all the frame records that follow, keyed by that file's
+    // contents); then frame records: kind (0 video, 1 audio, 2 meta), time (ticks, DST flag), kind data, length, bytes
     // (bytes XOR-ed with the key, the SHA-256 of the password, when there is one).
     public class SecWriter
     {
@@ -38,9 +39,13 @@ namespace CommonLib.Backup
         }
 
         internal static readonly byte[] MAGIC = Encoding.ASCII.GetBytes("SEC1");
+        internal const int SIGNATURE_LENGTH = 32;
         private static SecListInfo m_CurSecList;
         private BinaryWriter m_Writer;
         private readonly byte[] m_btKey;
+        // The signature's key (the signature file's contents; null: not signed) and where the frame records start.
+        private readonly byte[] m_btSignKey;
+        private readonly long m_nFramePos;
 
         public SecWriter(string strPath, string strFile, string strModel, string strCamera, string strPassword, int nTrackID,
             FISHEYE_LENS_TYPE nLensType, uint nInstType, FISHEYE_VIEWMODE_TYPE_SEC nViewMode, int nDewarpParam, byte[] btDewarpData,
@@ -69,7 +74,14 @@ namespace CommonLib.Backup
                 WriteTime(mask.start_time);
                 WriteTime(mask.end_time);
             }
-            m_Writer.Write(bDigitalSignature);
+            m_btSignKey = bDigitalSignature && File.Exists(strSignatureFile) ? File.ReadAllBytes(strSignatureFile) : null;
+            m_Writer.Write(m_btSignKey != null);
+            if (m_btSignKey != null)
+            {
+                m_Writer.Write(Path.GetFullPath(strSignatureFile));
+                m_Writer.Write(new byte[SIGNATURE_LENGTH]);
+            }
+            m_nFramePos = m_Writer.BaseStream.Position;
             if (nMultiType == MULTI_BACKUP_TYPE.MULTI_FIRST || (nMultiType == MULTI_BACKUP_TYPE.MULTI && m_CurSecList == null))
                 m_CurSecList = new SecListInfo { m_strPath = strPath };
             if (nMultiType != MULTI_BACKUP_TYPE.NONE)
@@ -95,6 +107,12 @@ namespace CommonLib.Backup
         {
             if (btKey.Length == 0) return btKey;
             using (SHA256 sha = SHA256.Create()) return sha.ComputeHash(btKey);
+        }
+
+        // The keyed digest of a stream's bytes from where it stands to its end.
+        internal static byte[] Digest(Stream stream, byte[] btKey)
+        {
+            using (HMACSHA256 hmac = new HMACSHA256(btKey)) return hmac.ComputeHash(stream);
         }
 
         internal static byte[] Crypt(byte[] btData, byte[] btKey)
@@ -153,9 +171,18 @@ namespace CommonLib.Backup
             return WriteFrame(2, frame, w => { });
         }
 
+        // A signed file gets the digest of the frames written in the place kept for it.
         public void Close()
         {
             if (m_Writer == null) return;
+            if (m_btSignKey != null)
+            {
+                m_Writer.Flush();
+                m_Writer.BaseStream.Position = m_nFramePos;
+                byte[] btDigest = Digest(m_Writer.BaseStream, m_btSignKey);
+                m_Writer.BaseStream.Position = m_nFramePos - SIGNATURE_LENGTH;
+                m_Writer.Write(btDigest);
+            }
             m_Writer.Close();
             m_Writer = null;
         }
@@ -181,8 +208,10 @@ namespace CommonLib.Backup
         private byte[] m_btKeyCheck = new byte[0];
         private long m_nFramePos = -1;
         public bool bEncrypt;
-        // The file was written with a digital signature.
+        // The file was written with a digital signature: the signature file that keyed it and the digest.
         public bool bSigned;
+        private string m_strSignatureFile;
+        private byte[] m_btSignature;
         // The privacy masks the file keeps (the areas a player hides).
         public List<SecWriter.PrivacyMasking> m_lstMask = new List<SecWriter.PrivacyMasking>();
 
@@ -204,6 +233,11 @@ namespace CommonLib.Backup
                         m_lstMask.Add(new SecWriter.PrivacyMasking { left_up = new Point(r.ReadInt32(), r.ReadInt32()), right_down = new Point(r.ReadInt32(), r.ReadInt32()),
                             isFullLengthMasking = r.ReadBoolean(), start_time = ReadTime(r), end_time = ReadTime(r) });
                     bSigned = r.ReadBoolean();
+                    if (bSigned)
+                    {
+                        m_strSignatureFile = r.ReadString();
+                        m_btSignature = r.ReadBytes(SecWriter.SIGNATURE_LENGTH);
+                    }
                     m_nFramePos = r.BaseStream.Position;
                 }
             }
@@ -213,6 +247,17 @@ namespace CommonLib.Backup
         private static SYSTEM_TIME ReadTime(BinaryReader r)
         {
             return new SYSTEM_TIME(new DateTime(r.ReadInt64()), r.ReadByte());
+        }
+
+        // The digest of the frames recomputed with the signature file's key is the one kept: nothing has changed since the file was signed.
+        public bool VerifySignature()
+        {
+            if (!bSigned || m_nFramePos < 0 || !File.Exists(m_strSignatureFile)) return false;
+            using (FileStream fs = File.OpenRead(m_strFile))
+            {
+                fs.Position = m_nFramePos;
+                return Convert.ToBase64String(SecWriter.Digest(fs, File.ReadAllBytes(m_strSignatureFile))) == Convert.ToBase64String(m_btSignature);
+            }
         }
 
         // The frames of the file; null when the password does not open it.
