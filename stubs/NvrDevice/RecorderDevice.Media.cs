@@ -1,4 +1,4 @@
-// Stand-in for the recorders' media: video profiles, streams opened (an error where the data holds no recording), controlled (speed, direction, frame step, seek) and closed; frames with their times at the stream's speed.
+// Stand-in for the recorders' media: video profiles, streams opened (an error where the data holds no recording; the answer carries the stream's recordings), controlled (speed, direction, frame step, seek) and closed; frames with their times at the stream's speed.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -59,8 +59,12 @@ namespace NvrDevice
             {
                 case REQ_TYPE.MEDIA_OPEN:
                     DateTime start = media.m_lstTime.Count > 0 ? media.m_lstTime[0].m_tStart.ToDateTime() : DateTime.Now, end = media.m_lstTime.Count > 0 ? media.m_lstTime[0].m_tEnd.ToDateTime() : start;
-                    bool bFound = m_dicUnit.ContainsKey(media.Uuid) && Recorded(media.Uuid, start.Date, end > start ? end : start.Date.AddDays(1));
-                    Reply(req, REQ_TYPE.RES_MEDIA_OPEN, bFound, media);
+                    end = end > start ? end : start.Date.AddDays(1);
+                    bool bFound = m_dicUnit.ContainsKey(media.Uuid) && Recorded(media.Uuid, start.Date, end);
+                    // The answer carries the stream's recordings (the camera's on its track, from the start's day to the end or that day's end):
+                    // the stream goes from one to the next and ends after the last.
+                    Reply(req, REQ_TYPE.RES_MEDIA_OPEN, bFound, media, new SearchTime { Uuid = media.Uuid, m_lstRecData = Records(media.Uuid)
+                        .Where(r => r.m_nTrackID == Math.Max(media.m_nTrackID, 0) && r.m_tEnd.ToDateTime() >= start.Date && r.m_tStart.ToDateTime() <= end).ToList() });
                     if (bFound && media.D_OnMedia != null)
                         Open(media, start);
                     break;

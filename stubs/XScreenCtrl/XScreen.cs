@@ -161,6 +161,7 @@ namespace XScreenCtrl
                 tile.Status.m_bMediaOpen = true;
                 tile.Status.m_nPlayCapV2 = uint.MaxValue;
                 tile.Status.m_nPlaySpeedCapV2 = tile.Status.m_nPlaySpeedSlowCapV2 = (PLAYBACK_SPEED_CAP)0xFFFF;
+                tile.m_lstRec = ResObj.m_lstData.OfType<SearchTime>().Select(st => st.m_lstRecData).FirstOrDefault();
             }
             else
                 tile.Clear();
@@ -356,6 +357,16 @@ namespace XScreenCtrl
                 SearchTime timeline = m_lstSyncTimeline.Find(s => s.m_lstCamUuid.Contains(tile.m_Req.Uuid));
                 if (timeline != null)
                     tile.bNoData = !timeline.m_lstRecData.Exists(r => r.m_tStart <= time && time <= r.m_tEnd);
+                else if (tile.m_lstRec != null && tile.m_dRate != 0 && !tile.m_lstRec.Exists(r => r.m_tStart <= time && time <= r.m_tEnd))
+                {
+                    // The recorder's stream goes on at the next recording (backward: the one before); after the last (before the first) it stops where that one ends.
+                    bool bForward = tile.m_dRate > 0;
+                    List<SearchTime.Record> lstRec = (bForward ? tile.m_lstRec.OrderBy(r => r.m_tStart.ToDateTime()) : tile.m_lstRec.OrderByDescending(r => r.m_tEnd.ToDateTime())).ToList();
+                    SearchTime.Record next = lstRec.FirstOrDefault(r => bForward ? r.m_tStart > time : r.m_tEnd < time), last = lstRec.LastOrDefault(r => bForward ? r.m_tEnd < time : r.m_tStart > time);
+                    tile.Control(next != null ? tile.Status.m_nPbCtrl : MEDIA_CONTROL.STOP, next != null ? tile.Status.m_nPbSpeed : 0,
+                        next != null ? (bForward ? next.m_tStart : next.m_tEnd) : last == null ? time : bForward ? last.m_tEnd : last.m_tStart);
+                    time = tile.Time;
+                }
                 if (bNewFrame || tile.m_dtTime.Ticks / TimeSpan.TicksPerSecond != nSecond)
                 {
                     if (OnNotifyPlaybackTime != null)

@@ -29,6 +29,8 @@ namespace XTile
         internal string m_strPtz;
         // The played file's digital-signature verification result.
         internal string m_strSignature;
+        // The recordings of the stream played (from the recorder's answer): the clock goes from one to the next and stops after the last.
+        internal List<SearchTime.Record> m_lstRec;
 
         internal SYSTEM_TIME Time
         {
@@ -44,6 +46,7 @@ namespace XTile
             m_bShowGrid = false;
             m_strPtz = null;
             m_strSignature = null;
+            m_lstRec = null;
             Status = new TileStatus();
         }
 
@@ -98,7 +101,7 @@ namespace XTile
                 else if (pts.Length == 2)
                     g.DrawLine(Pens.Yellow, pts[0], pts[1]);
             }
-            string strState = !Status.m_bMediaOpen ? "Connecting" : bNoData ? "No Data" : m_dRate == 0 ? "Pause" : (m_dRate > 0 ? "Play x" : "Reverse x") + Math.Abs(m_dRate);
+            string strState = !Status.m_bMediaOpen ? "Connecting" : bNoData ? "No Data" : m_dRate == 0 ? (Status.m_nPbCtrl == MEDIA_CONTROL.STOP ? "Stop" : "Pause") : (m_dRate > 0 ? "Play x" : "Reverse x") + Math.Abs(m_dRate);
             g.DrawString(m_strName + "\n" + strState + (m_strPtz == null ? "" : "\nPTZ " + m_strPtz) + (m_strSignature == null ? "" : "\n" + m_strSignature), font, Brushes.White, 4, 4);
             g.DrawString(m_dtTime.ToString(strTimeFormat), font, Brushes.White, 4, nHeight - font.Height - 4);
             g.ResetTransform();

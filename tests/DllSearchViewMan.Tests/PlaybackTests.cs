@@ -152,6 +152,27 @@ namespace DllSearchViewMan.Tests
             }
         }
 
+        // The tile plays the recorder's stream: across a gap it goes on at the next recording, after the day's last it stops at its end.
+        [Fact]
+        public void J8_PlayGoesOnAtTheNextRecordingAndStopsAfterTheLast()
+        {
+            using (SearchViewMan view = ViewHost.Start().Item1)
+            {
+                Viewer.PickDay(view, 0, 2);
+                TileStatus tile = Viewer.Open(view, "Entrance");
+                DateTimePicker goTo = (DateTimePicker)view.Controls.Find("GoToTimePickerCtrl", true).Single();
+                goTo.Value = DateTime.Today.AddHours(12).AddMinutes(4).AddSeconds(58);
+                Viewer.Click(view, "GotoBtn");
+                Assert.Equal("12:30:00", Viewer.TimeAfter(view, "12:30:00"));
+                Assert.Equal(MEDIA_CONTROL.PLAY, tile.m_nPbCtrl);
+
+                goTo.Value = DateTime.Today.AddHours(17).AddMinutes(59).AddSeconds(58);
+                Viewer.Click(view, "GotoBtn");
+                Assert.True(ViewHost.Pump(() => tile.m_nPbCtrl == MEDIA_CONTROL.STOP));
+                Assert.Equal("18:00:00", Viewer.TimeAfter(view, "18:00:00"));
+            }
+        }
+
         // Fast steps double up to the top speed the tile can do, then go back to 1; slow steps (from a pause) the same with the slow caps.
         [Fact]
         public void FastAndSlowSpeedsStepThroughTheTilesCapabilityAndBackToOne()
