@@ -27,18 +27,13 @@ namespace DllSearchViewMan.Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         OneBtnForm message = form as OneBtnForm;
-                        Seen.Add(message != null ? message.MessageText : string.Join(" ", All(form).OfType<Label>().Select(l => l.Text)));
+                        Seen.Add(message != null ? message.MessageText : string.Join(" ", ViewHost.All(form).OfType<Label>().Select(l => l.Text)));
                         if (form is BookmarkPopup && Name != null)
-                            All(form).OfType<TextBox>().Single().Text = Name;
+                            ViewHost.All(form).OfType<TextBox>().Single().Text = Name;
                         form.DialogResult = form is BookmarkPopup && Name == null ? DialogResult.Cancel : DialogResult.OK;
                     }
                 };
                 m_Timer.Start();
-            }
-
-            private static IEnumerable<Control> All(Control parent)
-            {
-                return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
             }
 
             public void Dispose()

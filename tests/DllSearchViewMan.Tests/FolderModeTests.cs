@@ -84,11 +84,6 @@ namespace DllSearchViewMan.Tests
             Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 3 && view.m_ltSECFileInfo.Count == 3 && view.Enabled));
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
-        }
-
         // The file's timeline row stands for the camera the file names (its own id).
         private static Guid Uuid(SearchViewMan view, string strFile)
         {
@@ -99,7 +94,7 @@ namespace DllSearchViewMan.Tests
         private static void Open(SearchViewMan view, string strFile)
         {
             Guid uuid = Uuid(view, strFile);
-            Label row = All(view.m_ltTimeSearch).OfType<Label>().First(l => l.Parent is TimeLineLabel && l.Tag != null && l.Tag.ToString() == uuid.ToString());
+            Label row = ViewHost.All(view.m_ltTimeSearch).OfType<Label>().First(l => l.Parent is TimeLineLabel && l.Tag != null && l.Tag.ToString() == uuid.ToString());
             ViewHost.Raise(row, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
         }
 
@@ -142,7 +137,7 @@ namespace DllSearchViewMan.Tests
                 ChooseFolder(view);
                 Assert.Equal(new[] { "DVR Store_Till(dvr-store) 09:30:00-09:31:00", "NVR Lobby_Entrance(nvr-lobby) 09:00:00-09:01:00", "NVR Lobby_Lobby(nvr-lobby) 09:00:00-09:01:00" }, CalendarTimelineTests.Rows(view));
                 // The rows belong to the window's thread (made on the file reader's thread they are never drawn).
-                Assert.DoesNotContain(All(view.m_ltTimeSearch), c => c.InvokeRequired);
+                Assert.DoesNotContain(ViewHost.All(view.m_ltTimeSearch), c => c.InvokeRequired);
 
                 // A file plays in a tile from its first frame, as the main timeline shows.
                 Open(view, "NVR Lobby_Entrance(nvr-lobby).sec");

@@ -23,16 +23,11 @@ namespace DllSearchViewMan.Tests
             SearchViewMan view = started.Item1;
             MaskingBackupPanel panel = ViewHost.Field<MaskingBackupPanel>(view, "m_MaskingBackupPanel");
             Assert.True(panel.Visible && !panel.Enabled);
-            Label row = All(view.m_ltTimeSearch).OfType<Label>().First(l => l.Text == "Entrance(nvr-lobby)");
+            Label row = ViewHost.All(view.m_ltTimeSearch).OfType<Label>().First(l => l.Text == "Entrance(nvr-lobby)");
             ViewHost.Raise(row, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
             Assert.True(ViewHost.Pump(() => panel.Enabled));
             Find<TextBox>(panel, "txt_BackupPath").Text = strFolder;
             return Tuple.Create(view, started.Item2, panel);
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         private static ProgressPopUp Progress()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using CommonCustomControlLib;
@@ -36,7 +35,7 @@ namespace DllSearchViewMan.Tests
                         else if (strSavePath != null)
                         {
                             // Mono's save dialog: the file name box, then Save.
-                            List<Control> all = All(form).ToList();
+                            List<Control> all = ViewHost.All(form).ToList();
                             ComboBox fileName = all.OfType<ComboBox>().FirstOrDefault(c => c.Text.StartsWith("POS_Search_Result"));
                             if (fileName == null)
                                 continue;
@@ -49,11 +48,6 @@ namespace DllSearchViewMan.Tests
                 act();
             }
             return lstMessage;
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         // As a user does: the pos radio (the tree as it comes: the recorders with POS), the range's end at 23:00 (it starts at the time of now), this month's 1st picked in the calendar.

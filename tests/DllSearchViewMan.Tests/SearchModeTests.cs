@@ -35,9 +35,7 @@ namespace DllSearchViewMan.Tests
 
         public static void Open(SearchViewMan view, Guid camUuid)
         {
-            Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
-            all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
-            Label row = all(view.m_ltTimeSearch).OfType<Label>().First(l => l.Parent is TimeLineLabel && l.Tag != null && l.Tag.ToString() == camUuid.ToString());
+            Label row = ViewHost.All(view.m_ltTimeSearch).OfType<Label>().First(l => l.Parent is TimeLineLabel && l.Tag != null && l.Tag.ToString() == camUuid.ToString());
             Mouse(row, "OnMouseDoubleClick", 5, 5);
         }
 

@@ -60,6 +60,12 @@ namespace DllSearchViewMan.Tests
             throw new MissingFieldException(strName);
         }
 
+        // A control's children, theirs and so on.
+        public static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
         // What a mouse or key does to a control: its protected On... raiser (or the view's handler of that event).
         public static void Raise(object target, string strMethod, EventArgs e)
         {
