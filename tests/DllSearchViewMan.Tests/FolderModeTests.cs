@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CommonMenuControlLib;
 using CommonMessageForms;
@@ -79,7 +78,7 @@ namespace DllSearchViewMan.Tests
         // The folder button's choice: the menu hands the view the folder's .sec files (Mono's folder dialog cannot be driven here).
         private static void ChooseFolder(SearchViewMan view)
         {
-            Action<List<string>> chosen = (Action<List<string>>)typeof(SearchCommonMenu).GetField("SecFilesSelected", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view.m_CommonMenu);
+            Action<List<string>> chosen = ViewHost.Field<Action<List<string>>>(view.m_CommonMenu, "SecFilesSelected");
             chosen(Directory.GetFiles(SecFolder.Path, "*.sec").OrderBy(f => f).ToList());
             Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 3 && view.m_ltSECFileInfo.Count == 3 && view.Enabled));
         }
@@ -93,9 +92,7 @@ namespace DllSearchViewMan.Tests
         // A double-click on the file's row (its name), as the user opens it in a tile.
         private static void Open(SearchViewMan view, string strFile)
         {
-            Guid uuid = Uuid(view, strFile);
-            Label row = ViewHost.All(view.m_ltTimeSearch).OfType<Label>().First(l => l.Parent is TimeLineLabel && l.Tag != null && l.Tag.ToString() == uuid.ToString());
-            ViewHost.Raise(row, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+            SmartSearchSteps.Open(view, Uuid(view, strFile));
         }
 
         // Answers the password prompt the step brings up (null: Cancel) and says whether it came.
@@ -212,8 +209,7 @@ namespace DllSearchViewMan.Tests
                 Open(view, "NVR Lobby_Lobby(nvr-lobby).sec");
                 Assert.True(ViewHost.Pump(() => view.m_xScreen.GetTileStatusFromCamUID(Uuid(view, "NVR Lobby_Lobby(nvr-lobby).sec")).m_bMediaOpen));
                 // The result the tile shows under its name.
-                Func<string, string> result = strFile => (string)typeof(XTile.Tile).GetField("m_strSignature", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .GetValue(view.m_xScreen.GetTileFromCamUID(Uuid(view, strFile)));
+                Func<string, string> result = strFile => ViewHost.Field<string>(view.m_xScreen.GetTileFromCamUID(Uuid(view, strFile)), "m_strSignature");
                 Button verify = ViewHost.Field<CommonViewMenu>(view, "SearchMenu").DigitalSignitureBt;
 
                 // Stop, pressed while the first file is read, ends it: the popup closes, the window comes back, no file gets a result.

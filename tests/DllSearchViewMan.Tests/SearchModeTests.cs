@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CommonCustomControlLib.CustomDateTimePicker;
 using DllSearchViewMan.Popup;
@@ -41,7 +40,7 @@ namespace DllSearchViewMan.Tests
 
         public static void Mouse(Control control, string strEvent, int x, int y)
         {
-            typeof(Control).GetMethod(strEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            ViewHost.Raise(control, strEvent, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
 
         public static void SetTimes(Control owner, string strStart, TimeSpan start, string strEnd, TimeSpan end)
