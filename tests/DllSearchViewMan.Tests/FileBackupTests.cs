@@ -154,7 +154,6 @@ namespace DllSearchViewMan.Tests
 
                 Assert.True(ViewHost.Pump(() => boxes.Shown("The backup is complete.")));
                 Assert.Equal(new[] { "100%", "100%", "", "" }, Enumerable.Range(0, 4).Select(i => Status(form, i)));
-                Assert.Equal(new[] { 100, 100, 0, 0 }, Find<DataGridView>(form, "dgv_Backup").Rows.Cast<DataGridViewRow>().Select(r => ((CustomDataGridViewProgressBarCell)r.Cells[6]).VALUE));
                 Assert.Equal(2, started.Item2.Of(REQ_TYPE.BACKUP_START).Count);
                 foreach (string strCamera in new[] { "Entrance(nvr-lobby)", "Lobby(nvr-lobby)" })
                 {

@@ -1325,6 +1325,8 @@ namespace DllSearchViewMan
 
                 btn_Stop.Enabled = false;
 
+                ProgressbarResetAll();
+
                 int progressCnt = 0;
                 for (progressCnt = 0; progressCnt < dgv_Backup.Rows.Count; progressCnt++)
                 {
