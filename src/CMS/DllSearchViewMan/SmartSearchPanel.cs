@@ -449,8 +449,15 @@ namespace DllSearchViewMan
                     {
                         this.m_parent.ShowOneBtnForm(Language.GetInstance().GetText("IDS_CMS_WARNING"), CommonMessageForms.MSG_IMAGE_TYPE.IMG_WARNING, this, this.m_parent, Language.GetInstance().GetText("IDS_CMS_NOTENOUGH_STORAGE"));
                     }
-                }                
-                this.m_parent.HideLoadingImage();
+                    else
+                    {
+                        this.m_parent.ShowOneBtnForm(Language.GetInstance().GetText("IDS_CMS_WARNING"), CommonMessageForms.MSG_IMAGE_TYPE.IMG_WARNING, this, this.m_parent, ioExcp.Message);
+                    }
+                }
+                finally
+                {
+                    this.m_parent.HideLoadingImage();
+                }
             }
         }
 
