@@ -289,6 +289,13 @@ namespace DllSearchViewMan
                     lblText.Text = "";
                     _SelectedIndex = -1;
                 }
+                else if (index == _SelectedIndex)
+                {
+                    lblText.Text = "";
+                    _SelectedIndex = -1;
+                }
+                else if (index < _SelectedIndex)
+                    _SelectedIndex--;
             }
         }
 
