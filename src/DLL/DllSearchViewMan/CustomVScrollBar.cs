@@ -148,7 +148,7 @@ namespace DllSearchViewMan
 
         #region property
 
-        [EditorBrowsable(EditorBrowsableState.Always), Browsable(true), DefaultValue(false), Category("Behavior"), Description("ScrollVisible")]
+        [EditorBrowsable(EditorBrowsableState.Always), Browsable(true), DefaultValue(true), Category("Behavior"), Description("ScrollVisible")]
         public bool ScrollVisible
         {
             get { return _ScrollVisible; }
@@ -195,6 +195,7 @@ namespace DllSearchViewMan
                 if (_Minimum != n)
                 {
                     _Minimum = n;
+                    if (_Value < _Minimum) _Value = _Minimum;
                     this.Invalidate();
                 }
             }
@@ -211,6 +212,7 @@ namespace DllSearchViewMan
                 if (_Maximum != n)
                 {
                     _Maximum = n;
+                    if (_Value > _Maximum) _Value = _Maximum;
                     this.Invalidate();
                 }
             }
