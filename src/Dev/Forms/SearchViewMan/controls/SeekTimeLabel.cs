@@ -133,6 +133,7 @@ namespace DllSearchViewMan
             if (strSpeed == "0")
             {
                 PlayIconShow(false);
+                return;
             }
 
             if (SpeedLabel.Text != strSpeed)
