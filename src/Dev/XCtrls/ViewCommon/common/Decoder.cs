@@ -99,6 +99,11 @@ namespace DllSearchViewMan
                 m_decodingThread.Abort();
             }
 
+            if (m_decodingThread.IsAlive)
+            {
+                m_decodingThread.Join();
+            }
+
             DEC_Release(m_VideoDecoderHandle);
         }
 
