@@ -23,6 +23,7 @@ namespace DllSearchViewMan
         public LoadingForm(CommonLib.LOADING_STYLE style, SearchViewMan parent)
         {
             this.InitializeComponent();
+            this.m_ImageDrawer.SynchronizingObject = this;
             this.m_ParentForm = parent;
             this.m_style = style;
         }
