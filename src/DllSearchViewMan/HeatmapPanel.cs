@@ -785,6 +785,7 @@ namespace DllSearchViewMan
         public void DoStopSearch()
         {
             bSearchCancel = true;
+            HeatmapRequestTimer.Stop();
             HeatmapGridSearchQuery query = new HeatmapGridSearchQuery();
             query.Uuid = mediaReq.Uuid;
             query.ParentUuid = mediaReq.ParentUuid;
