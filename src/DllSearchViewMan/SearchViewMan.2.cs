@@ -131,7 +131,7 @@ namespace DllSearchViewMan
                     else if (MedObj.m_lstFrame[i].nMediaType == MEDIA_TYPE.META)
                     {
                         MetaFrame metaFrame = (MetaFrame)MedObj.m_lstFrame[i];
-                        int nSECWriteMF_Res = m_SecWriter.WriteMetaFrame(metaFrame);
+                        int nSECWriteMF_Res = (m_SecWriter != null) ? m_SecWriter.WriteMetaFrame(metaFrame) : 0;
                         if (nSECWriteMF_Res != 0)
                         {
                             Trace.WriteLine("[DEBUG] Write SECMetaFrame Error code : " + nSECWriteMF_Res);
@@ -157,6 +157,8 @@ namespace DllSearchViewMan
 
                             string strDateTimeEnd = "</datetime>";
                             int lIdxDateTimeEnd = strMetaFrame.IndexOf(strDateTimeEnd);
+                            if (lIdxDateTimeStart < 0 || lIdxDateTimeEnd < lIdxDateTimeStart + strDateTimeStart.Length)
+                                continue;
 
                             string strCurDateTime = strMetaFrame.Substring(lIdxDateTimeStart + strDateTimeStart.Length, lIdxDateTimeEnd - lIdxDateTimeStart - strDateTimeStart.Length);
                             double curDateTimeMsec = (double)(Double.Parse(strCurDateTime) * 1000);
