@@ -93,6 +93,12 @@ namespace DllSearchViewMan.Tests
                 history.CurrentCell = history.Rows[0].Cells[0];
                 Mouse(history, "OnDoubleClick", 5, 5);
                 Assert.True(ViewHost.Pump(() => phase() == "STARTED" && bar.Duration == 5000 && bar.Speed == 1));
+                // A press beside the bar, moved and let go, leaves the bar following the play.
+                Mouse(bar, "OnMouseDown", 1, bar.Height / 2);
+                Mouse(bar, "OnMouseMove", 30, bar.Height / 2);
+                Mouse(bar, "OnMouseUp", 30, bar.Height / 2);
+                long lValue = bar.Value;
+                Assert.True(ViewHost.Pump(() => bar.Value > lValue));
                 Assert.Equal(XTile.Figure.FIGURE_TYPE.ROI, view.m_SmartXScreen.GetSelecteTileFigure().Single().m_nFigureType);
                 string strSession = ((VSM.SessionInfo)history.Rows[0].Tag).SessionName;
                 SmartScreenHands.Reply<TwoBtnForm>(f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(),

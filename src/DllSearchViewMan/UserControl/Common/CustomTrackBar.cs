@@ -365,14 +365,15 @@ namespace DllSearchViewMan {
                     }
                 }
             }
+            doDrag = false;
         }
 
         private void CustomTrackBar_MouseMove(object sender, MouseEventArgs e) {
             if (e.Button == MouseButtons.Left) {
                 if (this._PlayStatus) {
-                    this.doDrag = true;
-
                     if (enableDrag) {
+                        this.doDrag = true;
+
                         // 범위 체크
                         int startX = e.X;
                         if (startX < _ClickAreaStartX) {
