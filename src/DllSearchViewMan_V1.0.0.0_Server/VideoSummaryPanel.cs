@@ -929,6 +929,7 @@ namespace DllSearchViewMan
             if (movieSecions == null)
             {
                 LogLib.LogManager.OutputDebugString(LOG_TYPE.ERROR, this, string.Format("VideoSummary Library Error: {0}, {1}", "CallbackSummaryMetadata", "movie secion is null"), SUB_LOG_TYPE.RESULT);
+                return;
             }
 
             if (CurrentPhase == VIDEO_SUMMARY_PHASE.METADATA)
