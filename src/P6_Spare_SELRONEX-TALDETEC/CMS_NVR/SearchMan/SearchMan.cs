@@ -80,7 +80,7 @@ namespace DllSearchViewMan
 						{
 							Guid CamUID = PlayingCamList[i];
 
-							var Status = false;
+							var Status = true;
 							var userGroup = m_DataCenter.GetConfig(m_DataCenter.UserGroupUuid) as UserGroup;
 							
 							if (userGroup != null && userGroup.Uuid == siteTableInfo.Uuid)
@@ -104,7 +104,7 @@ namespace DllSearchViewMan
 				if (m_nCurSearchMode == SearchViewMan.SEARCH_MODE.MASKING && m_MaskingBackupPanel.m_BackupStatus == MaskingBackupPanel.BACKUP_STATUS.WRITING)
 				{
 					var userGroup = m_DataCenter.GetConfig(m_DataCenter.UserGroupUuid) as UserGroup;
-					var Status = false;
+					var Status = true;
 
 					if (userGroup != null && userGroup.Uuid == siteTableInfo.Uuid)
 					{
