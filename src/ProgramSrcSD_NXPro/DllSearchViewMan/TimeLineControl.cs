@@ -357,6 +357,7 @@ namespace DllSearchViewMan
                                             medReq.m_nTrackID = tlGraph.m_lstRecData[0].m_nTrackID;
                                         }
 
+                                        CommonLib.SYSTEM_TIME cloneStartTime = tlGraph.m_startRecTime;
                                         if (m_bSECFileMode == true)
                                         {
                                             medReq.m_nStreamType = CommonLib.STREAM_TYPE.Local;
@@ -369,7 +370,6 @@ namespace DllSearchViewMan
                                             medReq.ParentUuid = m_parentPanel.m_DataCenter.GetParentUuid(medReq.Uuid);
                                             medReq.m_nStreamType = CommonLib.STREAM_TYPE.Playback;
 
-                                            CommonLib.SYSTEM_TIME cloneStartTime = tlGraph.m_startRecTime;
                                             CommonLib.Channels.Recorder rec = m_parentPanel.m_DataCenter.GetChannel(medReq.ParentUuid) as CommonLib.Channels.Recorder;
                                             if (rec != null)
                                             {
@@ -385,7 +385,7 @@ namespace DllSearchViewMan
                                         }
 
                                         CommonLib.Control.MediaReq.TimeInfo curIndexTime = new CommonLib.Control.MediaReq.TimeInfo();
-                                        curIndexTime.m_tStart = tlGraph.m_startRecTime;
+                                        curIndexTime.m_tStart = cloneStartTime;
                                         medReq.m_lstTime = new List<CommonLib.Control.MediaReq.TimeInfo>();
                                         medReq.m_lstTime.Add(curIndexTime);
 
