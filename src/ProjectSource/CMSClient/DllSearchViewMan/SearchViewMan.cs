@@ -295,8 +295,10 @@ namespace DllSearchViewMan
             CommonLib.Channels.Epos eposdevice = m_DataCenter.GetChannel(eposDeviceUid) as CommonLib.Channels.Epos;
 
             int nRecordedNum = posInfo.m_lstCamUuid.Count;
-            if (nRecordedNum == 0)
+            if (nRecordedNum == 0 && eposdevice == null)
                 return;
+            else if (nRecordedNum == 0)
+                ChangeScreenMode(CommonLib.LAYOUT_PATTERN.SIXTEEN);
             else if (nRecordedNum == 1)
                 ChangeScreenMode(CommonLib.LAYOUT_PATTERN.ONE);
             else if (nRecordedNum <= 4)
