@@ -559,7 +559,7 @@ namespace DllSearchViewMan
         {
             if (m_ltTimeSearch.InvokeRequired == true)
             {
-                DeleClearTimeSearchList ctc = new DeleClearTimeSearchList(ClearTimeSearchList);
+                DeleClearTimeSearchList ctc = new DeleClearTimeSearchList(RememberPlayingChannelAndCloseStopedChannel);
                 this.Invoke(ctc);
                 return;
             }
