@@ -209,6 +209,9 @@ namespace DllSearchViewMan
 
             foreach (ListViewItem lvItem in this.Items)
             {
+                if (i >= m_ltProgressBar.Count)
+                    break;
+
                 prBar = m_ltProgressBar[i++];
 
                 if (prBar != null)
