@@ -372,8 +372,11 @@ namespace DllSearchViewMan
                         osSearch.Uuid = selectedDevList[0].Uuid;
                         SYSTEM_TIME searchTimeStart = new SYSTEM_TIME(datetime.Year, datetime.Month, datetime.Day, 0, 0, 0, 0);
                         SYSTEM_TIME searchTimeEnd = new SYSTEM_TIME(datetime.Year, datetime.Month, datetime.Day, 23, 59, 59, 0);
-                        searchTimeStart.bDST = selectedDevList[0].m_TimeZone.IsDaylightSavingTime(searchTimeStart.ToDateTime()) ? (byte)1 : (byte)0;
-                        searchTimeEnd.bDST = selectedDevList[0].m_TimeZone.IsDaylightSavingTime(searchTimeEnd.ToDateTime()) ? (byte)1 : (byte)0;
+                        if (selectedDevList[0].m_TimeZone != null)
+                        {
+                            searchTimeStart.bDST = selectedDevList[0].m_TimeZone.IsDaylightSavingTime(searchTimeStart.ToDateTime()) ? (byte)1 : (byte)0;
+                            searchTimeEnd.bDST = selectedDevList[0].m_TimeZone.IsDaylightSavingTime(searchTimeEnd.ToDateTime()) ? (byte)1 : (byte)0;
+                        }
                         osSearch.m_tStart = searchTimeStart;
                         osSearch.m_tEnd = searchTimeEnd;
                         RequestObj reqObj = new RequestObj(REQ_TYPE.GET_EXPAND_TIMELINEINFO_OFFSET);
