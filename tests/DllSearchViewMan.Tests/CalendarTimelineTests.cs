@@ -149,7 +149,8 @@ namespace DllSearchViewMan.Tests
         [Fact]
         public void J4_DaySearchShowsOneRowPerCameraToSelectSortResizeZoomFilterAndRemove()
         {
-            using (SearchViewMan view = ViewHost.Start().Item1)
+            Tuple<SearchViewMan, NvrDevice.RecorderDevice> built = ViewHost.Start();
+            using (SearchViewMan view = built.Item1)
             {
                 SearchDay(view, 1, 4);
                 Assert.Equal(new[] { "Entrance(nvr-lobby) 00:00:00-17:30:00", "Lobby(nvr-lobby) 07:00:00-19:00:00", "Till(dvr-store) 09:00:00-21:00:00", "Aisle(dvr-store) 09:00:00-12:00:00" }, Rows(view));
@@ -192,6 +193,12 @@ namespace DllSearchViewMan.Tests
                 view.m_CommonMenu.CustomDeviceTreeview.treeView.Nodes[0].Nodes[0].Checked = false;
                 Assert.True(ViewHost.Pump(() => view.m_ltTimeSearch.GetContentTotalCnt() == 3));
                 Assert.DoesNotContain(Rows(view), r => r.StartsWith("Entrance"));
+
+                // The cameras' second names shown instead: every row takes its camera's.
+                foreach (CommonLib.Channels.Camera camera in built.Item2.m_lstChannel.OfType<CommonLib.Channels.Camera>())
+                    camera.Name2 = camera.Name + " 2";
+                view.m_ltTimeSearch.UpdateCameraName(1);
+                Assert.All(Rows(view), r => Assert.Contains(" 2(", r));
             }
         }
 

@@ -654,25 +654,34 @@ namespace DllSearchViewMan
             m_nCurTotalItemCnt = spCamNumInfo.Panel1.Controls.Count;
             
             int nItemHeight = (int)m_parentList.GetContentItemHeight();
+            List<string> newSelName = new List<string>();
             for (int lLoop = 0; lLoop < m_nCamCnt; ++lLoop)
             {
                 TimeLineLabel camNumBoxLb = (TimeLineLabel)spCamNumInfo.Panel1.Controls[lLoop];
+                string strNewName = string.Format("{0}", lLoop);
+                if (m_strSelName.Contains(camNumBoxLb.Name)) newSelName.Add(strNewName);
+                camNumBoxLb.Name = strNewName;
                 camNumBoxLb.Text = (lLoop + 1).ToString();
                 camNumBoxLb.Location = new Point(camNumBoxLb.Location.X, lLoop * nItemHeight);
 
                 TimeLineLabel camNameBoxLb = (TimeLineLabel)spCamInfo.Panel1.Controls[lLoop];
                 camNameBoxLb.Location = new Point(camNameBoxLb.Location.X, lLoop * nItemHeight);
+                camNameBoxLb.Name = strNewName;
                 
                 TimeLineLabel recStartTimeBoxLb = (TimeLineLabel)spRecTimeInfo.Panel1.Controls[lLoop];
                 recStartTimeBoxLb.Location = new Point(recStartTimeBoxLb.Location.X, lLoop * nItemHeight);
+                recStartTimeBoxLb.Name = strNewName;
                 
                 TimeLineLabel recEndTimeBoxLb = (TimeLineLabel)spRecTimeInfo.Panel2.Controls[lLoop];
                 recEndTimeBoxLb.Location = new Point(recEndTimeBoxLb.Location.X, lLoop * nItemHeight);
+                recEndTimeBoxLb.Name = strNewName;
                 
                 TimeLineControl timeLineControlLb = (TimeLineControl)spCamRecInfo.Panel2.Controls[lLoop];
                 timeLineControlLb.Location = new Point(timeLineControlLb.Location.X, lLoop * nItemHeight);
+                timeLineControlLb.Name = strNewName;
             }
 
+            m_strSelName = newSelName;
             this.Height = m_nCamCnt * nItemBoxHeight;
         }
 
@@ -744,8 +753,8 @@ namespace DllSearchViewMan
                 if (searchTimeInfo != null)
                 {
                     string secInfo = GetPathName(secFileName); 
-                    int nPos = secInfo.LastIndexOf(".sec");
-                    String strName = secInfo.Substring(0, nPos);
+                    int nPos = secInfo.LastIndexOf(".sec", StringComparison.OrdinalIgnoreCase);
+                    String strName = nPos >= 0 ? secInfo.Substring(0, nPos) : secInfo;
 
                     camNameBox.Text = strName.Trim(); 
                 }
@@ -2074,7 +2083,7 @@ namespace DllSearchViewMan
                                         }
 
                                         MediaReq.TimeInfo tInfo2 = new MediaReq.TimeInfo();
-                                        tInfo2.m_tStart = timeLineControl.m_startRecTime;
+                                        tInfo2.m_tStart = m_bSECFileMode ? timeLineControl.m_startRecTime : tStart;
                                         medReq.m_lstTime = new List<MediaReq.TimeInfo>() { tInfo2 };
 
                                         reqObj.m_lstData.Add(medReq);
@@ -2136,7 +2145,6 @@ namespace DllSearchViewMan
                     {
                         ((TimeLineLabel)m_camNameBoxArrayList[i]).Text = ((TimeLineLabel)m_camNameBoxArrayList[i]).Tag.ToString();
                     }
-                    break;
                 }
             }
         }
