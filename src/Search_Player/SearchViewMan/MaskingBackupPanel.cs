@@ -390,8 +390,7 @@ namespace DllSearchViewMan
             if (this.btnBackup.InvokeRequired)
             {
                 CheckCurFreeSpaceDelegate del = new CheckCurFreeSpaceDelegate(CheckCurFreeSpace);
-                this.Invoke(del);
-                return true;
+                return (bool)this.Invoke(del);
             }
             else
             {
