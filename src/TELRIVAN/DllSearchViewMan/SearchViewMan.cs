@@ -134,8 +134,8 @@ namespace DllSearchViewMan
         {
             if (ListSearchCtrl.InvokeRequired)
             {
-                SetListSearchInfoDelegate MethodInstance = new SetListSearchInfoDelegate(SetListSearchInfo);
-                Invoke(MethodInstance, new object[] { startTime, endTime });
+                Action<List<Guid>, SYSTEM_TIME, SYSTEM_TIME> MethodInstance = new Action<List<Guid>, SYSTEM_TIME, SYSTEM_TIME>(ReSetListSearchInfo);
+                Invoke(MethodInstance, new object[] { RemoveCameraUIDList, startTime, endTime });
             }
             else
             {
@@ -164,6 +164,7 @@ namespace DllSearchViewMan
                             if(!bFlag)
                             {
                                 NewSearchList.Add(lstSearch);
+                                break;
                             }
                         }                   
                     }
