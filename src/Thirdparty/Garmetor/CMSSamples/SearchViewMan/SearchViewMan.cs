@@ -296,7 +296,7 @@ namespace DllSearchViewMan
                             DataGridViewRow gridRow = ListSearchCtrl.GetRowByIndex(rowIndex);
                             for (int cellIndex = 0; cellIndex < ListSearchCtrl.GetColumnCount(); cellIndex++)
                             {
-                                headerRow.Add(gridRow.Cells[cellIndex].Value.ToString());
+                                headerRow.Add(Convert.ToString(gridRow.Cells[cellIndex].Value));
                             }
 
                             if (csvFile.WriteRow(headerRow) == -1)
@@ -319,6 +319,11 @@ namespace DllSearchViewMan
                 {
                     ShowOneBtnForm(Language.GetInstance().GetText("IDS_CMS_WARNING"), MSG_IMAGE_TYPE.IMG_WARNING, this, this,
                     Language.GetInstance().GetText("IDS_CMS_NOTENOUGH_STORAGE"));
+                }
+                else
+                {
+                    ShowOneBtnForm(Language.GetInstance().GetText("IDS_CMS_WARNING"), MSG_IMAGE_TYPE.IMG_WARNING, this, this,
+                    exIO.Message);
                 }
             }
 
