@@ -105,8 +105,11 @@ namespace DllSearchViewMan
 			Clear_AllLabelColor();	// init color
 			SetTodayLabel();		//set Today Green Label
 
+            this.combo_Year.SelectionChanged -= new System.EventHandler(this.combo_Year_SelectedIndexChanged);
             this.combo_Year.SelectionChanged += new System.EventHandler(this.combo_Year_SelectedIndexChanged);
+            this.combo_Month.SelectionChanged -= new System.EventHandler(this.combo_Month_SelectedIndexChanged);
             this.combo_Month.SelectionChanged += new System.EventHandler(this.combo_Month_SelectedIndexChanged);
+            this.combo_Overlap.SelectionChanged -= new System.EventHandler(this.combo_Overlap_SelectedIndexChanged);
             this.combo_Overlap.SelectionChanged += new System.EventHandler(this.combo_Overlap_SelectedIndexChanged);
 
 			m_calendarCtrl = calendarCtrl;
