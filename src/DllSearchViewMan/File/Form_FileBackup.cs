@@ -1164,8 +1164,7 @@ namespace DllSearchViewMan
             if (btn_Backup.InvokeRequired)
             {
                 CheckCurFreeSpaceDelegate cdgg = () =>  CheckCurFreeSpace();
-                this.Invoke(cdgg);
-                return true;
+                return (bool)this.Invoke(cdgg);
             }
            return  m_parentMan.CheckCurFreeSpace(m_strPath, m_bStart);
         }
