@@ -426,7 +426,7 @@ namespace DllSearchViewMan
                                 DataGridViewRow rowData = this.ListSmartSearch.GetRowByIndex(i);
                                 for (int j = 1; j < this.ListSmartSearch.GetColumnCount(); j++)
                                 {
-                                    row.Add(rowData.Cells[j].Value.ToString());
+                                    row.Add(Convert.ToString(rowData.Cells[j].Value));
                                 }
                                 if (csv.WriteRow(row) == -1)
                                 {
