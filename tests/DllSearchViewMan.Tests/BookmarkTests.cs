@@ -67,7 +67,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J7_BookmarkAtThePlayTimeShowsOnTheTimelineAndTabWarnsTwiceAndIsModifiedAndDeletedFromTheMenu()
+        public void BookmarkAtThePlayTimeShowsOnTheTimelineAndTabWarnsTwiceAndIsModifiedAndDeletedFromTheMenu()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             using (Popups popups = new Popups { Name = "Van parked" })

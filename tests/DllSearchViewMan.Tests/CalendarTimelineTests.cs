@@ -8,7 +8,7 @@ using Xunit;
 
 namespace DllSearchViewMan.Tests
 {
-    // J3 calendar, J4 timeline search, J5 main timeline, J6 list search: the view as the example builds it, driven as a user does.
+    // Calendar, timeline search, main timeline, list search: the view as the example builds it, driven as a user does.
     public class CalendarTimelineTests
     {
         #region driving the view
@@ -78,7 +78,7 @@ namespace DllSearchViewMan.Tests
         #endregion
 
         [Fact]
-        public void J3_CalendarMonthsMarkRecordedDaysAndTodayComesBack()
+        public void CalendarMonthsMarkRecordedDaysAndTodayComesBack()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
@@ -147,7 +147,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J4_DaySearchShowsOneRowPerCameraToSelectSortResizeZoomFilterAndRemove()
+        public void DaySearchShowsOneRowPerCameraToSelectSortResizeZoomFilterAndRemove()
         {
             Tuple<SearchViewMan, NvrDevice.RecorderDevice> built = ViewHost.Start();
             using (SearchViewMan view = built.Item1)
@@ -203,7 +203,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J6_ListTabListsTheRecordingsInRangeAndADoubleClickOpensOne()
+        public void ListTabListsTheRecordingsInRangeAndADoubleClickOpensOne()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
@@ -230,7 +230,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J5_MainTimelineZoomsPansSeeksAndRefreshes()
+        public void MainTimelineZoomsPansSeeksAndRefreshes()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {

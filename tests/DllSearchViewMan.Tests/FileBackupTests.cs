@@ -17,7 +17,7 @@ using Xunit;
 
 namespace DllSearchViewMan.Tests
 {
-    // J11-J13: the backup form opened from the timelines of the example's first day of the month.
+    // File backup, one-time schedule and two-man rule: the backup form opened from the timelines of the example's first day of the month.
     public class FileBackupTests
     {
         // The message boxes the view shows, as the user read them; each is answered (the completion's "open the folder?" with No).
@@ -136,9 +136,9 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J11_BackupOfTwoCamerasWritesTwoSecFilesThatReadBackWithTheirFramesTimes()
+        public void BackupOfTwoCamerasWritesTwoSecFilesThatReadBackWithTheirFramesTimes()
         {
-            string strFolder = NewFolder("J11");
+            string strFolder = NewFolder("FileBackup");
             Tuple<SearchViewMan, Client> started = StartOnFirstDay();
             using (SearchViewMan view = started.Item1)
             using (Boxes boxes = new Boxes())
@@ -177,9 +177,9 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J12_OneTimeScheduleSendsEachChannelsRangeSerialisedAndTheStatusButtonAsksForTheViewer()
+        public void OneTimeScheduleSendsEachChannelsRangeSerialisedAndTheStatusButtonAsksForTheViewer()
         {
-            string strFolder = NewFolder("J12");
+            string strFolder = NewFolder("OneTimeSchedule");
             Tuple<SearchViewMan, Client> started = StartOnFirstDay();
             using (SearchViewMan view = started.Item1)
             using (Boxes boxes = new Boxes())
@@ -209,7 +209,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J13_TwoManRulePopupSendsTheApproversIdAndPasswordAndShowsTheAnswer()
+        public void TwoManRulePopupSendsTheApproversIdAndPasswordAndShowsTheAnswer()
         {
             Tuple<SearchViewMan, Client> started = StartOnFirstDay();
             started.Item2.Answer = r =>

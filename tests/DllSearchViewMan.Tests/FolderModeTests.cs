@@ -9,7 +9,7 @@ using Xunit;
 
 namespace DllSearchViewMan.Tests
 {
-    // J14 folder (SEC file) mode and J23 signature verification, on SEC files the view's own file backup wrote.
+    // Folder (SEC file) mode and signature verification, on SEC files the view's own file backup wrote.
     public class FolderModeTests
     {
         // A folder of SEC files written as a user's backups write them (backup form from this month's 1st): Entrance and Lobby
@@ -26,7 +26,7 @@ namespace DllSearchViewMan.Tests
 
             private static string Write()
             {
-                string strPath = FileBackupTests.NewFolder("J14");
+                string strPath = FileBackupTests.NewFolder("FolderMode");
                 Tuple<SearchViewMan, FileBackupTests.Client> started = FileBackupTests.StartOnFirstDay();
                 using (SearchViewMan view = started.Item1)
                 using (FileBackupTests.Boxes boxes = new FileBackupTests.Boxes())
@@ -125,7 +125,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J14_FolderModeMakesOneTimelinePerSecFileAndGreysOutCalendarAndBackup()
+        public void FolderModeMakesOneTimelinePerSecFileAndGreysOutCalendarAndBackup()
         {
             using (SearchViewMan view = StartInFolderMode())
             {
@@ -149,7 +149,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J14_AnEncryptedFileAsksForItsPasswordAndCancelClearsTheMainTimeline()
+        public void AnEncryptedFileAsksForItsPasswordAndCancelClearsTheMainTimeline()
         {
             using (SearchViewMan view = StartInFolderMode())
             {
@@ -169,7 +169,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J14_ListTabListsTheFilesRecordingsWithinTheChosenRange()
+        public void ListTabListsTheFilesRecordingsWithinTheChosenRange()
         {
             using (SearchViewMan view = StartInFolderMode(false))
             {
@@ -200,7 +200,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J23_SignatureVerificationShowsItsProgressGivesEachFilesResultAndCancelStopsIt()
+        public void SignatureVerificationShowsItsProgressGivesEachFilesResultAndCancelStopsIt()
         {
             using (SearchViewMan view = StartInFolderMode())
             {

@@ -100,7 +100,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J19_AreasAndLinesDrawnOnTheSmartScreenFindTheEventsInRangeThatJumpExportAndStop()
+        public void AreasAndLinesDrawnOnTheSmartScreenFindTheEventsInRangeThatJumpExportAndStop()
         {
             var built = ViewHost.Start();
             using (SearchViewMan view = built.Item1)
@@ -121,7 +121,7 @@ namespace DllSearchViewMan.Tests
                 Mouse(list, "OnDoubleClick", 5, 5);
                 Assert.True(ViewHost.Pump(() => shown.TimeOfDay == new TimeSpan(8, 12, 40)));
 
-                string strCsv = Path.Combine(Path.GetTempPath(), "H10_forensic.csv");
+                string strCsv = Path.Combine(Path.GetTempPath(), "ForensicExport.csv");
                 File.Delete(strCsv);
                 SmartScreenHands.SaveAs(strCsv, () => Click(panel, "btnExport"));
                 Assert.True(ViewHost.Pump(() => File.Exists(strCsv) && view.Enabled));

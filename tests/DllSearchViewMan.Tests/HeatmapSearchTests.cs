@@ -49,7 +49,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J18_HeatmapOfTheOpenedCameraListsItsHeatTimesInColourJumpsAndCancels()
+        public void HeatmapOfTheOpenedCameraListsItsHeatTimesInColourJumpsAndCancels()
         {
             var built = ViewHost.Start();
             using (SearchViewMan view = built.Item1)

@@ -13,7 +13,7 @@ using static DllSearchViewMan.Tests.FileBackupTests;
 
 namespace DllSearchViewMan.Tests
 {
-    // J21: masking mode on the example's first day of the month; Entrance's recording is opened in the tile.
+    // Masking mode on the example's first day of the month; Entrance's recording is opened in the tile.
     public class MaskingBackupTests
     {
         // Masking mode with Entrance opened (double-click on its timeline row), the panel's folder chosen.
@@ -36,9 +36,9 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J21_MaskingModeTakesTheOpenedChannelDrawsAMaskAndWritesAMaskedSecFile()
+        public void MaskingModeTakesTheOpenedChannelDrawsAMaskAndWritesAMaskedSecFile()
         {
-            string strFolder = NewFolder("J21");
+            string strFolder = NewFolder("MaskingBackup");
             Tuple<SearchViewMan, Client, MaskingBackupPanel> opened = OpenEntrance(strFolder);
             SearchViewMan view = opened.Item1;
             MaskingBackupPanel panel = opened.Item3;

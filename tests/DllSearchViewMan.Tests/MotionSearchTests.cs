@@ -45,7 +45,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J17_MotionSearchListsTheRecordersMotionInTheGridAndAThumbnailPlaysFromItsTime()
+        public void MotionSearchListsTheRecordersMotionInTheGridAndAThumbnailPlaysFromItsTime()
         {
             var built = ViewHost.Start();
             using (SearchViewMan view = built.Item1)
@@ -67,7 +67,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J17_RangeChecksGridSelectionPagingAndCancel()
+        public void RangeChecksGridSelectionPagingAndCancel()
         {
             var built = ViewHost.Start();
             using (SearchViewMan view = built.Item1)

@@ -85,7 +85,7 @@ namespace DllSearchViewMan.Tests
     public class PlaybackTests
     {
         [Fact]
-        public void J8_RowOpensInATileThatPlaysPausesSeeksAndStepsByButtonsKeysAndTimeline()
+        public void RowOpensInATileThatPlaysPausesSeeksAndStepsByButtonsKeysAndTimeline()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
@@ -128,7 +128,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J9_TimeSyncPlaysTheOpenChannelsTogetherFromOneTimeAndSpeedUntilTurnedOff()
+        public void TimeSyncPlaysTheOpenChannelsTogetherFromOneTimeAndSpeedUntilTurnedOff()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
@@ -153,7 +153,7 @@ namespace DllSearchViewMan.Tests
 
         // The tile plays the recorder's stream: across a gap it goes on at the next recording, after the day's last it stops at its end.
         [Fact]
-        public void J8_PlayGoesOnAtTheNextRecordingAndStopsAfterTheLast()
+        public void PlayGoesOnAtTheNextRecordingAndStopsAfterTheLast()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {

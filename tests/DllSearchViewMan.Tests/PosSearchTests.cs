@@ -13,7 +13,7 @@ using Xunit;
 
 namespace DllSearchViewMan.Tests
 {
-    // J10: POS search in POS mode, from the example's start, on the receipts of the DVR Store's till.
+    // POS search in POS mode, from the example's start, on the receipts of the DVR Store's till.
     public class PosSearchTests
     {
         // Runs the action, answering every message box it shows (and the save dialog, with the path); returns the messages.
@@ -69,7 +69,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J10_PosSearchListsTheMatchingReceipts_StopStopsIt_ClickPreviewsAndDoubleClickPlaysTheTill()
+        public void PosSearchListsTheMatchingReceipts_StopStopsIt_ClickPreviewsAndDoubleClickPlaysTheTill()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
@@ -107,7 +107,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J10_ExportWritesTheListToTheChosenCsvFile_AnEmptyListWarns()
+        public void ExportWritesTheListToTheChosenCsvFile_AnEmptyListWarns()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
@@ -117,7 +117,7 @@ namespace DllSearchViewMan.Tests
 
                 Search(view, "TOTAL 2.50");
                 Assert.True(ViewHost.Pump(() => btnExport.Enabled && view.ListSearchCtrl.RowCount == 1));
-                string strPath = Path.Combine(Path.GetTempPath(), "J10-" + Guid.NewGuid() + ".csv");
+                string strPath = Path.Combine(Path.GetTempPath(), "PosExport-" + Guid.NewGuid() + ".csv");
                 Assert.Empty(Answering(btnExport.PerformClick, strPath));
                 string[] lines = File.ReadAllLines(strPath, Encoding.Unicode);
                 File.Delete(strPath);
@@ -126,7 +126,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J10_SearchChecksItsInput()
+        public void SearchChecksItsInput()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {

@@ -7,11 +7,11 @@ using Xunit;
 
 namespace DllSearchViewMan.Tests
 {
-    // J22: full screen and the hide arrows, from the example's start.
+    // Full screen and the hide arrows, from the example's start.
     public class ScreenAndPanelsTests
     {
         [Fact]
-        public void J22_FullScreenPutsTheVideoScreenOnTheWholeMonitor_EscPutsItBack()
+        public void FullScreenPutsTheVideoScreenOnTheWholeMonitor_EscPutsItBack()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
@@ -36,7 +36,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J22_TheArrowsHideAndShowTheHeaderTheBottomListAndTheSideTree()
+        public void TheArrowsHideAndShowTheHeaderTheBottomListAndTheSideTree()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {

@@ -54,7 +54,7 @@ namespace DllSearchViewMan.Tests
     public class SearchModeTests
     {
         [Fact]
-        public void J15_MenuModesCloseTheMediaAndSwapScreensAndPanels()
+        public void MenuModesCloseTheMediaAndSwapScreensAndPanels()
         {
             var built = ViewHost.Start();
             using (SearchViewMan view = built.Item1)
@@ -91,7 +91,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J16_AdvancedSearchButtonsSwitchSubModesAndThePopupsGiveTheirValues()
+        public void AdvancedSearchButtonsSwitchSubModesAndThePopupsGiveTheirValues()
         {
             var built = ViewHost.Start();
             using (SearchViewMan view = built.Item1)

@@ -41,10 +41,10 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J20_SummaryPanelMadeOverTheViewSummarisesTheAreaPlaysJumpsExportsAndKeepsItsHistory()
+        public void SummaryPanelMadeOverTheViewSummarisesTheAreaPlaysJumpsExportsAndKeepsItsHistory()
         {
             var built = ViewHost.Start();
-            string strDir = Path.Combine(Path.GetTempPath(), "H10_summary_" + Guid.NewGuid().ToString("N"));
+            string strDir = Path.Combine(Path.GetTempPath(), "VideoSummary_" + Guid.NewGuid().ToString("N"));
             using (SearchViewMan view = built.Item1)
             using (Form host = new Form { Width = 900, Height = 600 })
             {
@@ -114,7 +114,7 @@ namespace DllSearchViewMan.Tests
         public void VideoSummary_AsksForAFolderAForwardRangeAndRecordedVideoBeforeItStarts()
         {
             var built = ViewHost.Start();
-            string strDir = Path.Combine(Path.GetTempPath(), "H10_summary_" + Guid.NewGuid().ToString("N"));
+            string strDir = Path.Combine(Path.GetTempPath(), "VideoSummary_" + Guid.NewGuid().ToString("N"));
             using (SearchViewMan view = built.Item1)
             using (Form host = new Form { Width = 900, Height = 600 })
             {

@@ -21,7 +21,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J1_WindowOpensLaidOutWithThisMonthsRecordedDaysAndAnEmptyTimelineList()
+        public void WindowOpensLaidOutWithThisMonthsRecordedDaysAndAnEmptyTimelineList()
         {
             using (SearchViewMan view = ViewHost.Start().Item1)
             {
@@ -37,7 +37,7 @@ namespace DllSearchViewMan.Tests
         }
 
         [Fact]
-        public void J2_ViewTakesTheClientsAnswersAndEventsThroughISearchInput()
+        public void ViewTakesTheClientsAnswersAndEventsThroughISearchInput()
         {
             Tuple<SearchViewMan, RecorderDevice> built = ViewHost.Start();
             using (SearchViewMan view = built.Item1)
