@@ -284,12 +284,7 @@ namespace DllSearchViewMan
             if (index >= 0 && index < _ObjectList.Count )
             {
                 _ObjectList.RemoveAt(index);
-                if (Count == 0)
-                {
-                    lblText.Text = "";
-                    _SelectedIndex = -1;
-                }
-                else if (index == _SelectedIndex)
+                if (Count == 0 || index == _SelectedIndex)
                 {
                     lblText.Text = "";
                     _SelectedIndex = -1;
