@@ -135,12 +135,7 @@ namespace DllSearchViewMan
             {
                 if (op == BACKUP_CHECKER_OPERATION.START)
                 {
-                    if (m_BackupCheckTimer != null)
-                    {
-                        m_BackupCheckTimer.Stop();
-                        m_BackupCheckTimer.Elapsed -= new ElapsedEventHandler(this.CompleteBackupInForce);
-                        m_BackupCheckTimer.Dispose();
-                    }
+                    RunBackupCheckerThread(BACKUP_CHECKER_OPERATION.STOP);
                     m_BackupCheckTimer = new System.Timers.Timer();
                     m_BackupCheckTimer.Elapsed += new ElapsedEventHandler(this.CompleteBackupInForce);
                     m_BackupCheckTimer.Interval = 60000; // 1Min
