@@ -623,6 +623,7 @@ namespace DllSearchViewMan
                     m_dtCurEndTime = m_dtEndRecTime;
                 }
                 StopPlayer();
+                ShowProgress(true);
 
                 if (m_bMotionSearchChk == true)
                 {
@@ -657,7 +658,6 @@ namespace DllSearchViewMan
                     MotionXScreen.SetMotionGrid_SelectedTile(m_nGridCol, m_nGridRow, m_btMotionGridArray);
                     DoMotionSearch(null);
                 }
-                ShowProgress(true);
             }
         }
 

@@ -336,6 +336,8 @@ namespace DllSearchViewMan.Tests
             using (SearchViewMan view = built.Item1)
             {
                 Assert.True(ViewHost.Pump(() => Marked(view).SequenceEqual(new[] { "1", "2", "3" })));
+                Assert.True(view.m_calendar.m_calendarCtrl.IsRecDay(1, built.Item2.m_lstChannel.Find(u => u.Name == "Entrance").Uuid));
+                Assert.False(view.m_calendar.m_calendarCtrl.IsRecDay(1, built.Item2.m_lstChannel.Find(u => u.Name == "Parking").Uuid));
                 // An answer for another month marks nothing; NVR Lobby's answers withdrawn, only DVR Store's days 1 and 3 stay.
                 SearchTime other = new SearchTime { m_tStart = new SYSTEM_TIME(DateTime.Today.AddMonths(-2), 0), m_tEnd = new SYSTEM_TIME(DateTime.Today.AddMonths(-2), 0) };
                 other.m_aCalendar[9] = 1;

@@ -10,12 +10,12 @@ namespace DllSearchViewMan.Tests
 {
     public class MotionSearchTests
     {
-        // Smart mode's motion sub-mode on day 1 with the Entrance camera opened; its motion grid shown.
-        private static MotionSearchPanel OpenEntrance(Tuple<SearchViewMan, NvrDevice.RecorderDevice> built)
+        // Smart mode's motion sub-mode on a day (1 unless named) with the Entrance camera opened; its motion grid shown.
+        private static MotionSearchPanel OpenEntrance(Tuple<SearchViewMan, NvrDevice.RecorderDevice> built, int nDay = 1, int nTimelines = 4)
         {
             SearchViewMan view = built.Item1;
             MotionSearchPanel panel = view.m_MotionSearchPanel;
-            SmartSearchSteps.PickDay(view, 1, 4);
+            SmartSearchSteps.PickDay(view, nDay, nTimelines);
             SmartSearchSteps.Mode(view, "smartRadio");
             SmartSearchSteps.Click(ViewHost.Field<Control>(view, "m_AdvSmartSearchPanel"), "btnThumbnailSearch");
             SmartSearchSteps.Open(view, built.Item2.m_lstChannel.Find(u => u.Name == "Entrance").Uuid);
@@ -114,6 +114,20 @@ namespace DllSearchViewMan.Tests
                 SmartSearchSteps.Click(Application.OpenForms.OfType<ProgressPopUp>().Single(), "btnStop");
                 Assert.True(ViewHost.Pump(() => !panel.m_bMotionSearching && !Application.OpenForms.OfType<ProgressPopUp>().Any() && enabled("SearchBtn")));
                 Assert.InRange(Thumbnails(panel).Length, 2, 3);
+            }
+        }
+
+        [Fact]
+        public void ThumbnailSearchInAGapBetweenRecordingsEndsWithNoThumbnailAndNoProgressLeftOpen()
+        {
+            var built = ViewHost.Start();
+            using (SearchViewMan view = built.Item1)
+            {
+                // Day 2 records 09:00-12:05 and 12:30-18:00: every minute of 12:10-12:20 is nearest a recording outside the range.
+                MotionSearchPanel panel = OpenEntrance(built, 2, 3);
+                ViewHost.Field<CheckBox>(panel, "MotionSearchChkbox").Checked = false;
+                Assert.Empty(Search(panel, new TimeSpan(12, 10, 0), new TimeSpan(12, 20, 0)));
+                Assert.True(ViewHost.Field<Control>(panel, "SearchBtn").Enabled);
             }
         }
     }

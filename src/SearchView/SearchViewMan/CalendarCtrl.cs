@@ -412,19 +412,19 @@ namespace DllSearchViewMan
             return true;
         }
 
-        public bool IsRecDay(uint nDay, uint nUID)
+        public bool IsRecDay(uint nDay, Guid nUID)
         {
             if (!IsRecDayForAllDev(nDay))
             {
                 return false;
             }
 
-             uint unTmpUID = 0;
+             Guid unTmpUID = Guid.Empty;
             bool bRec = false;
 
             for (int i = 0; i < m_DeviceInfoRecDay[nDay - 1].Count; i++)
             {
-                unTmpUID = (uint)m_DeviceInfoRecDay[nDay - 1][i];
+                unTmpUID = (Guid)m_DeviceInfoRecDay[nDay - 1][i];
 
                 if (nUID == unTmpUID)
                 {
